@@ -1,0 +1,28 @@
+using System.Security.Permissions;
+using System.Windows.Forms;
+using Pridero.Windows.Forms.Win32;
+
+namespace Pridero.Windows.Forms.Win32
+{
+	/// <summary>
+	/// Hook Types enumeration of available hook
+	/// </summary>
+	public enum HookType
+	{
+		WH_JOURNALRECORD	= 0,
+		WH_JOURNALPLAYBACK	= 1,
+		WH_KEYBOARD			= 2,
+		WH_GETMESSAGE		= 3,
+		WH_CALLWNDPROC		= 4,
+		WH_CBT				= 5,
+		WH_SYSMSGFILTER		= 6,
+		WH_MOUSE			= 7,
+		WH_HARDWARE			= 8,
+		WH_DEBUG			= 9,
+		WH_SHELL			= 10,
+		WH_FOREGROUNDIDLE	= 11,
+		WH_CALLWNDPROCRET   = 12,
+		WH_KEYBOARD_LL		= 13,
+		WH_MOUSE_LL			= 14
+	}
+}

@@ -1,0 +1,10 @@
+namespace TordaTor.Common
+{
+	public interface ILoginValidator
+	{
+		/// <summary>
+		/// Returns whether the given password is accepted.
+		/// </summary>
+		bool CheckPassword(string password);
+	}
+}

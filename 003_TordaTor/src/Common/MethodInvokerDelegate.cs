@@ -1,0 +1,7 @@
+namespace TordaTor.Common
+{
+	/// <summary>
+	/// Parameterless callback type with no return value.
+	/// </summary>
+	public delegate void MethodInvokerDelegate();
+}
