@@ -25,6 +25,18 @@ namespace Pridero.Systems
         MHS =   8,
         MOT =   9,
         MOM =   10,
+        SML =   11,
+        /// <summary>
+        /// Other names of the coding types above.
+        /// </summary>
+        PrideroHCS =    HCS,
+        Flor =  FLOR,
+        FLOR1 = FLOR,
+        FLOR2 = FLOR_INFO,
+        FLOR3 = FLOR_CERT,
+        FLOR4 = FLOR_CERT_INFO,
+        Flo =   FLO,
+        MHOUSE =    MHS,
     }
 
 	/// <summary>

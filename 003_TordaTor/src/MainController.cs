@@ -96,7 +96,7 @@ namespace TordaTor
 
 		//-------------------------------------
 		// fa scattare l'evento OnDEviceChanged
-		public void NotifyDeviceChanged( Systems.Protocols.DNP.DNPAddress originAddress, Systems.Protocols.DNP.T4Device device, bool changeNodeAddress )
+		public void NotifyDeviceChanged( Pridero.Systems.Protocols.DNP.DNPAddress originAddress, Pridero.Systems.Protocols.DNP.T4Device device, bool changeNodeAddress )
 		{
 			try
 			{

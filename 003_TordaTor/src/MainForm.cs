@@ -8,7 +8,6 @@ using Pridero.Systems.Protocols.DNP;
 using Pridero.Common.IO;
 using Pridero.Common.Log;
 using Pridero.Systems.Configurations;
-using Pridero.Common.Serializations;
 using TordaTor.Properties;
 
 namespace TordaTor

@@ -2,10 +2,7 @@ using System;
 using System.Windows.Forms;
 using Pridero.Windows;
 using Pridero.Systems;
-using Pridero.Systems.Dialogs;
 using Pridero.Systems.Configurations;
-using Pridero.Systems.Navigation;
-using Pridero.Communications;
 using Pridero.Windows.Controls;
 using TordaTor.Common;
 

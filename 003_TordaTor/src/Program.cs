@@ -5,8 +5,6 @@ using System.Runtime.InteropServices;
 using System.Diagnostics;
 
 using TordaTor.Common;
-using Pridero.Common.Exceptions;
-using TordaTor.GUI.Mains;
 using TordaTor;
 using Pridero.Common.Log;
 

@@ -3,7 +3,7 @@ namespace Pridero.Systems.ControlUnits
 	/// <summary>
 	/// Description of BMControUnit.
 	/// </summary>
-	public class BMControUnit : ControlUnit
+	public class BMControUnit : BMControlUnit
 	{
 		public BMControUnit()
 		{

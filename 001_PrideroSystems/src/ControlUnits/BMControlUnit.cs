@@ -20,7 +20,7 @@ namespace Pridero.Systems.ControlUnits
         /// traduzione degli indirizzi in accesso alla
         /// memoria della control unit BM
         /// </summary>
-        public override Pridero.Systems.ControlUnits.CodingTypeEnum CodingType
+        public override CodingTypeEnum CodingType
         {
             get
             {

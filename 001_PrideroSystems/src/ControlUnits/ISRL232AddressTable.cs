@@ -11,6 +11,7 @@ namespace Pridero.Systems.ControlUnits
         Codes       = 0x01, 
         CodesAndKeys    =0x02,
         All         = 0xff,
+        SoftFormat  = Codes,
     }
 
     /// <summary>

@@ -1,5 +1,3 @@
-using Pridero.Systems.Packets.Flor;
-using Pridero.Common.ClassesExt.Enum;
 using System;
 
 namespace Pridero.Systems.Remotes {

@@ -159,6 +159,14 @@ namespace Pridero.Windows.Controls
                             case SelectionShapeTypeEnum.RoundRect:
                                 r = DrawRoundSelectionRect(gxOff, selBorderPen, r);
                                 break;
+                            case SelectionShapeTypeEnum.Arrow:
+                                r = DrawSelectionRect(gxOff, selBorderPen, r);
+                                DrawSelectionArrows(gxOff, selTextBrush, r, 1);
+                                break;
+                            case SelectionShapeTypeEnum.TripleArrow:
+                                r = DrawSelectionRect(gxOff, selBorderPen, r);
+                                DrawSelectionArrows(gxOff, selTextBrush, r, 3);
+                                break;
 
                         }
                         // A right-pointing triangle marks a selected item that has sub-items.
@@ -305,9 +313,9 @@ namespace Pridero.Windows.Controls
                         ImageAttributes ia = new ImageAttributes();
                         ia.SetColorKey(Color.Fuchsia, Color.Fuchsia);
 
-                        Image imgRight = Pridero.Windows.CustomStyle.BUTTON_IMG_RIGHT;
-                        Image imgCenter = Pridero.Windows.CustomStyle.BUTTON_IMG_CENTER;
-                        Image imgLeft = Pridero.Windows.CustomStyle.BUTTON_IMG_LEFT;
+                        Image imgRight = CustomStyle.BUTTON_IMG_RIGHT;
+                        Image imgCenter = CustomStyle.BUTTON_IMG_CENTER;
+                        Image imgLeft = CustomStyle.BUTTON_IMG_LEFT;
                         
                         gxOff.DrawImage(imgLeft, new Rectangle(r.Left,r.Top, imgLeft.Width, r.Height),
                             0, 0, imgLeft.Width, imgLeft.Height, GraphicsUnit.Pixel, ia);
@@ -339,6 +347,22 @@ namespace Pridero.Windows.Controls
             }
             gxOff.DrawRectangle(selBorderPen, r);
             return r;
+        }
+
+        /// <summary>
+        /// Right-pointing chevrons in the left margin of the row, before the item icon.
+        /// </summary>
+        private void DrawSelectionArrows(Graphics gxOff, Brush brush, Rectangle r, int count)
+        {
+            for (int i = 0; i < count; i++)
+            {
+                int x = r.Left + (1 + i * 4) * scaleX;
+                gxOff.FillPolygon(brush, new Point[]{
+                    new Point(x, r.Top + 7 * scaleY),
+                    new Point(x + 3 * scaleX, r.Top + r.Height / 2),
+                    new Point(x, r.Bottom - 7 * scaleY)
+                });
+            }
         }
 
         /// <summary>

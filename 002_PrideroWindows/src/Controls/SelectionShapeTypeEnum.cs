@@ -9,6 +9,11 @@ namespace Pridero.Windows.Controls
 		/// Used when painting button parts as plain or rounded rectangles.
 		/// </summary>
 		Rect,
-		RoundRect
+		RoundRect,
+		/// <summary>
+		/// Plain rectangle with one or three chevrons pointing right.
+		/// </summary>
+		Arrow,
+		TripleArrow
 	}
 }

@@ -33,5 +33,25 @@ namespace Pridero.Windows.Controls
 		/// Horizontal separator form.
 		/// </summary>
 		HorizontalSeparator,
+		/// <summary>
+		/// Rectangle with rounded corners.
+		/// </summary>
+		RoundedRectangle,
+		/// <summary>
+		/// Square form, drawn as the rectangle.
+		/// </summary>
+		Square,
+		/// <summary>
+		/// Outline only, no fill.
+		/// </summary>
+		Border,
+		/// <summary>
+		/// Line along the top edge.
+		/// </summary>
+		BorderTop,
+		/// <summary>
+		/// Line along the right edge.
+		/// </summary>
+		BorderRight,
 	}
 }

@@ -7,6 +7,7 @@ namespace Pridero.Windows.Forms
 	{
 		View,
 		Edit,
-		Insert
+		Insert,
+		New = Insert
 	}
 }

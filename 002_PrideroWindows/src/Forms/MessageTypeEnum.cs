@@ -7,6 +7,21 @@ namespace Pridero.Windows.Forms
 	{
 		Info,
 		Error,
-		Warning
+		Warning,
+		Question,
+		OK,
+		/// <summary>
+		/// Other names of the types above.
+		/// </summary>
+		Information = Info,
+		INFORMATION = Info,
+		InfoType = Info,
+		ERROR = Error,
+		ErrorType = Error,
+		Exception = Error,
+		FAILED = Error,
+		WARNING = Warning,
+		WARN = Warning,
+		WarningType = Warning
 	}
 }

@@ -1,5 +1,4 @@
 using System;
-using Pridero.Systems.Protocols.STELE;
 
 namespace TordaTor.Common
 {

@@ -415,7 +415,7 @@ namespace TordaTor.Common
       {
         // Other event types are ignored. A DeviceChanged event that does not carry
         // DeviceConfigChangedEventArgs fails the cast, and that error is logged and rethrown.
-        if (evt.EventType == DeviceChangedEventType.DeviceChanged)
+        if (evt.EventType == DeviceChangedEventArgs.EventTypeEnum.ConfigChanged)
         {
           DeviceConfigChangedEventArgs e = (DeviceConfigChangedEventArgs)evt;
       

@@ -2,14 +2,12 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using TordaTor.Data; 
-using TordaTor.Data.Tables; 
 using System.Windows.Forms;
 using System.Resources;
 
 using Pridero.Windows.Forms;
 using Pridero.Windows.Controls;
 using TordaTor.Common;
-using Pridero.Common.Configurations;
 
 namespace TordaTor.Common
 {

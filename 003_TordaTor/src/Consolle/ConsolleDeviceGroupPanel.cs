@@ -5,10 +5,7 @@ using System.Windows.Forms;
 
 using Pridero.Common.Log;
 using TordaTor.Common;
-using Pridero.Systems.Protocols.Bluetooth.CSR;
-using Pridero.Systems.Protocols.Bluetooth.CSR.Operations;
 using Pridero.Systems.Protocols.DNP;
-using TordaTor.Consolle.Utils;
 using TordaTor.Consolle.Devices.Radio;
 using TordaTor.Consolle.Devices.ControlUnit;
 using TordaTor.Consolle.Devices;

@@ -15,7 +15,7 @@ namespace TordaTor.Consolle
         private Pridero.Windows.Controls.Shape shape1;
         private ConsolleDeviceGroupPanel consolleDeviceGroupPanel1;
         private System.Windows.Forms.Timer ConsolleTimer;
-        private Windows.Controls.PrideroButton btnFilter;
+        private Pridero.Windows.Controls.PrideroButton btnFilter;
         private System.Windows.Forms.ImageList imageList1;
         private System.Windows.Forms.ContextMenuStrip consolleMenu;
         private System.Windows.Forms.ToolStripMenuItem saveToFile;

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using TordaTor.Common;
 using Pridero.Systems.Protocols.DNP;
-using TordaTor.Devices.DisplayDevice;
 
 namespace TordaTor.Consolle
 {
@@ -28,7 +27,7 @@ namespace TordaTor.Consolle
             // created.
             controller = new ConsolleModuleController(this);
 
-            consolleMenu.Renderer = new Windows.Controls.PrideroToolStripRenderer();
+            consolleMenu.Renderer = new Pridero.Windows.Controls.PrideroToolStripRenderer();
 
             // The group panel's controller is linked here, before LoadData passes this controller
             // back to the group panel.

@@ -9,6 +9,7 @@ namespace TordaTor.Data
         /// Client is 0, the default value of this enum.
         /// </summary>
         Client = 0,
-        Server = 1
+        Server = 1,
+        Agent = 2
     }
 }

@@ -1,4 +1,3 @@
-using TordaTor.Core;
 
 namespace TordaTor.Devices
 {

@@ -1,22 +1,10 @@
 using System.Drawing.Imaging;
 using System.Windows.Forms;
 using Pridero.Common.Log;
-using TordaTor.Devices.AVL;
-using TordaTor.Devices.AVL.Dual;
-using TordaTor.Devices.Button;
 using TordaTor.Devices.ControlUnit;
 using TordaTor.Devices.Display;
-using TordaTor.Devices.FieldPowerSupplier;
-using TordaTor.Devices.General;
-using TordaTor.Devices.Motor;
 using TordaTor.Devices.Radio;
-using TordaTor.Devices.Scada;
-using TordaTor.Devices.SV;
-using TordaTor.Devices.Switch;
-using TordaTor.Devices.TLPC;
-using TordaTor.Devices.TSI;
 using Pridero.Systems.Protocols.DNP;
-using TordaTor.Devices.Button4Led;
 
 namespace TordaTor.Devices
 {

@@ -8,7 +8,6 @@ using Franson.BlueTools;
 using Pridero.Windows.Controls;
 using TordaTor.Common;
 using TordaTor.Installations;
-using Pridero.Systems.Protocols.Visitors;
 using Pridero.Systems.Protocols.DNP;
 
 namespace TordaTor.Devices
@@ -147,16 +146,16 @@ namespace TordaTor.Devices
 			int itemWidth=300;
 			menuToBuild.Items.Clear();
 			
-			menuItem=this.BuildMenuItem(OView.Properties.Resources.FILE_MnuTitle,itemWidth,null);
+			menuItem=this.BuildMenuItem(TordaTor.Properties.Resources.FILE_MnuTitle,itemWidth,null);
 			menuItem.Font=new Font(menuItem.Font,FontStyle.Bold);
 			menuToBuild.Items.Add(menuItem);
 			menuToBuild.Items.Add(new ToolStripSeparator());
 
-			menuItem=this.BuildMenuItem(OView.Properties.Resources.FILE_MnuLoadConfiguration,itemWidth,null);
+			menuItem=this.BuildMenuItem(TordaTor.Properties.Resources.FILE_MnuLoadConfiguration,itemWidth,null);
 			menuItem.Click+=new EventHandler(this.mnuItemFileLoadConfiguration_Click);
 			menuToBuild.Items.Add(menuItem);
 
-			menuItem=this.BuildMenuItem(OView.Properties.Resources.FILE_MnuSaveConfigurazione,itemWidth,null);
+			menuItem=this.BuildMenuItem(TordaTor.Properties.Resources.FILE_MnuSaveConfigurazione,itemWidth,null);
 			menuItem.Click+=new EventHandler(this.mnuItemFileSaveConfiguration_Click);
 			menuToBuild.Items.Add(menuItem);
 			
@@ -198,7 +197,7 @@ namespace TordaTor.Devices
 			int itemWidth=300;
 			menuToBuild.Items.Clear();
 			
-			menuItem=this.BuildMenuItem(OView.Properties.Resources.INSTALLATION_MnuTitle,itemWidth,null);
+			menuItem=this.BuildMenuItem(TordaTor.Properties.Resources.INSTALLATION_MnuTitle,itemWidth,null);
 			menuItem.Font=new Font(menuItem.Font,FontStyle.Bold);
 			menuToBuild.Items.Add(menuItem);
 			// With no installation the menu holds only the title, with no add entry and no
@@ -211,7 +210,7 @@ namespace TordaTor.Devices
 			menuToBuild.Items.Add(menuItem);
 			menuToBuild.Items.Add(new ToolStripSeparator());
 
-			menuItem=this.BuildMenuItem(OView.Properties.Resources.INSTALLATION_MnuAddDevice,itemWidth,null);
+			menuItem=this.BuildMenuItem(TordaTor.Properties.Resources.INSTALLATION_MnuAddDevice,itemWidth,null);
 			menuItem.Click+= new EventHandler(AddDeviceToInstallationClicked);
 			menuToBuild.Items.Add(menuItem);
 
@@ -522,7 +521,7 @@ namespace TordaTor.Devices
 			// 
 			// FunctionValuePanel
 			// 
-			this.FunctionValuePanel.BackgroundImage=OView.Properties.Resources.back_about;
+			this.FunctionValuePanel.BackgroundImage=TordaTor.Properties.Resources.back_about;
 			resources.ApplyResources(this.FunctionValuePanel,"FunctionValuePanel");
 			this.FunctionValuePanel.Name="FunctionValuePanel";
 			// 

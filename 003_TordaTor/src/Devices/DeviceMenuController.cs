@@ -4,7 +4,6 @@ using System.Text;
 using System.Windows.Forms;
 using Pridero.Systems.Protocols.DNP.Profiles;
 using Pridero.Systems.Protocols.DNP;
-using TordaTor.Domain;
 using TordaTor.Devices;
 using TordaTor.Common;
 using TordaTor.Properties;

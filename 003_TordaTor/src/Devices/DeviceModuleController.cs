@@ -4,28 +4,20 @@ using TordaTor.Common;
 using TordaTor.Installations;
 using TordaTor.Devices;
 using TordaTor.Devices.Display.ScheduledCommands;
-using TordaTor.CustomUserControls;
 using TordaTor.Devices.Display;
 using TordaTor.Properties;
 using TordaTor.Devices.Functions;
 using TordaTor.Devices.Firmware;
-using TordaTor.Devices.ControlUnit.TypeA;
 using TordaTor.Devices.Diagnostic;
-using TordaTor.Devices.Diagnostic.ControlUnit;
-using TordaTor.Devices.Diagnostic.ControlUnit.TypeA;
 using TordaTor.Consolle;
 using Pridero.Systems.Protocols.DNP;
 using TordaTor.Devices.ControlUnit;
-using TordaTor.Devices.Diagnostic.Display;
 using TordaTor.Devices.Display.FirmwareFile;
 using TordaTor.Devices.Display.LanguageResourcesFile;
-using TordaTor.Devices.Firmware.FileUpdate;
 using TordaTor.Devices.Display.SMSLog;
 using TordaTor.Devices.Display.ModuleFirmware;
 using Pridero.Common.Log;
 using Pridero.Windows.Forms;
-using TordaTor.Devices.Functions.ExclusiveStatus;
-using TordaTor.Devices.Functions.MemoClear;
 
 
 
@@ -382,7 +374,7 @@ namespace TordaTor.Devices
                         this.currentDetailPanel.FunctionValuePanel, functionPanel);
                     functionPanel.LoadData();
                 }
-                else if (function.Profile == ProfileTypeEnum.Display && function.Id == 6)
+                else if (function.Profile == ProfileTypeEnum.PC && function.Id == 6)
                 {
                     //caricamento firmware nel display
                     FirmwareFileLoaderPanel firmwarePanel = new FirmwareFileLoaderPanel();
@@ -400,12 +392,12 @@ namespace TordaTor.Devices
                     this.currentDetailPanel.SetBottomButtonsState(DeviceDetailPanel.DetailContextEnum.Empty);
                     this.ShowDisplayLogEvents(function);
                 }
-                else if (function.Profile == ProfileTypeEnum.Display &&
+                else if (function.Profile == ProfileTypeEnum.PC &&
                     function.Id == 2)
                 {
                     this.ShowDeviceFirmwareUpdate(this.currentDevice);
                 }
-                else if (function.Profile == ProfileTypeEnum.Display &&
+                else if (function.Profile == ProfileTypeEnum.PC &&
                     function.Id == 8)
                 {
                     this.ShowDisplayModuleFirmwareUpdate(this.currentDevice);
@@ -417,7 +409,7 @@ namespace TordaTor.Devices
                         DeviceDetailPanel.DetailContextEnum.Empty);
                     this.ShowDisplayScheduledCommands(function);
                 }
-                else if (function.Profile == ProfileTypeEnum.Display && 
+                else if (function.Profile == ProfileTypeEnum.PC && 
                     function.Id == 7)
                 {
                     LanguageResourcesFilePanel firmwarePanel = new LanguageResourcesFilePanel();
@@ -497,7 +489,7 @@ namespace TordaTor.Devices
             {
                 // Only configuration changes are handled. The device is matched on both address
                 // and endpoint.
-                if (evt.EventType == DeviceEventsTypes.DevicesConfigChanged)
+                if (evt.EventType == DeviceChangedEventArgs.EventTypeEnum.ConfigChanged)
                 {
                     DeviceConfigChangedEventArgs eventArgs = (DeviceConfigChangedEventArgs)evt;
                     // If no device has been selected yet, this comparison throws and the exception

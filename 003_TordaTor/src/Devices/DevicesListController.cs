@@ -60,7 +60,7 @@ namespace TordaTor.Devices
 		private void OnDeviceChanged(DeviceChangedEventArgs evt)
 		{
 			// Only config changes are handled, and only once a list has been loaded.
-			if(evt.EventType==DeviceChangedEventArgs.DeviceChangedTypeEnum.Config && devicesList!=null)
+			if(evt.EventType==DeviceChangedEventArgs.EventTypeEnum.ConfigChanged && devicesList!=null)
 			{
 				try
 				{
@@ -81,7 +81,7 @@ namespace TordaTor.Devices
 				}
 				catch(Exception ex)
 				{
-                    Log.OldLogger.Error(GetType().FullName, "OnDeviceChanged", "Errore nell'aggiornamento della lista dispositivi", ex);
+                    Pridero.Common.Log.OldLogger.Error(GetType().FullName, "OnDeviceChanged", "Errore nell'aggiornamento della lista dispositivi", ex);
                 }
 			}
 		}
@@ -108,13 +108,13 @@ namespace TordaTor.Devices
 						try
 						{
 							if(itemsource.Image==null)
-								Log.OldLogger.Warning(GetType().FullName, "DevicesList", string.Format("Errore nel recupero dell'immagine per il dispositivo [{0}]", item.Description));
+								Pridero.Common.Log.OldLogger.Warning(GetType().FullName, "DevicesList", string.Format("Errore nel recupero dell'immagine per il dispositivo [{0}]", item.Description));
 							else
 								item.Image = (System.Drawing.Image)itemsource.Image.Clone();
 						}
 						catch(Exception ex)
 						{
-                            Log.OldLogger.Error(GetType().FullName, "DevicesList", "Errore nel recupero dell'immagine per l'automazione", ex);
+                            Pridero.Common.Log.OldLogger.Error(GetType().FullName, "DevicesList", "Errore nel recupero dell'immagine per l'automazione", ex);
                         }
 						// Filtering happens here and not in ExecuteLoad, so changing ViewMode
 						// takes effect on the next read without a new bus search.
@@ -220,16 +220,16 @@ namespace TordaTor.Devices
 						}
 						catch(Exception ex)
 						{
-							Log.OldLogger.Error(GetType().FullName, "ExecuteLoad", "Errore nella ricerca dei dispositivi presenti sul bus", ex);
-                            GetApplicationData.MainController.ShowMessage(Windows.Forms.MessageTypeEnum.Error, "Error", Resources.ERROR_search_devices);
+							Pridero.Common.Log.OldLogger.Error(GetType().FullName, "ExecuteLoad", "Errore nella ricerca dei dispositivi presenti sul bus", ex);
+                            GetApplicationData.MainController.ShowMessage(Pridero.Windows.Forms.MessageTypeEnum.Error, "Error", Resources.ERROR_search_devices);
 						}
 						break;
 				}
 			}
 			else
 			{
-				Log.OldLogger.Warning(GetType().FullName, "ExecuteLoad", "Mancanza connessione al bus");
-                GetApplicationData.MainController.ShowMessage(Windows.Forms.MessageTypeEnum.Warning, "", Resources.ERROR_not_connected);
+				Pridero.Common.Log.OldLogger.Warning(GetType().FullName, "ExecuteLoad", "Mancanza connessione al bus");
+                GetApplicationData.MainController.ShowMessage(Pridero.Windows.Forms.MessageTypeEnum.Warning, "", Resources.ERROR_not_connected);
             }
 			
 			return false;
@@ -293,7 +293,7 @@ namespace TordaTor.Devices
 			catch(Exception tex)
 			{
 				tmplist = null;
-				Log.OldLogger.Error(GetType().FullName, "FindBootDevices", "Nessun dispositivo presente in fase di boot", tex);
+				Pridero.Common.Log.OldLogger.Error(GetType().FullName, "FindBootDevices", "Nessun dispositivo presente in fase di boot", tex);
             }
 			finally
 			{
@@ -304,7 +304,7 @@ namespace TordaTor.Devices
 					device.Resume();
 
 				if(!found)
-					GetApplicationData.MainController.ShowMessage(Windows.Forms.MessageTypeEnum.Warning, System.Windows.Forms.MessageBoxButtons.OK, Resources.FIRMWARE_NoDeviceInBootMode);
+					GetApplicationData.MainController.ShowMessage(Pridero.Windows.Forms.MessageTypeEnum.Warning, System.Windows.Forms.MessageBoxButtons.OK, Resources.FIRMWARE_NoDeviceInBootMode);
 			}
 
 			return tmplist;
@@ -332,7 +332,7 @@ namespace TordaTor.Devices
 				}
 				catch(Exception exImg)
 				{
-					Log.OldLogger.Warning(GetType().FullName, "SetMenuItemDeviceData", "Errore nel determinare il tipo di ControlUnit", exImg);
+					Pridero.Common.Log.OldLogger.Warning(GetType().FullName, "SetMenuItemDeviceData", "Errore nel determinare il tipo di ControlUnit", exImg);
                     item.Image = ApplicationData.GetInstance().LoadControlUnitImage(ControlUnitTypeEnum.Analog, ControlUnitStatusEnum.Stopped);
                 }
 			}

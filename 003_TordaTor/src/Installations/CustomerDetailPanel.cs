@@ -10,13 +10,8 @@ using Pridero.Windows.Forms;
 
 using TordaTor;
 using TordaTor.Common;
-using TordaTor.Local;
-using TordaTor.Installation.Utility;
 using TordaTor.Properties;
-using TordaTor.Installations.Utility;
 
-using TordaTor.Installations.Data;
-using TordaTor.Installations.Controllers;
 
 namespace TordaTor.Installations
 {

@@ -7,13 +7,10 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 
-using Pridero.Core;
-using Pridero.HotelPrograms.Contracts;
 using Pridero.Windows;
 using Pridero.Windows.Controls;
 using Pridero.Windows.Forms;
 using TordaTor.Common;
-using TordaTor.MainProgram;
 
 #endregion
 

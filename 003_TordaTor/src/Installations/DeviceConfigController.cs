@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Pridero.Common;
 using TordaTor.Common;
-using TordaTor.Settings;
 using Pridero.Systems.Protocols.DNP;
 using Pridero.Windows.Controls;
 using TordaTor.Properties;
@@ -43,7 +42,7 @@ namespace TordaTor.Installations
     /// any other parameter is shown with the values it already carries.
     /// </summary>
     public void ShowParameterValue(DMPMenuFunction parameter) {
-      if (parameter.Profile == Pridero.Systems.Protocols.DNP.Profiles.Presets.Standard) {
+      if (parameter.Profile == ProfileTypeEnum.Standard) {
         parameter.Info = this.GetApplicationData.StandardDeviceProxy.GetFunctionInfo(parameter);
 
         if (parameter.Id == 1) {
@@ -93,7 +92,7 @@ namespace TordaTor.Installations
             this.GetSelectedFunctions(items, lst);
           }
           catch (Exception err) {
-            Log.OldLogger.Error(this.GetType().FullName, "GetSelectedFunctions", "Errore nel recupero della lista delle funzioni selezionate per il ripristino", err);
+            Pridero.Common.Log.OldLogger.Error(this.GetType().FullName, "GetSelectedFunctions", "Errore nel recupero della lista delle funzioni selezionate per il ripristino", err);
             // Rethrown so the outer handler shows the error message and the save is skipped.
             throw err;
           }
@@ -101,7 +100,7 @@ namespace TordaTor.Installations
           return true;
         }
         catch (Exception err) {
-          Log.OldLogger.Error(this.GetType().FullName, "OnStoreConfiguration", "Errore nel salvataggio della configurazione", err);
+          Pridero.Common.Log.OldLogger.Error(this.GetType().FullName, "OnStoreConfiguration", "Errore nel salvataggio della configurazione", err);
           this.GetApplicationData.MainController.ShowMessage(Pridero.Windows.Forms.MessageTypeEnum.Error, System.Windows.Forms.MessageBoxButtons.OK, Properties.Resources.ERROR_apply_device_config);
           return false;
         }

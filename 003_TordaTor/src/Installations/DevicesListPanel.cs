@@ -47,7 +47,7 @@ namespace TordaTor.Installations
         /// Display all the connected devices.
         /// </summary>
         /// <param name="installation">Pridero installation for which we want to display the devices list.</param>
-        public void LoadDevicesList(TordaTor.OViewInstallation installation) {
+        public void LoadDevicesList(TordaTor.Installations.OViewInstallation installation) {
             // A new root replaces the old one, so items from a previous installation never remain.
             Pridero.Windows.Controls.PrideroMenuItem root = new Pridero.Windows.Controls.PrideroMenuItem();
             Pridero.Windows.Controls.PrideroMenuItem prideroMenuItem;

@@ -3,12 +3,9 @@ using Pridero.Systems.Protocols.DNP;
 using System.Windows.Forms;
 using Pridero.Windows.Controls;
 using TordaTor.Common;
-using TordaTor.Controls.Clients;
 using Pridero.Windows;
 using System.Drawing;
-using Pridero.Systems.Protocols.DNP.DataTypes.Data;
 using Pridero.Systems.Protocols.DNP.Profiles;
-using Pridero.Systems.Protocols.DNP.Profiles.DM.Complex;
 
 namespace TordaTor.Installations
 {

@@ -3,12 +3,10 @@ using System.Collections.Generic;
 using System.Data;
 
 using Pridero.Systems.Protocols.DNP;
-using Pridero.Systems.Security;
 using Pridero.Common.Log;
 using Pridero.Systems.Configurations.Installations;
 using Pridero.Systems.Configurations.Installations.IO;
 using Pridero.Common.Net;
-using Pridero.Systems.Configurations.Records;
 using Pridero.Common.Net.Proxy;
 using Pridero.Common.Utils;
 using TordaTor.Common;

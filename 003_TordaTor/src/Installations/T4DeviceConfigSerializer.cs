@@ -1,7 +1,6 @@
 using System;
 using Pridero.Systems.Configurations.IO;
 using System.Xml;
-using Pridero.Systems.Devices.Configurations;
 using System.Reflection;
 
 namespace TordaTor.Installations

@@ -14,6 +14,7 @@ namespace Pridero.Systems.Protocols.DNP
     public enum DMPErrorCodesEnum : byte
     {
         None = 0x00,
+        NoError = None,
         InfoNotImplemented = 0xF0,
         GetNotImplemented = 0xF1,
         SetNotImplemented = 0xF2,
@@ -44,6 +45,20 @@ namespace Pridero.Systems.Protocols.DNP
         Set = 0x20,
         Evt = 0x40,
         Req = 0x80,
+        /// <summary>
+        /// Requests: the Set bit writes, the Get bit reads, neither asks for the function
+        /// description; Ack asks the device for a reply.
+        /// </summary>
+        getRequest = Req | Get | Ack | Fin,
+        setRequest = Req | Set | Ack | Fin,
+        executeRequest = Req | Set | Fin,
+        LastFrame = Fin,
+        Installer = None,
+        DontCare = None,
+        /// <summary>
+        /// Permission bits of DMPMenuFunction.Flags: UserGet, UserSet, InstallerGet, InstallerSet.
+        /// </summary>
+        Permissions = 0x0F,
     }
     #endregion
 

@@ -2,8 +2,6 @@ using System;
 using System.Threading;
 using System.Collections.Generic;
 
-using Pridero.Systems.Interfaces;
-using Pridero.Systems.Hal;
 using Pridero.Common.Log;
 
 namespace Pridero.Systems.Protocols.DNP

@@ -3,8 +3,6 @@ using System.Net.Sockets;
 using System.Threading;
 using Pridero.Common.IO;
 using Pridero.Common.Net;
-using Pridero.Common.Threading;
-using Pridero.Common.Protocol;
 using Pridero.Common.Log;
 
 namespace Pridero.Systems.Protocols.DNP

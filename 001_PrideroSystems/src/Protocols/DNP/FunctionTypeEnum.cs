@@ -41,6 +41,44 @@ namespace Pridero.Systems.Protocols.DNP
         /// Diagnostic and Clear share the 0x80 command block with Execute.
         /// </summary>
         Diagnostic = 0x81,
-        Clear = 0x82
+        Clear = 0x82,
+        /// <summary>
+        /// Types named by the program but not listed above.
+        /// </summary>
+        Binary = 0x01,
+        Float = 0x07,
+        Float32 = 0x08,
+        Real = 0x09,
+        Control = 0xF0,
+        MultiField = 0xF1,
+        /// <summary>
+        /// Other names of the types above.
+        /// </summary>
+        Value = Standard,
+        Bool = Standard,
+        FlashDataFlash = Standard,
+        FlashStringFlash = Text,
+        FlashFixedStringFlash = Char,
+        Character8 = Char,
+        FlashValueEditPropertyFlash = Date,
+        FieldDescriptionUT = Time,
+        UserPass2 = Password,
+        CORDE_COUNTER = Password,
+        EEStringEE = Password,
+        PositAppManual = ManualMotorPosition,
+        FlashEditableStringEE = ManualMotorPosition,
+        PositApp = VirtualMotorPosition,
+        FlashStringFlashMultipleLanguage = VirtualMotorPosition,
+        MemoryGroup = MemoryCodes,
+        ArrayFlash = MemoryCodes,
+        Commissioning_Radio_Transmiters = MemoryCodes,
+        LogEvents = LoggedEvents,
+        SpecialMenuDataFlash = LoggedEvents,
+        SpecialMenuDataEE = ScheduledCommands,
+        ActivityReport = GSMCommands,
+        SpecialMenuDataArray = GSMCommands,
+        SpecialDirectLinkDataFlash = Execute,
+        ClearFunction = Clear,
+        SpecialDirectLinkDataEE = Clear
     }
 }

@@ -15,6 +15,7 @@ namespace Pridero.Systems.Protocols.DNP
 		/// </summary>
 		UserMode		= 0x01,
 		
-		InstallerMode   = 0x02
+		InstallerMode   = 0x02,
+		Multiple		= 0x03
     }
 }

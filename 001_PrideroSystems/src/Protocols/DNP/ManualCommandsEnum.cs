@@ -17,6 +17,20 @@ namespace Pridero.Systems.Protocols.DNP
 		/// </summary>
 		Stop2			= 0x10, //Stop motor 2
 		Open2			= 0x11,	//Cmd STEP-STEP B
-		Close2			= 0x12
+		Close2			= 0x12,
+
+		OpenLock		= 0x03,
+		CloseLock		= 0x04,
+
+		/// <summary>
+		/// Other names of the commands above.
+		/// </summary>
+		None			= Stop,
+		M1_RELEASE		= Stop,
+		M1_OPEN			= Open1,
+		M1_CLOSE		= Close1,
+		M2_RELEASE		= Stop2,
+		M2_OPEN			= Open2,
+		M2_CLOSE		= Close2
 	}
 }

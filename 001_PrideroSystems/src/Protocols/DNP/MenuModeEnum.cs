@@ -15,6 +15,26 @@ namespace Pridero.Systems.Protocols.DNP
 		/// </summary>
 		UserMode		= 0x01,
 		
-		InstallerMode   = 0x02
+		InstallerMode   = 0x02,
+
+		/// <summary>
+		/// Set while the passwords of a device are read, before CheckLogin grants a level.
+		/// </summary>
+		Consolle		= 0x03,
+
+		/// <summary>
+		/// Other names of the modes above.
+		/// </summary>
+		None			= AnonymousMode,
+		NoMenuMode		= AnonymousMode,
+		User			= UserMode,
+		UserMenu		= UserMode,
+		MODE_USER		= UserMode,
+		Installer		= InstallerMode,
+		InstallerMenu	= InstallerMode,
+		MODE_INSTALLER	= InstallerMode,
+		Engineer		= InstallerMode,
+		SuperUser		= InstallerMode,
+		UserLimitedMode	= InstallerMode
     }
 }

@@ -15,6 +15,12 @@ namespace Pridero.Systems.Protocols.DNP
         DisplayScheduledCommands    = 0x05,
 		FirmwareFileLoader			= 0x06,
 		LanguageResourcesFileLoader	= 0x07,
-		UpdateDisplayModuleFirmware = 0x08
+		UpdateDisplayModuleFirmware = 0x08,
+
+		/// <summary>
+		/// Other names of the functions above.
+		/// </summary>
+		DeviceNotes					= LogEvents,
+		Permissions					= UserPermissions
     }
 }

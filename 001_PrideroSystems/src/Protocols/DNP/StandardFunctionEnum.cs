@@ -12,6 +12,13 @@ namespace Pridero.Systems.Protocols.DNP
 		/// Multicast is 0x03 even though it is listed last; order in the source does not follow the
 		/// codes.
 		/// </summary>
-		Multicast		= 0x03
+		Multicast		= 0x03,
+
+		/// <summary>
+		/// Other names of the functions above.
+		/// </summary>
+		NODE_ADDRESS	= Address,
+		ENDPOINT_ADDRESS = EndPoint,
+		DEVICE_IDENTIFICATION = Description
     }
 }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Xml;
 using Pridero.Systems.Configurations.IO;
 using Pridero.Common.Log;
-using Pridero.Systems.Protocols.DNP.IO;
 using Pridero.Systems.Protocols.DNP;
 using TordaTor.Consolle.Devices.ControlUnit;
 using TordaTor.Consolle.Devices.Radio;

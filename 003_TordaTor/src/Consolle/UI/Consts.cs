@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using TordaTor.Core;
 
 namespace TordaTor.Consolle.UI
 {

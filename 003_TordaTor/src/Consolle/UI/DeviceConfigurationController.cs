@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using TordaTor.Common;
 using TordaTor.Consolle.Devices;
 using Pridero.Systems.Protocols.DNP;
-using Pridero.Systems.LinkAccess;
 
 namespace TordaTor.Consolle.UI
 {

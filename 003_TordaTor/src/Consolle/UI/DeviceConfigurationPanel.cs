@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using TordaTor.Common;
 using TordaTor.Consolle.Devices;
 using Pridero.Systems.Protocols.DNP;
-using Pridero.Systems.Configurations.Model;
 using TordaTor.Consolle.Devices.Radio;
 using Pridero.Windows.Controls;
 

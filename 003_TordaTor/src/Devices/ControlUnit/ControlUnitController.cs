@@ -69,7 +69,7 @@ namespace TordaTor.Devices.ControlUnit {
 	  /// Needs GetApplicationData.DeviceManager and MainController ready, because the handler is
 	  /// attached to MainController here.
 	  /// </summary>
-	  public ControlUnitController(OView.Common.BasePanel view) : base(view){
+	  public ControlUnitController(TordaTor.Common.BasePanel view) : base(view){
       deviceManager = GetApplicationData.DeviceManager;
       cuProxy = new ControlUnitDeviceProxy(deviceManager);
       try {

@@ -1,17 +1,9 @@
 using System;
 using System.Windows.Forms;
 using TordaTor.Common;
-using TordaTor.Devices.ControlUnit.DTO;
 using Pridero.Common.Log;
-using TordaTor.Common.ApplicationCommands;
-using TordaTor.Common.Events;
 using Pridero.Windows.Forms;
-using TordaTor.Common.Controllers;
-using TordaTor.Common.DTO;
-using TordaTor.Common.Services;
-using Pridero.Systems.DataSets;
 using Pridero.Windows.Controls;
-using Pridero.Systems.DataSets.DTO;
 using Pridero.Systems.Protocols.DNP;
 
 namespace TordaTor.Devices.ControlUnit

@@ -1,8 +1,6 @@
 using System.Windows.Forms;
 
 using Pridero.Systems;
-using Pridero.Systems.UI;
-using TordaTor.Core;
 using TordaTor.Common;
 using TordaTor.Devices;
 

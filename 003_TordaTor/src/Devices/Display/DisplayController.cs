@@ -5,15 +5,12 @@ using TordaTor.Devices.Display;
 
 using Pridero.Systems.Protocols.DNP.Profiles;
 using Pridero.Systems.Protocols.DNP;
-using TordaTor.Common.Log;
-using TordaTor.Common.XmlValidation;
 using System.Xml.Schema;
 using System.Xml.XPath;
 using System.Xml.Xsl;
 
 using Pridero.Common;
 using Pridero.Common.Log;
-using Pridero.Common.Xml;
 
 namespace TordaTor.Devices.Display
 {
@@ -162,7 +159,7 @@ namespace TordaTor.Devices.Display
             {
                 // Only config-change events are handled. Any exception, including one from a null
                 // currentDevice, is logged and swallowed.
-                if (evt.EventType == DeviceEventType.DeviceConfigChange)
+                if (evt.EventType == DeviceChangedEventArgs.EventTypeEnum.ConfigChanged)
                 {
                     DeviceConfigChangedEventArgs args = (DeviceConfigChangedEventArgs)evt;
                     // The device is matched on both address and endpoint, so other endpoints on

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using Pridero.Common.Log;
 using TordaTor.Common;
-using TordaTor.Common.Managers;
 using TordaTor.Properties;
 using Pridero.Systems.Protocols.DNP;
 using Pridero.Systems.Protocols.DNP.Profiles;

@@ -1,7 +1,6 @@
 using System;
 using Pridero.Systems.Protocols.DNP;
 using System.Windows.Forms;
-using TordaTor.Devices.Functions.BasicPanels;
 
 namespace TordaTor.Devices.Functions
 {
@@ -10,6 +9,8 @@ namespace TordaTor.Devices.Functions
     /// </summary>
     public partial class BaseClearFunctionPanel : FunctionPanel
     {
+        protected BaseClearFunctionController helper { get { return (BaseClearFunctionController)controller; } set { controller = value; } }
+
         public BaseClearFunctionPanel()
         {
             InitializeComponent();

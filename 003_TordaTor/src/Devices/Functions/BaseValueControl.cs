@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using Pridero.Systems.UI;
 
 namespace TordaTor.Devices.Functions
 {

@@ -53,8 +53,8 @@ namespace TordaTor.Devices.Functions
 						currentClear = ControlUnitClearTypeEnum.None;
 						currentError = ControlUnitClearTypeErrorsEnum.GenericError;
 						currentStatus = ClearFunctionController.ClearStatusEnum.Error;
-                        Log.OldLogger.Error(GetType().FullName, "ExecuteLoad", string.Format("Errore nel caricamento del valore della funzione di cancellazione [PROF={0}, FUN={1}]", deviceFunction.Profile.ToString(), deviceFunction.Id.ToString()), ex);
-                        GetApplicationData.MainController.ShowMessage(Windows.Forms.MessageTypeEnum.Error, "", Resources.ERROR_loaddata);
+                        Pridero.Common.Log.OldLogger.Error(GetType().FullName, "ExecuteLoad", string.Format("Errore nel caricamento del valore della funzione di cancellazione [PROF={0}, FUN={1}]", deviceFunction.Profile.ToString(), deviceFunction.Id.ToString()), ex);
+                        GetApplicationData.MainController.ShowMessage(Pridero.Windows.Forms.MessageTypeEnum.Error, "", Resources.ERROR_loaddata);
 						view.ExecutePush();
                         result = false;
 					}
@@ -83,8 +83,8 @@ namespace TordaTor.Devices.Functions
 						currentClear = ControlUnitClearTypeEnum.None;
 						currentError = ControlUnitClearTypeErrorsEnum.GenericError;
 						currentStatus = ClearFunctionController.ClearStatusEnum.Error;
-                        Log.OldLogger.Error(GetType().FullName, "ExecuteLoad", string.Format("Errore nel caricamento del valore della funzione di cancellazione [PROF={0}, FUN={1}]", deviceFunction.Profile.ToString(), deviceFunction.Id.ToString()), ex);
-                        GetApplicationData.MainController.ShowMessage(Windows.Forms.MessageTypeEnum.Error, "", Resources.ERROR_loaddata);
+                        Pridero.Common.Log.OldLogger.Error(GetType().FullName, "ExecuteLoad", string.Format("Errore nel caricamento del valore della funzione di cancellazione [PROF={0}, FUN={1}]", deviceFunction.Profile.ToString(), deviceFunction.Id.ToString()), ex);
+                        GetApplicationData.MainController.ShowMessage(Pridero.Windows.Forms.MessageTypeEnum.Error, "", Resources.ERROR_loaddata);
                         view.ExecutePush();
                         result = false;
 					}
@@ -135,7 +135,7 @@ namespace TordaTor.Devices.Functions
 			}
 			catch(Exception ex)
 			{
-                Log.OldLogger.Error(GetType().FullName, "StartSearch", string.Format("Errore inizializzazione cancellazione [PROF={0}, FUN={1}]", deviceFunction.Profile.ToString(), deviceFunction.Id.ToString()), ex);
+                Pridero.Common.Log.OldLogger.Error(GetType().FullName, "StartSearch", string.Format("Errore inizializzazione cancellazione [PROF={0}, FUN={1}]", deviceFunction.Profile.ToString(), deviceFunction.Id.ToString()), ex);
                 return false;
 			}
 		}
@@ -147,9 +147,9 @@ namespace TordaTor.Devices.Functions
 			byte val = GetValue(0)[0];
 
 			currentClear = (ControlUnitClearTypeEnum)(val & (byte)0x7F);
-			if(currentClear==ControlUnitClearTypeEnum.ClearFaultySensor)
+			if(currentClear==ControlUnitClearTypeEnum.ResetEncoder)
 			{
-				if(GetApplicationData.MainController.ShowMessage(Windows.Forms.MessageTypeEnum.Warning, MessageBoxButtons.OKCancel, Resources.WARN_reset_encoder)==DialogResult.Cancel)
+				if(GetApplicationData.MainController.ShowMessage(Pridero.Windows.Forms.MessageTypeEnum.Warning, MessageBoxButtons.OKCancel, Resources.WARN_reset_encoder)==DialogResult.Cancel)
 					return false;
 			}
 			return true;

@@ -108,7 +108,7 @@ namespace TordaTor.Devices.Functions
             this.Refresh();
 
             // Still in progress
-            if (controller.CurrentClear != ControlUnitClearTypeEnum.CLR_NONE)
+            if (controller.CurrentClear != ControlUnitClearTypeEnum.None)
             {
                 this.StatusTimer.Enabled = true;
             }
@@ -159,7 +159,7 @@ namespace TordaTor.Devices.Functions
                 case ClearFunctionController.ClearStatusEnum.Error:
 
                     // Generic Error
-                    if (controller.CurrentError == ControlUnitErrorCodeEnum.CLE_UNKNOWN)
+                    if (controller.CurrentError == ControlUnitClearTypeErrorsEnum.Generic)
                     {
                         this.lblExecute.Text = Properties.Resources.ERROR_generic;
                     }

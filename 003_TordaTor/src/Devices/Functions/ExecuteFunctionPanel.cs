@@ -1,6 +1,4 @@
 using System;
-using TordaTor.GUI;
-using TordaTor.Devices.Operations;
 using Pridero.Systems.Protocols.DNP;
 
 namespace TordaTor.Devices.Functions

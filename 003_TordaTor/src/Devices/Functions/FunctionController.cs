@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using TordaTor.Common;
 using TordaTor.Properties;
-using TordaTor.Dialogs;
 using Pridero.Common.Log;
 using Pridero.Systems.Protocols.DNP;
 using Pridero.Common;

@@ -2,14 +2,11 @@ using Pridero.Common;
 using Pridero.Common.Log;
 using Pridero.Common.Utils;
 using TordaTor.Common;
-using TordaTor.Utils;
 using Pridero.Systems.Protocols.DNP;
 using Pridero.Windows.Controls;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Pridero.Systems.Types.Manager;
-using Pridero.Systems.Types.Manager.Data;
 
 namespace TordaTor.Devices.Functions
 {

@@ -7,11 +7,8 @@ using Pridero.Common;
 using Pridero.Common.Log;
 using Pridero.Common.Utils;
 using TordaTor.Common;
-using TordaTor.Utils;
 using Pridero.Systems.Protocols.DNP;
 using Pridero.Windows.Controls;
-using Pridero.Systems.Types.Manager;
-using Pridero.Systems.Types.Manager.Data;
 
 namespace TordaTor.Devices.Functions
 {
@@ -97,11 +94,11 @@ namespace TordaTor.Devices.Functions
                 }
             }
 
-            // Installer mode allows editing when the function is UserSet, SuperUser mode when it
+            // User mode allows editing when the function is UserSet, SuperUser mode when it
             // is InstallerSet, and any other mode leaves the values read-only.
             switch (controller.ModuleController.CurrentDevice.MenuMode)
             {
-                case MenuModeEnum.Installer:
+                case MenuModeEnum.UserMode:
                     {
                         this.MainPanel.Enabled = function.UserSet;
                         break;
@@ -122,6 +119,8 @@ namespace TordaTor.Devices.Functions
         #endregion Protected Methods
 
         #region Public Methods
+
+        public FunctionController Controller { get { return controller; } set { controller = value; } }
 
         public void LoadData()
         {

@@ -5,7 +5,6 @@ using Pridero.Systems.Protocols.DNP;
 using Pridero.Systems.Protocols.DNP.Profiles;
 using Pridero.Systems.ControlUnits;
 using TordaTor.Common;
-using TordaTor.Controllers;
 using Pridero.Common.Log;
 
 namespace TordaTor.Devices.Functions

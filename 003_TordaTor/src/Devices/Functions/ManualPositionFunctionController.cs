@@ -44,7 +44,7 @@ namespace TordaTor.Devices.Functions
 		{
 			try
 			{   
-					currentEncoderValues = encoderValuesLoader.EncoderHelper.EncoderValue;
+					currentEncoderValues = moduleController.EncoderHelper.EncoderValue;
 				return currentEncoderValues != null;
 			}	
 			catch (Exception ex)

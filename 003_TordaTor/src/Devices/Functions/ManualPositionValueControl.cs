@@ -179,7 +179,7 @@ namespace TordaTor.Devices.Functions
       switch (this.valueIndex) {
         case 0 : this.panel.StartSendCommand(ManualCommandsEnum.M1_OPEN); break;
         case 1 : this.panel.StartSendCommand(ManualCommandsEnum.M2_OPEN); break;
-        default : Log.OldLogger.Warning(this.GetType().FullName, "btnOpen_MouseDown", "Sono gestiti solo blocchi di al massimo 2 motori"); break;
+        default : Pridero.Common.Log.OldLogger.Warning(this.GetType().FullName, "btnOpen_MouseDown", "Sono gestiti solo blocchi di al massimo 2 motori"); break;
       }
       // Marks a command as active so that releasing the button or moving the pointer off it sends
       // the matching release.
@@ -190,7 +190,7 @@ namespace TordaTor.Devices.Functions
       switch (this.valueIndex) {
         case 0 : this.panel.StartSendCommand(ManualCommandsEnum.M1_CLOSE); break;
         case 1 : this.panel.StartSendCommand(ManualCommandsEnum.M2_CLOSE); break;
-        default : Log.OldLogger.Warning(this.GetType().FullName, "btnClose_MouseDown", "Sono gestiti solo blocchi di al massimo 2 motori"); break;
+        default : Pridero.Common.Log.OldLogger.Warning(this.GetType().FullName, "btnClose_MouseDown", "Sono gestiti solo blocchi di al massimo 2 motori"); break;
       }
       this.enabledTimer = true;
     }

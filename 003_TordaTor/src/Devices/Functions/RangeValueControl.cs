@@ -3,7 +3,7 @@ using System.ComponentModel;
 
 using TordaTor.Common;
 using Pridero.Systems.Protocols.DNP;
-using Pridero.Windows.Controls.InputKeyboard;
+using static Pridero.Windows.Controls.InputKeyboard;
 
 namespace TordaTor.Devices.Functions {
     public partial class RangeValueControl : ValueControl {

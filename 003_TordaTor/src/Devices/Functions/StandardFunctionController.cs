@@ -1,9 +1,6 @@
 using System;
 using System.Windows.Forms;
-using TordaTor.GUI;
-using TordaTor.Service;
 using Pridero.Systems.Protocols.DNP;
-using TordaTor.Devices.Operations;
 
 namespace TordaTor.Devices.Functions
 {
@@ -20,7 +17,7 @@ namespace TordaTor.Devices.Functions
     /// </summary>
     protected override bool ExecuteSave()
     {
-      if ( deviceFunction.Profile == MenuFunctionProfileEnum.BusAddress )
+      if ( deviceFunction.Profile == ProfileTypeEnum.Standard )
       {
         DNPAddress checkAddress = new DNPAddress(moduleController.CurrentDevice.Address.Address, moduleController.CurrentDevice.Address.Endpoint);
         switch (this.deviceFunction.Id)
@@ -33,7 +30,7 @@ namespace TordaTor.Devices.Functions
             if ( checkAddress.Address != con)
             {
               checkAddress.Address = con;
-              if (deviceController.ExistsDevice(checkAddress))
+              if (proxy.ExistsDevice(checkAddress))
               {
                 string err = string.Format(global::TordaTor.Properties.Resources.ERROR_address_used, checkAddress.Address, checkAddress.Endpoint);
                 GetApplicationData.MainController.ShowMessage(Pridero.Windows.Forms.MessageTypeEnum.Error, MessageBoxButtons.OK, err);
@@ -46,7 +43,7 @@ namespace TordaTor.Devices.Functions
             if (checkAddress.Endpoint != con)
             {
               checkAddress.Endpoint = con;
-              if (deviceController.ExistsDevice(checkAddress))
+              if (proxy.ExistsDevice(checkAddress))
               {
                 string err = string.Format(global::TordaTor.Properties.Resources.ERROR_address_used, checkAddress.Address, checkAddress.Endpoint);
                 GetApplicationData.MainController.ShowMessage(Pridero.Windows.Forms.MessageTypeEnum.Error, MessageBoxButtons.OK, err);

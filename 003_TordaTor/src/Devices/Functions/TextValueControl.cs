@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Pridero.Systems.Protocols.DNP;
 using TordaTor.Common;
-using Pridero.Windows.Controls.InputKeyboard;
+using static Pridero.Windows.Controls.InputKeyboard;
 
 namespace TordaTor.Devices.Functions
 {

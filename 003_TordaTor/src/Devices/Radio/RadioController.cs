@@ -1,6 +1,5 @@
 using System;
 using TordaTor.Common;
-using TordaTor.Common.Managers;
 using TordaTor.Properties;
 using Pridero.Systems.Protocols.DNP;
 using Pridero.Systems.Protocols.DNP.Profiles;
@@ -235,7 +234,7 @@ namespace TordaTor.Devices.Radio
 		{
 			try
 			{
-				if (evt.EventType == DeviceEventTypeEnum.ET_DEVICE_CONFIG_CHANGED)
+				if (evt.EventType == DeviceChangedEventArgs.EventTypeEnum.ConfigChanged)
 				{
 					DeviceConfigChangedEventArgs e = (DeviceConfigChangedEventArgs)evt;
 					// Only a config change for the device shown here, matched on both address and

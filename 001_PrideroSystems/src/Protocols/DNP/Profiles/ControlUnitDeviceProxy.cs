@@ -199,7 +199,7 @@ namespace Pridero.Systems.Protocols.DNP.Profiles
             // from a fixed list.
             DMPFunctionInfo info = base.GetFunctionInfo(function);
             function.Info = info;
-            return Pridero.Systems.Protocols.DNP.Profiles.DMPValuesConvert.GetValues(function);
+            return DMPValuesConvert.GetValues(function);
         }
     }
 }

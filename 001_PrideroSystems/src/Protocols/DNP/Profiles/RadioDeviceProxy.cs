@@ -960,7 +960,7 @@ namespace Pridero.Systems.Protocols.DNP.Profiles
             return new KeyDescrPair((int)cmd, DMPStringUtils.GetValueString(ProfileTypeEnum.Radio, new RadioDataFormat(227),(int)cmd));
         }
 
-        internal static Protocols.DNP.Profiles.DMPMenuFunction CreateProfileMenu(T4Device device, BaseProfileProxy proxy)
+        internal static DMPMenuFunction CreateProfileMenu(T4Device device, BaseProfileProxy proxy)
         {
             T4RadioDevice rdevice = device as T4RadioDevice;
             

@@ -447,6 +447,7 @@ namespace TordaTor.Devices.Diagnostic.BlueBus {
             Opened = 2, //00000010
             OnClosing = 4, //00000100
             OnOpening = 8, //00001000
+            Stopped = None,
         }
         
         /// <summary>

@@ -157,7 +157,7 @@ namespace TordaTor.Devices.Diagnostic.BlueBus
             {
                 // Open is treated as the idle value and drawn with the standby image; every other
                 // command is drawn as active.
-                if (slaveStatus.CommandOut == DiagnosticBlueBusModel.OutputsSlaveEnum.Open) // First command is the standby
+                if (slaveStatus.CommandOut == DiagnosticBlueBusModel.SlaveCommandsOutEnum.Open) // First command is the standby
                 {
                     ctrl.DeviceImage = DiagnosticBluebusResources.dev_ok;
                    
@@ -198,9 +198,9 @@ namespace TordaTor.Devices.Diagnostic.BlueBus
             }
             else
             {
-                // OpenStandard is treated as the idle input value; any other input is drawn as
+                // OnOpening is treated as the idle input value; any other input is drawn as
                 // active.
-                if (slaveStatus.CommandIn == DiagnosticBlueBusModel.InputsSlaveEnum.OpenStandard) // First command is the standby
+                if (slaveStatus.CommandIn == DiagnosticBlueBusModel.SlaveCommandsInEnum.OnOpening) // First command is the standby
                 {
                     ctrl.DeviceImage = DiagnosticBluebusResources.dev_ok;
                    
@@ -211,7 +211,7 @@ namespace TordaTor.Devices.Diagnostic.BlueBus
                     
                 }
                 // Same name-based lookup as for the outputs, using the input enum, e.g.
-                // OpenStandard gives "SLAVE_TXT_OpenStandard"; input and output keys share one
+                // OnOpening gives "SLAVE_TXT_OnOpening"; input and output keys share one
                 // prefix, so member names must not collide with a different meaning.
                 ctrl.DeviceStatus = DiagnosticBluebusResources.ResourceManager.GetString("SLAVE_TXT_" + slaveStatus.CommandIn);
             }

@@ -3,13 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Text;
 
-using TordaTor.Gui.Tools;
-using Pridero.Translator.Clients;
-using TordaTor.Common.Common;
-using TordaTor.Devices.Diagnostic.Changes;
 using Pridero.Common.Log;
-using TordaTor.Owner;
-using TordaTor.UIStartup;
 using TordaTor.Common;
 
 namespace TordaTor.Devices.Diagnostic.BlueBus
@@ -283,7 +277,7 @@ namespace TordaTor.Devices.Diagnostic.BlueBus
             return true;
         }
 
-        private void SetOtherStatus(bool status, DeviceBusStatusControl ctrl)
+        private void SetOtherStatus(bool status, DeviceStatusControl ctrl)
         {
             ctrl.DeviceNameColor = absentColor;
             if (status)
@@ -491,11 +485,11 @@ namespace TordaTor.Devices.Diagnostic.BlueBus
                 ctrl.DeviceStatus = DiagnosticBluebusResources.DEVICE_TXT_ERROR;
                 return;
             }
-            else if (cmdStatus.Command == DiagnosticBlueBusModel.CommandDeviceEnum.None)
+            else if (cmdStatus.Command == DiagnosticBlueBusModel.InputsSemaphoreEnum.None)
             {
                 ctrl.DeviceImage = DiagnosticBluebusResources.dev_ok;
                 // The resource key is built from the enum member name. For example, Command None
-                // gives the key "KEYB_TXT_None". Renaming a CommandDeviceEnum member without
+                // gives the key "KEYB_TXT_None". Renaming an InputsSemaphoreEnum member without
                 // adding a matching resource breaks this lookup, and ResourceManager.GetString
                 // then returns null.
                 ctrl.DeviceStatus = DiagnosticBluebusResources.ResourceManager.GetString("KEYB_TXT_" + cmdStatus.Command.ToString());
@@ -609,34 +603,34 @@ namespace TordaTor.Devices.Diagnostic.BlueBus
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(DiagnosticBluebusInputsPanel));
             this.grpPhotocells = new System.Windows.Forms.GroupBox();
             this.tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
-            this.devFotoW4 = new Pridero.Translator.Clients.DeviceStatusControl();
-            this.devFotoW3 = new Pridero.Translator.Clients.DeviceStatusControl();
-            this.devFoto3 = new Pridero.Translator.Clients.DeviceStatusControl();
-            this.devFoto2II = new Pridero.Translator.Clients.DeviceStatusControl();
-            this.devFoto2 = new Pridero.Translator.Clients.DeviceStatusControl();
-            this.devFoto1II = new Pridero.Translator.Clients.DeviceStatusControl();
-            this.devFoto1 = new Pridero.Translator.Clients.DeviceStatusControl();
-            this.devFotoII = new Pridero.Translator.Clients.DeviceStatusControl();
+            this.devFotoW4 = new DeviceStatusControl();
+            this.devFotoW3 = new DeviceStatusControl();
+            this.devFoto3 = new DeviceStatusControl();
+            this.devFoto2II = new DeviceStatusControl();
+            this.devFoto2 = new DeviceStatusControl();
+            this.devFoto1II = new DeviceStatusControl();
+            this.devFoto1 = new DeviceStatusControl();
+            this.devFotoII = new DeviceStatusControl();
             this.shape1 = new Pridero.Windows.Controls.Shape();
-            this.devFoto = new Pridero.Translator.Clients.DeviceStatusControl();
-            this.devFotoW1 = new Pridero.Translator.Clients.DeviceStatusControl();
-            this.devFotoApriII = new Pridero.Translator.Clients.DeviceStatusControl();
-            this.devFotoApri = new Pridero.Translator.Clients.DeviceStatusControl();
-            this.devStandby = new Pridero.Translator.Clients.DeviceStatusControl();
+            this.devFoto = new DeviceStatusControl();
+            this.devFotoW1 = new DeviceStatusControl();
+            this.devFotoApriII = new DeviceStatusControl();
+            this.devFotoApri = new DeviceStatusControl();
+            this.devStandby = new DeviceStatusControl();
             this.grpCommands = new System.Windows.Forms.GroupBox();
             this.pnlCommands = new System.Windows.Forms.TableLayoutPanel();
-            this.devCmd1 = new Pridero.Translator.Clients.DeviceStatusControl();
-            this.devCmd2 = new Pridero.Translator.Clients.DeviceStatusControl();
-            this.devCmd4 = new Pridero.Translator.Clients.DeviceStatusControl();
-            this.devCmd3 = new Pridero.Translator.Clients.DeviceStatusControl();
-            this.devCmd5 = new Pridero.Translator.Clients.DeviceStatusControl();
-            this.devCmd6 = new Pridero.Translator.Clients.DeviceStatusControl();
-            this.devBloccoSblocco = new Pridero.Translator.Clients.DeviceStatusControl();
+            this.devCmd1 = new DeviceStatusControl();
+            this.devCmd2 = new DeviceStatusControl();
+            this.devCmd4 = new DeviceStatusControl();
+            this.devCmd3 = new DeviceStatusControl();
+            this.devCmd5 = new DeviceStatusControl();
+            this.devCmd6 = new DeviceStatusControl();
+            this.devBloccoSblocco = new DeviceStatusControl();
             this.grpOthers = new System.Windows.Forms.GroupBox();
             this.pnlOthres = new System.Windows.Forms.TableLayoutPanel();
-            this.devCancello = new Pridero.Translator.Clients.DeviceStatusControl();
-            this.devBus = new Pridero.Translator.Clients.DeviceStatusControl();
-            this.devMemory = new Pridero.Translator.Clients.DeviceStatusControl();
+            this.devCancello = new DeviceStatusControl();
+            this.devBus = new DeviceStatusControl();
+            this.devMemory = new DeviceStatusControl();
             this.MainPanel.SuspendLayout();
             this.Header.SuspendLayout();
             this.grpPhotocells.SuspendLayout();

@@ -1,6 +1,5 @@
 using Franson.BlueTools;
 using TordaTor.Common;
-using TordaTor.Devices.Diagnostic.BlueBus.Functions;
 using System.ComponentModel;
 using System.Drawing;
 
@@ -58,7 +57,7 @@ namespace TordaTor.Devices.Diagnostic.BlueBus
         /// </summary>
         public override bool ExecutePush()
         {
-            BluebusEntity bluebusModel = controller.BluebusModel;
+            DiagnosticBlueBusModel bluebusModel = controller.BluebusModel;
 
             SuspendLayout();
             ResumeLayout();

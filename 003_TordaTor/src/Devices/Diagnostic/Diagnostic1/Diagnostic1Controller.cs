@@ -1,6 +1,5 @@
 using System;
 
-using Pridero.Lib.Interfaces;
 using TordaTor.Common;
 using TordaTor.Devices.Diagnostic.Diagnostic1;
 
@@ -101,7 +100,7 @@ namespace TordaTor.Devices.Diagnostic.Diagnostic1
             
             // The returned array is used directly, so a null result throws; the Function setter
             // catches this.
-            this.model.Anomalies = (object[])((BaseProfileProxy)ApplicationData.GetInstance().StandardDeviceProxy).GetFunctionValue(anomFun, null, false);
+            this.model.Anomalies = ((BaseProfileProxy)ApplicationData.GetInstance().StandardDeviceProxy).GetFunctionValue(anomFun, null, false);
 
             this.model.AnomaliesToString = new String[this.model.Anomalies.Length];
             for (int i = 0; i < this.model.Anomalies.Length; i++)

@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using Pridero.Systems.Protocols.DNP;
-using TordaTor.Devices.Diagnostic.Common;
 
 namespace TordaTor.Devices.Diagnostic.Diagnostic1
 {

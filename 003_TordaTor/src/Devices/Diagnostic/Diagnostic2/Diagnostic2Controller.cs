@@ -86,7 +86,7 @@ namespace TordaTor.Devices.Diagnostic.Diagnostic2
 			}
 			catch(System.Exception ex)
 			{
-                Log.OldLogger.Error(GetType().FullName, "ExecuteLoad", "Errore nel caricamento dei dati", ex);
+                Pridero.Common.Log.OldLogger.Error(GetType().FullName, "ExecuteLoad", "Errore nel caricamento dei dati", ex);
                 return false;
 			}
 		}

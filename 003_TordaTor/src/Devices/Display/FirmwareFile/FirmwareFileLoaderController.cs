@@ -112,8 +112,8 @@ namespace TordaTor.Devices.Display.FirmwareFile
 			}
 			catch(Exception ex)
 			{
-				Log.OldLogger.Error(GetType().FullName, "LoadFirmwareFile", string.Format("Errore nel trasfetimento del file con firmware [{0}]", filePath), ex);
-				GetApplicationData.MainController.ShowMessage(Windows.Forms.MessageTypeEnum.Error, MessageBoxButtons.OK, Resources.FIRMWAREFILE_error);
+				Pridero.Common.Log.OldLogger.Error(GetType().FullName, "LoadFirmwareFile", string.Format("Errore nel trasfetimento del file con firmware [{0}]", filePath), ex);
+				GetApplicationData.MainController.ShowMessage(Pridero.Windows.Forms.MessageTypeEnum.Error, MessageBoxButtons.OK, Resources.FIRMWAREFILE_error);
 			}
 			finally
 			{

@@ -2,8 +2,6 @@ using Pridero.Systems.Protocols.DNP.Profiles;
 using TordaTor.Common;
 using Pridero.Common;
 using Pridero.Common.Log;
-using Pridero.Common.Xml;
-using TordaTor.Common.XmlValidation;
 using Pridero.Common.Utils;
 using Pridero.Systems.Protocols.DNP;
 

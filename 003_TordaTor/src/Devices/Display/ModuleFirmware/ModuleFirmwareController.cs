@@ -198,8 +198,8 @@ namespace TordaTor.Devices.Display.ModuleFirmware
                         // this comparison.
                         if (crc != file.CheckSum)
                         {
-                            GetApplicationData.MainController.ShowMessage(MessageTypeEnum.ErrorType, MessageBoxButtons.OK, OView.Properties.Resources.FIRMWARE_CrcError + " " + crc + "!=" + file.CheckSum);
-                            throw new Exception(OView.Properties.Resources.FIRMWARE_CrcError + " " + crc + "!=" + file.CheckSum);
+                            GetApplicationData.MainController.ShowMessage(MessageTypeEnum.ErrorType, MessageBoxButtons.OK, TordaTor.Properties.Resources.FIRMWARE_CrcError + " " + crc + "!=" + file.CheckSum);
+                            throw new Exception(TordaTor.Properties.Resources.FIRMWARE_CrcError + " " + crc + "!=" + file.CheckSum);
                         }
                     }
 
@@ -346,7 +346,7 @@ namespace TordaTor.Devices.Display.ModuleFirmware
                     deviceManager.Resume();
 
                 if (!ret)
-                    GetApplicationData.MainController.ShowMessage(MessageTypeEnum.WarningType, MessageBoxButtons.OK, OView.Properties.Resources.FIRMWARE_NoDeviceInBootMode);
+                    GetApplicationData.MainController.ShowMessage(MessageTypeEnum.WarningType, MessageBoxButtons.OK, TordaTor.Properties.Resources.FIRMWARE_NoDeviceInBootMode);
             }
             return ret;
         }
@@ -368,7 +368,7 @@ namespace TordaTor.Devices.Display.ModuleFirmware
             catch (Exception e)
             {
                 CommonLogger.Error(e, CLASS_NAME, "SetupDeviceInfoInNormalMode", "Erroe caricamento informazioni device");
-                GetApplicationData.MainController.ShowMessage(MessageTypeEnum.ErrorType, MessageBoxButtons.OK, OView.Properties.Resources.FIRMWARE_ErrorOnLoadDeviceData);
+                GetApplicationData.MainController.ShowMessage(MessageTypeEnum.ErrorType, MessageBoxButtons.OK, TordaTor.Properties.Resources.FIRMWARE_ErrorOnLoadDeviceData);
                 ret = false;
             }
             return ret;
@@ -476,9 +476,9 @@ namespace TordaTor.Devices.Display.ModuleFirmware
             get
             {
                 if (updateSuccessed)
-                    return OView.Properties.Resources.FIRMWARE_UpdateSucceded;
+                    return TordaTor.Properties.Resources.FIRMWARE_UpdateSucceded;
                 else
-                    return OView.Properties.Resources.FIRMWARE_UpdateFailed;
+                    return TordaTor.Properties.Resources.FIRMWARE_UpdateFailed;
             }
         }
 

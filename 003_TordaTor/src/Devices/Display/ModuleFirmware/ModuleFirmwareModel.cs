@@ -138,7 +138,7 @@ namespace TordaTor.Devices.Display.ModuleFirmware
         private string newerFwVersion;
         private string[] hardwareSupported;
         private string firwmareFileFullPath;
-        private Systems.Protocols.DNP.DNPAddress addressToUpdate;
+        private Pridero.Systems.Protocols.DNP.DNPAddress addressToUpdate;
 	    private string deviceName;
 	    private bool isCurrentHwSupported;
 

@@ -1,11 +1,4 @@
-using Pridero.Addresses;
-using Pridero.Exceptions;
-using Pridero.Helper;
 using TordaTor.Common;
-using TordaTor.Controls;
-using TordaTor.Devices.Display.Controller;
-using TordaTor.Devices.Factory.Main;
-using TordaTor.Settings;
 using Pridero.Systems.Protocols.DNP;
 using System;
 using System.Drawing;

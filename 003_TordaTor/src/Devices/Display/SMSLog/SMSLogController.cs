@@ -1,5 +1,4 @@
 using TordaTor.Common;
-using TordaTor.Resources;
 using TordaTor.Devices;
 using TordaTor.Devices.Functions;
 using Pridero.Systems.Protocols.DNP;

@@ -4,8 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Pridero.Common.Utils;
 using Pridero.Common.Log;
-using TordaTor.GUI;
-using TordaTor.Devices.SerialDevice;
 using TordaTor.Devices.Functions;
 using Pridero.Systems.Protocols.DNP;
 using Pridero.Systems;
@@ -31,7 +29,7 @@ namespace TordaTor.Devices.Display.SMSLog
             this.functionController = new SMSLogController(moduleController, this, function);
             // The controller is also stored in the base-class field, which ExecutePush and the
             // Close button use.
-            this.h = this.functionController;
+            this.Controller = this.functionController;
             if (function.Info.IsArray)
             {
                 this.arraySize = function.Info.ArraySize;
@@ -61,7 +59,7 @@ namespace TordaTor.Devices.Display.SMSLog
                 // sequence. A non-array function reads only index 0.
                 for (int index = 0; index < this.arraySize; index++)
                 {
-                    datagroups.AddRange(this.h.GetValue(index));
+                    datagroups.AddRange(this.Controller.GetValue(index));
                 }
                 // The dollar signs mark the start and end of the log text.
                 smsBodyCtrl.Text = "$" + StringUtils.GetZeroString(datagroups.ToArray()) + "$";
@@ -75,7 +73,7 @@ namespace TordaTor.Devices.Display.SMSLog
 
         private void cancelBtn_Click(object sender, EventArgs e)
         {
-            this.h.Close();
+            this.Controller.Close();
         }
 
         private void mailtoBtn_Click(object sender, EventArgs e)

@@ -1,0 +1,45 @@
+using System;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace Tests.Windows
+{
+    /// <summary>
+    /// Helpers for the WinForms tests: a click or key press goes through the control's own
+    /// protected handler, as a real click or key does.
+    /// </summary>
+    static class UI
+    {
+        public static void Click(Control c)
+        {
+            Invoke(c, "OnClick", EventArgs.Empty);
+        }
+
+        /// <summary>True when the control swallows the typed character.</summary>
+        public static bool Refused(Control c, char ch)
+        {
+            KeyPressEventArgs e = new KeyPressEventArgs(ch);
+            Invoke(c, "OnKeyPress", e);
+            return e.Handled;
+        }
+
+        public static void Invoke(Control c, string method, EventArgs e)
+        {
+            typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { e });
+        }
+
+        /// <summary>First visible control of type T with the given text, searched depth first.</summary>
+        public static T Find<T>(Control parent, string text) where T : Control
+        {
+            foreach (Control c in parent.Controls)
+            {
+                if (c is T && c.Text == text)
+                    return (T)c;
+                T found = Find<T>(c, text);
+                if (found != null)
+                    return found;
+            }
+            return null;
+        }
+    }
+}
