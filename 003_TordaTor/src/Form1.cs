@@ -335,17 +335,17 @@ namespace TordaTor
                     this.status = this.cuProxy.Status;
                 switch (status)
                 {
-                    case ControlUnitStatusEnum.Stopped:
+                    case ControlUnitStatusEnum.Stop:
                         this.pbIcon.Image = ApplicationData.GetInstance().LoadImage(@"red\Sliding.jpg");
                         this.txtStatus.Text = "Fermo";
                         this.txtStatus.ForeColor = Color.Red;
                         break;
-                    case ControlUnitStatusEnum.Opened:
+                    case ControlUnitStatusEnum.StopOpening:
                         this.pbIcon.Image = ApplicationData.GetInstance().LoadImage(@"green\Sliding.jpg");
                         this.txtStatus.Text = "Aperto";
                         this.txtStatus.ForeColor = Color.Green;
                         break;
-                    case ControlUnitStatusEnum.Closed:
+                    case ControlUnitStatusEnum.StopClosing:
                         this.pbIcon.Image = ApplicationData.GetInstance().LoadImage(@"blue\Sliding.jpg");
                         this.txtStatus.Text = "Chiuso";
                         this.txtStatus.ForeColor = Color.White;

@@ -16,6 +16,8 @@ namespace DeviceStub
 
     public class Request
     {
+        public byte SrcNode;
+        public byte SrcEp;
         public byte Profile;
         public byte Id;
         public byte Flags;
@@ -81,20 +83,16 @@ namespace DeviceStub
         }
 
         /// <summary>
-        /// True when a scalar range function's value lies inside the range of its description.
+        /// True unless a one-byte range function gets a value outside the range of its description.
         /// </summary>
         public bool InRange(byte[] value)
         {
-            if (Info == null || Info.Length < 4 || (Info[3] & 0xC0) != 0)
+            if (Info == null || Info.Length < 7 || (Info[3] & 0xC0) != 0 || Info[0] != 1)
             {
                 return true;
             }
-            int size = Info[0];
+            int size = 1;
             int blocks = Math.Max(1, Info[3] & 0x0F);
-            if (size == 0 || size > 4 || Info.Length < 4 + 3 * size || Info[2] == 0x07)
-            {
-                return true;
-            }
             if (value.Length != size * blocks)
             {
                 return false;
@@ -145,19 +143,18 @@ namespace DeviceStub
             Node = node;
             Ep = ep;
             profiles = new byte[] { STANDARD, mainProfile };
-            byte[] range1 = Range(1, 0x00, 0x04, 1, 0, 63, 1);
-            Add(STANDARD, 0x01, range1, new byte[] { node });
-            Add(STANDARD, 0x02, Range(1, 0x00, 0x04, 1, 1, 128, 1), new byte[] { ep });
-            functions[Key(STANDARD, 0x03)] = new Function(Array(1, 0x00, 0x04, 1, 4, 0, 14, 1), 1, 4, new byte[] { 0 });
-            Add(STANDARD, 0x07, Range(4, 0x00, 0x04, 1, 0, 0x7FFFFFFF, 1), new byte[] { (byte)mac, (byte)(mac >> 8), (byte)(mac >> 16), (byte)(mac >> 24) }).CanSet = false;
-            Add(STANDARD, 0x08, Text(24, 0x03), Zero("Stand-in devices")).CanSet = false;
-            Add(STANDARD, 0x09, Text(24, 0x03), Zero(product)).CanSet = false;
-            Add(STANDARD, 0x0A, Text(24, 0x03), Zero(hardware)).CanSet = false;
-            Add(STANDARD, 0x0B, Text(24, 0x03), Zero(firmware)).CanSet = false;
-            Add(STANDARD, 0x0C, Text(24, 0x03), Zero(""));
+            Add(STANDARD, 0x01, RangeInfo(1, 0x00, 0x04, 1, 0, 63, 1), new byte[] { node });
+            Add(STANDARD, 0x02, RangeInfo(1, 0x00, 0x04, 1, 1, 128, 1), new byte[] { ep });
+            functions[Key(STANDARD, 0x03)] = new Function(ArrayInfo(1, 0x00, 0x04, 1, 4, 0, 14, 1), 1, 4, new byte[] { 0 });
+            Add(STANDARD, 0x07, RangeInfo(4, 0x00, 0x04, 1, 0, 0x7FFFFFFF, 1), new byte[] { (byte)mac, (byte)(mac >> 8), (byte)(mac >> 16), (byte)(mac >> 24) }).CanSet = false;
+            Add(STANDARD, 0x08, TextInfo(24, 0x03), Zero("Stand-in devices")).CanSet = false;
+            Add(STANDARD, 0x09, TextInfo(24, 0x03), Zero(product)).CanSet = false;
+            Add(STANDARD, 0x0A, TextInfo(24, 0x03), Zero(hardware)).CanSet = false;
+            Add(STANDARD, 0x0B, TextInfo(24, 0x03), Zero(firmware)).CanSet = false;
+            Add(STANDARD, 0x0C, TextInfo(24, 0x03), Zero(""));
             Add(STANDARD, 0x12, null, new byte[3]).CanGet = false;
-            Add(STANDARD, 0x13, Text(6, 0x0F), Zero(""));
-            Add(STANDARD, 0x14, Text(6, 0x0F), Zero(""));
+            Add(STANDARD, 0x13, TextInfo(6, 0x0F), Zero(""));
+            Add(STANDARD, 0x14, TextInfo(6, 0x0F), Zero(""));
         }
 
         #region Table helpers
@@ -185,7 +182,7 @@ namespace DeviceStub
         }
 
         /// <summary>Description of a range value: size, type, format, block count, then min, max, step.</summary>
-        public static byte[] Range(int size, byte type, byte format, int blocks, long min, long max, long step)
+        public static byte[] RangeInfo(int size, byte type, byte format, int blocks, long min, long max, long step)
         {
             List<byte> info = new List<byte>(new byte[] { (byte)size, type, format, (byte)blocks });
             info.AddRange(BigEndian(min, size));
@@ -195,7 +192,7 @@ namespace DeviceStub
         }
 
         /// <summary>Description of a list value: 0x40 list (0x20 when the items are keys), then the items.</summary>
-        public static byte[] List(int size, byte type, byte format, bool keys, params long[] items)
+        public static byte[] ListInfo(int size, byte type, byte format, bool keys, params long[] items)
         {
             List<byte> info = new List<byte>(new byte[] { (byte)size, type, format, (byte)(keys ? 0x61 : 0x41), (byte)items.Length });
             foreach (long item in items)
@@ -206,7 +203,7 @@ namespace DeviceStub
         }
 
         /// <summary>Description of an array: 0x80 with the index size, the row count, then an optional range.</summary>
-        public static byte[] Array(int size, byte type, byte format, int indexSize, int count, long min, long max, long step)
+        public static byte[] ArrayInfo(int size, byte type, byte format, int indexSize, int count, long min, long max, long step)
         {
             List<byte> info = new List<byte>(new byte[] { (byte)size, type, format, (byte)(0x80 | indexSize) });
             info.AddRange(BigEndian(count, indexSize));
@@ -220,7 +217,7 @@ namespace DeviceStub
         }
 
         /// <summary>Description of a zero-terminated ASCII value (format 07) of the given type.</summary>
-        public static byte[] Text(int size, byte type)
+        public static byte[] TextInfo(int size, byte type)
         {
             return new byte[] { (byte)size, type, 0x07, 0x01 };
         }
@@ -304,6 +301,8 @@ namespace DeviceStub
                 return;
             }
             Request r = new Request();
+            r.SrcNode = srcNode;
+            r.SrcEp = srcEp;
             r.Profile = data[0];
             r.Id = data[1];
             r.Flags = data[2];
@@ -466,16 +465,18 @@ namespace DeviceStub
         /// </summary>
         protected virtual Reply Special(Request r)
         {
+            if (r.Profile == STANDARD && r.Id == REBOOT)
+            {
+                // Restarts into the boot loader, whatever the flags: no answer.
+                EnterBoot(Value(STANDARD, 0x0A), Value(STANDARD, 0x0B));
+                return Reply.Silent;
+            }
             if (r.Profile != STANDARD || r.Kind != Kind.Set)
             {
                 return null;
             }
             switch (r.Id)
             {
-                case REBOOT:
-                    // Restarts into the boot loader: no answer.
-                    EnterBoot(Value(STANDARD, 0x0A), Value(STANDARD, 0x0B));
-                    return Reply.Silent;
                 case 0x01:
                 case 0x02:
                     Reply reply = Generic(r, Fn(STANDARD, r.Id));
@@ -512,7 +513,7 @@ namespace DeviceStub
                 byte status = clearTicks > 0 ? clearType : f.Value[0];
                 return r.Kind == Kind.Get ? Reply.Ok(new byte[] { status }) : Generic(r, f);
             }
-            if (r.Data.Length != 1 || !f.InRange(r.Data) && System.Array.IndexOf(f.Info, r.Data[0], 5) < 0)
+            if (r.Data.Length != 1 || System.Array.IndexOf(f.Info, r.Data[0], 5) < 0)
             {
                 return Reply.Fail(PARAMETERS);
             }
@@ -572,11 +573,16 @@ namespace DeviceStub
         public const byte BOOT_ERROR = 0xFF;
 
         /// <summary>
-        /// One boot-loader frame: [message type, payload..., xor].
+        /// One boot-loader frame: [message type, payload...], answered the same way (no checksum of
+        /// its own: the PHY checksum covers the frame).
         /// </summary>
         private void Boot(byte srcNode, byte srcEp, byte[] data)
         {
-            byte[] payload = new byte[data.Length - 2];
+            if (data.Length == 0)
+            {
+                return;
+            }
+            byte[] payload = new byte[data.Length - 1];
             System.Array.Copy(data, 1, payload, 0, payload.Length);
             byte[] answer;
             switch (data[0])
@@ -600,10 +606,7 @@ namespace DeviceStub
                     break;
             }
             bool done = data[0] == BOOT_DATA && answer[0] == BOOT_OK && payload[3] == 0x01;
-            byte[] frame = new byte[answer.Length + 1];
-            answer.CopyTo(frame, 0);
-            frame[frame.Length - 1] = Xor(answer, answer.Length);
-            bus.Send(srcNode, srcEp, this, Bus.BOOT, frame);
+            bus.Send(srcNode, srcEp, this, Bus.BOOT, answer);
             if (done)
             {
                 // The end-of-file record ends the update: back to normal mode.

@@ -296,12 +296,8 @@ namespace DeviceStub
             }
             byte[] data = new byte[payload.Length - 7];
             Array.Copy(payload, 7, data, 0, data.Length);
-            byte check = 0;
-            for (int i = 0; i < data.Length - 1; i++)
-            {
-                check ^= data[i];
-            }
-            if (data.Length < 3 || check != data[data.Length - 1])
+            // DMP and DEP data end with the xor of their bytes; boot frames have no checksum of their own.
+            if (type != BOOT && (data.Length < 3 || Device.Xor(data, data.Length - 1) != data[data.Length - 1]))
             {
                 Program.Log("dropped frame with bad checksum: {0}", Program.Hex(payload));
                 return;

@@ -13,25 +13,19 @@ namespace Tests.Windows
             public STDMessageForm Msg { get { return MsgForm; } }
         }
 
-        /// <summary>Clicks the shown button with this caption once the dialog is up.</summary>
-        static void Press(STDMessageForm form, string caption, string[] seen)
-        {
-            form.Shown += delegate
-            {
-                seen[0] = UI.Find<Label>(form, form.Controls[1].Controls[0].Text) != null ? form.Controls[1].Controls[0].Text : null;
-                UI.Click(UI.Find<PrideroButton>(form, caption));
-            };
-        }
-
         [Fact]
         public void AnswersWithThePressedButton()
         {
             using (STDMessageForm form = new STDMessageForm((Form)null))
             {
-                string[] seen = new string[1];
-                Press(form, "No", seen);
+                bool shown = false;
+                UI.Later(delegate
+                {
+                    shown = UI.Find<Label>(form, "Delete?") != null;
+                    UI.Click(UI.Find<PrideroButton>(form, "No"));
+                });
                 Assert.Equal(DialogResult.No, form.Show("t", "Delete?", MessageBoxButtons.YesNo, MessageBoxIcon.Question));
-                Assert.Equal("Delete?", seen[0]);
+                Assert.True(shown);
             }
         }
 
@@ -40,9 +34,10 @@ namespace Tests.Windows
         {
             using (STDMessageForm form = new STDMessageForm((Form)null))
             {
-                form.Shown += delegate { UI.Click((Button)form.CancelButton); };
+                UI.Later(delegate { UI.Click((Button)form.CancelButton); });
                 Assert.Equal(DialogResult.Cancel, form.Show("", "a", MessageBoxButtons.RetryCancel, MessageBoxIcon.None));
-                // A single OK answers Escape with OK too; Retry and Cancel are gone.
+                // A single OK also answers Escape, with OK; Retry and Cancel are gone.
+                UI.Later(delegate { UI.Click((Button)form.CancelButton); });
                 Assert.Equal(DialogResult.OK, form.Show("", "b", MessageBoxButtons.OK, MessageBoxIcon.None));
                 Assert.False(UI.Find<PrideroButton>(form, "Retry").Visible);
                 Assert.Equal(145, UI.Find<PrideroButton>(form, "OK").Left);
@@ -50,16 +45,20 @@ namespace Tests.Windows
         }
 
         [Fact]
-        public void NumericCheckReportsTheFieldAndRefusesText()
+        public void NumericCheckNamesTheFieldAndRefusesText()
         {
             using (Host host = new Host())
             using (TextBox box = new TextBox())
             {
                 string shown = null;
-                host.Msg.Shown += delegate
+                host.Msg.VisibleChanged += delegate
                 {
-                    shown = UI.Find<Label>(host.Msg, "\"Qty\", numeric values only") != null ? "numeric" : "other";
-                    UI.Click(UI.Find<PrideroButton>(host.Msg, "OK"));
+                    if (host.Msg.Visible)
+                        UI.Later(delegate
+                        {
+                            shown = UI.Find<Label>(host.Msg, "\"Qty\", numeric values only") != null ? "numeric" : "other";
+                            UI.Click(UI.Find<PrideroButton>(host.Msg, "OK"));
+                        });
                 };
                 box.Text = "12";
                 Assert.True(host.CheckLongValue("Qty", box, true));

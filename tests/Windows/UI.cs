@@ -10,6 +10,20 @@ namespace Tests.Windows
     /// </summary>
     static class UI
     {
+        /// <summary>Runs the action once from the message loop (e.g. inside a modal dialog).</summary>
+        public static void Later(Action action)
+        {
+            Timer timer = new Timer();
+            timer.Interval = 50;
+            timer.Tick += delegate
+            {
+                timer.Stop();
+                timer.Dispose();
+                action();
+            };
+            timer.Start();
+        }
+
         public static void Click(Control c)
         {
             Invoke(c, "OnClick", EventArgs.Empty);
@@ -28,7 +42,7 @@ namespace Tests.Windows
             typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { e });
         }
 
-        /// <summary>First visible control of type T with the given text, searched depth first.</summary>
+        /// <summary>First control of type T with the given text, searched depth first.</summary>
         public static T Find<T>(Control parent, string text) where T : Control
         {
             foreach (Control c in parent.Controls)

@@ -12,6 +12,8 @@ namespace Pridero.Systems.ControlUnits
         CodesAndKeys    =0x02,
         All         = 0xff,
         SoftFormat  = Codes,
+        _1          = Codes,
+        Keys        = CodesAndKeys,
     }
 
     /// <summary>

@@ -422,8 +422,9 @@ namespace Pridero.Systems.ControlUnits
 		}
 
 		/// <summary>
-		/// The stored record equal to match, or null. A smart memory asks the device, which answers
-		/// with the slot (2 bytes, big endian) followed by the record.
+		/// The stored record equal to match, or null. A smart memory asks the device, whose reply
+		/// echoes the request (index FFFF and the match) and goes on as the read of the slot found:
+		/// the slot (2 bytes, big endian), then the stored record.
 		/// </summary>
 		public MemoryRecord FindRecord(MemoryRecord match)
 		{
@@ -432,13 +433,14 @@ namespace Pridero.Systems.ControlUnits
 				byte[] buffer = new byte[recordSize];
 				match.Encode(buffer, 0);
 				byte[] reply = MemoryManager.FindCode(buffer);
-				if (reply == null || reply.Length < recordSize + 2)
+				int start = recordSize + 2;
+				if (reply == null || reply.Length < start + 2 + recordSize)
 					return null;
 				MemoryRecord found = CreateEmptyMemoryRecord();
-				found.Decode(reply, 2);
+				found.Decode(reply, start + 2);
 				if (found.Remote == null)
 					return null;
-				found.Address = reply[0] * 256 + reply[1];
+				found.Address = reply[start] * 256 + reply[start + 1];
 				return found;
 			}
 			foreach (MemoryRecord record in recordList)

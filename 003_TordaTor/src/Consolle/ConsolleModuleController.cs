@@ -319,7 +319,7 @@ namespace TordaTor.Consolle
 
                 device.AddCommand(new ControlUnitCommand((ConsolleControlUnit)device, CommandsEnum.Open));
                 device.AddCommand(new ControlUnitCommand((ConsolleControlUnit)device, CommandsEnum.Stop));
-                device.AddCommand(new ControlUnitCommand((ConsolleControlUnit)device, CommandsEnum.Toggle));
+                device.AddCommand(new ControlUnitCommand((ConsolleControlUnit)device, CommandsEnum.StepByStep));
                 device.AddCommand(new ControlUnitCommand((ConsolleControlUnit)device, CommandsEnum.TimeRestore));
                 device.AddCommand(new ControlUnitCommand((ConsolleControlUnit)device, CommandsEnum.CompleteTimeRestore));                
             }
@@ -372,15 +372,15 @@ namespace TordaTor.Consolle
                         typecache.Add(ConsolleControlUnit.ControlUnitViewStatusEnum.Unknown.ToString(),
                                       GetApplicationData.LoadControlUnitImage(cutype, ControlUnitStatusEnum.Unknown));
                         typecache.Add(ConsolleControlUnit.ControlUnitViewStatusEnum.Closed.ToString(),
-                                      GetApplicationData.LoadControlUnitImage(cutype, ControlUnitStatusEnum.Closed));
+                                      GetApplicationData.LoadControlUnitImage(cutype, ControlUnitStatusEnum.StopClosing));
                         typecache.Add(ConsolleControlUnit.ControlUnitViewStatusEnum.Opened.ToString(),
-                                      GetApplicationData.LoadControlUnitImage(cutype, ControlUnitStatusEnum.Opened));
+                                      GetApplicationData.LoadControlUnitImage(cutype, ControlUnitStatusEnum.StopOpening));
                         typecache.Add(ConsolleControlUnit.ControlUnitViewStatusEnum.OnClosing.ToString(),
                                       GetApplicationData.LoadControlUnitImage(cutype, ControlUnitStatusEnum.Closing));
                         typecache.Add(ConsolleControlUnit.ControlUnitViewStatusEnum.OnOpening.ToString(),
                                       GetApplicationData.LoadControlUnitImage(cutype, ControlUnitStatusEnum.Opening));
                         typecache.Add(ConsolleControlUnit.ControlUnitViewStatusEnum.Stopped.ToString(),
-                                      GetApplicationData.LoadControlUnitImage(cutype, ControlUnitStatusEnum.Stopped));
+                                      GetApplicationData.LoadControlUnitImage(cutype, ControlUnitStatusEnum.Stop));
                         typecache.Add("Off", GetApplicationData.LoadDeviceImage(type.ToString(), "blue"));
                         typecache.Add("On", GetApplicationData.LoadDeviceImage(type.ToString(), "orange"));
                     }

@@ -326,14 +326,14 @@ namespace TordaTor.Devices
 					ControlUnitTypeEnum type = controlUnitProxy.Type;
 					// An unknown type falls back to the Analog image, which is also used when the
 					// query throws.
-					if(type == ControlUnitTypeEnum.None)
+					if(type == ControlUnitTypeEnum.Unknown)
 						type = ControlUnitTypeEnum.Analog;
-					item.Image = ApplicationData.GetInstance().LoadControlUnitImage(type, ControlUnitStatusEnum.Stopped);
+					item.Image = ApplicationData.GetInstance().LoadControlUnitImage(type, ControlUnitStatusEnum.Stop);
 				}
 				catch(Exception exImg)
 				{
 					Pridero.Common.Log.OldLogger.Warning(GetType().FullName, "SetMenuItemDeviceData", "Errore nel determinare il tipo di ControlUnit", exImg);
-                    item.Image = ApplicationData.GetInstance().LoadControlUnitImage(ControlUnitTypeEnum.Analog, ControlUnitStatusEnum.Stopped);
+                    item.Image = ApplicationData.GetInstance().LoadControlUnitImage(ControlUnitTypeEnum.Analog, ControlUnitStatusEnum.Stop);
                 }
 			}
 			else if(device.SupportProfile(ProfileTypeEnum.Radio))

@@ -104,7 +104,7 @@ namespace TordaTor.Installations
             {
                 // The Backup profile assumes the config is a ControlUnitDeviceConfig, and the cast
                 // throws if it is not.
-                pbIcon.Image = appData.LoadControlUnitImage(((ControlUnitDeviceConfig)configController.DeviceConfig).DeviceType, ControlUnitStatusEnum.Ready);
+                pbIcon.Image = appData.LoadControlUnitImage(((ControlUnitDeviceConfig)configController.DeviceConfig).DeviceType, ControlUnitStatusEnum.Stop);
             }
             else if (SupportProfile(configController.DeviceConfig.Profiles, ProfileTypeEnum.Video))
             {

@@ -61,7 +61,7 @@ namespace TordaTor.Installations
                 prideroMenuItem.Id = devices[i].Address + "_" + devices[i].Endpoint;
                 prideroMenuItem.Description = devices[i].Description;
                 if (devices[i] is ControlUnitDeviceConfig)
-                    prideroMenuItem.Image = TordaTor.Common.ApplicationData.GetInstance().LoadControlUnitImage(((ControlUnitDeviceConfig)devices[i]).DeviceType, Pridero.Systems.Protocols.DNP.ControlUnitStatusEnum.STOPPED);
+                    prideroMenuItem.Image = TordaTor.Common.ApplicationData.GetInstance().LoadControlUnitImage(((ControlUnitDeviceConfig)devices[i]).DeviceType, Pridero.Systems.Protocols.DNP.ControlUnitStatusEnum.Stop);
                 else if (devices[i] is RadioDeviceConfig)
                     prideroMenuItem.Image = TordaTor.Common.ApplicationData.GetInstance().LoadDeviceImage(Pridero.Systems.Protocols.DNP.ProfileTypeEnum.RADIO_WIRE);
                 else if (devices[i] is DisplayDeviceConfig)

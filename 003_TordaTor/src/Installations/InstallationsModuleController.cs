@@ -122,9 +122,10 @@ namespace TordaTor.Installations
 
 		public void InsertInstallation()
 		{
-            // AddNew makes the new row current, so the detail panel and a later SaveInstallation
+            // The new row is made current, so the detail panel and a later SaveInstallation
             // work on this row rather than the one previously selected.
             DataRowView addedRow = (DataRowView)customersBindingSource.AddNew();
+            customersBindingSource.Position = customersBindingSource.IndexOf(addedRow);
             addedRow["CreateDate"] = DateTime.Now;
 
             OViewInstallation installation = new OViewInstallation();
@@ -165,9 +166,10 @@ namespace TordaTor.Installations
                 installation.DeviceId = "-1";
                 installationController.Installation = installation;
                 
-                // AddNew moves Current to the new row, which is why selectedRow was captured first
+                // Current moves to the new row, which is why selectedRow was captured first
                 // and GetCustomer below reads the copy, not the source.
                 DataRowView addedRow = (DataRowView)customersBindingSource.AddNew();
+                customersBindingSource.Position = customersBindingSource.IndexOf(addedRow);
                 foreach (DataColumn column in selectedRow.Table.Columns)
                 {
                     // Id and DeviceId are left to the new row's defaults so the copy never shares

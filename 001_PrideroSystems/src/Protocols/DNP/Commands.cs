@@ -26,6 +26,14 @@ namespace Pridero.Systems.Protocols.DNP
         CommandNotFound = 0xfd,
         ProfileNotFound = 0xfe,
         Generic = 0xff,
+        /// <summary>
+        /// Other names of the errors above.
+        /// </summary>
+        DMP_INVALID_FREQUENCY_PARAM = InfoNotImplemented,
+        FUNCTION_NOT_SUPPORTED = GetNotImplemented,
+        DMP_INVALID_FREQUENCY_PARAM2 = SetNotImplemented,
+        REGULATIONTIME_INTERVAL_INCOMPATIBLE = CommandNotFound,
+        TIME_INTERVAL_INCOMPATIBLE = ProfileNotFound,
     }
     #endregion
 
@@ -239,6 +247,51 @@ namespace Pridero.Systems.Protocols.DNP
         /// Stop per test foto in errore
         /// </summary>
         StopFotoTestError=0x92,
+        /// <summary>
+        /// States named by the program that the list above lacks; they have no P04_STS_ text.
+        /// </summary>
+        PausedOnOpening=0xA0,
+        PausedOnForceOpening=0xA1,
+        PausedOnClosing=0xA2,
+        PausedOnForceClosing=0xA3,
+        PausedOnClearPath=0xA4,
+        OpenedCyle=0xA5,
+        ReadyOpenCycle=0xA6,
+        CycleTimeOut=0xA7,
+        StoppedOnTimeOpening=0xA8,
+        StoppedOnTimeClosing_1=0xA9,
+        StoppedOnTimeClosing_2=0xAA,
+        StoppedOnPhotocell=0xAB,
+        StoppedOnFotocell_1=0xAC,
+        ProtectionClosed=0xAD,
+        FunctionNotMapped=0xAE,
+        NoAnswer=0xAF,
+        NoRollingCode=0xB0,
+        SecureConnectionKO=0xB1,
+        OverthermalProtection=0xB2,
+        OPENING_BY_SUN_CLOCK=0xB3,
+        OPENING_BY_USER=0xB4,
+        CLOSING_BY_SUN_CLOCK=0xB5,
+        CLOSING_BY_USER=0xB6,
+        CLOSING_BY_ANTTHIEF=0xB7,
+        STOPPED_BY_LIMIT_SWITCH=0xB8,
+        STOPPED_BY_MAINTENANCE_MOTION=0xB9,
+        STOPPED_BY_MAINTENANCE_GENERIC=0xBA,
+        STOPPING=0xBB,
+        STOPPING_BY_USER=0xBC,
+        STOPPING_BY_MAINTENANCE=0xBD,
+        DEVICE_DISABLED=0xBE,
+        SECURITY_OFF=0xBF,
+        MOTOR_TECHNICAL_ALARM=0xC0,
+        SENSOR_TECNICAL_ALARM=0xC1,
+        BREAKER_TECHNICAL_ALARM=0xC2,
+        Alarm=0xC3,
+        InLocal=0xC4,
+        OutOfSync=0xC5,
+        InTest=0xC6,
+        Reset=0xC7,
+        Maintenance=0xC8,
+        Updating=0xC9,
    
 
 
@@ -313,7 +366,12 @@ namespace Pridero.Systems.Protocols.DNP
         /// <summary>
         /// Tipo basculante
         /// </summary>
-        UpAndOver=0x05
+        UpAndOver=0x05,
+        /// <summary>
+        /// Image sets of the program for a unit whose type is unknown; no unit reports them.
+        /// </summary>
+        Analog=0xF0,
+        ADL=0xF1
     }
     #endregion
 
@@ -361,7 +419,13 @@ namespace Pridero.Systems.Protocols.DNP
         Foto2       = 0x25,
         Foto3       = 0x26,
         EmergencyStop = 0x27,
-        Unknown     = 0xff 
+        Unknown     = 0xff ,
+        /// <summary>
+        /// Commands named by the program that the list above lacks; they have no P04_CMD_ text.
+        /// </summary>
+        CU_Pulse    = 0xF0,
+        TimeRestore = 0xF1,
+        CompleteTimeRestore = 0xF2
     }
 
     #region  Comandi DMP
@@ -417,6 +481,7 @@ namespace Pridero.Systems.Protocols.DNP
 	    All=0xfd ,
 	    AllPridero=0xfe ,
 	    Generic=0xff ,
+	    GenericError=Generic ,
     }
 
     #endregion
@@ -487,6 +552,16 @@ namespace Pridero.Systems.Protocols.DNP
      
         Diagnostic2 =0xD2,
       
+        /// <summary>
+        /// Fault list of the last diagnostic 1 reading.
+        /// </summary>
+        DIAG1_QUERY =0xD3,
+        /// <summary>
+        /// Other names of the functions above.
+        /// </summary>
+        BLUEBUS_INPUTS_GET =DiagnosticBlueBus,
+        INPUTS_GET =Diagnostic1,
+        DIAG2 =Diagnostic2,
     }
     /// <summary>
     /// Anomaly codes reported by the unit.
@@ -523,7 +598,16 @@ namespace Pridero.Systems.Protocols.DNP
         ExitEnabled                 =0x81,
         FunctionEnabled             =0x82,
         OutputEnabled               =0x83,
-        HumanMoveDetected           =0xC1
+        HumanMoveDetected           =0xC1,
+        /// <summary>
+        /// Other names of the events above.
+        /// </summary>
+        StateChange                 =StatusChanged,
+        ControlUnitStatus           =StatusChanged,
+        C2T4CurrentStatus           =StatusChanged,
+        ControlUnitPosition         =MovementNotification,
+        C4T5LevelEvent              =OutputEnabled,
+        Display                     =SystemTimer
     }
     #endregion
 

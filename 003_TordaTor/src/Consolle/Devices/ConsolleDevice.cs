@@ -193,7 +193,7 @@ namespace TordaTor.Consolle.Devices
                     // Commands are rebuilt from their saved type name; the cast to the matching
                     // device subclass throws if a command's type does not fit this device.
                     if (type.Equals(typeof(Devices.ControlUnit.ControlUnitCommand).FullName))
-                        command = new Devices.ControlUnit.ControlUnitCommand((Devices.ControlUnit.ConsolleControlUnit)this, CommandsEnum.None); 
+                        command = new Devices.ControlUnit.ControlUnitCommand((Devices.ControlUnit.ConsolleControlUnit)this, CommandsEnum.Unknown); 
                     else if (type.Equals(typeof(Devices.Radio.RadioCommand).FullName))
                         command = new Devices.Radio.RadioCommand((Devices.Radio.ConsolleRadio)this, RadioOutputFunctionsEnum.None);
 

@@ -93,11 +93,11 @@ namespace TordaTor.Devices.ControlUnit {
     private void LoadCUStateImages(ControlUnitTypeEnum controlUnitType) {
       cuStateImages = new Dictionary<ControlUnitViewStatusEnum, Image>();
       cuStateImages.Add(ControlUnitViewStatusEnum.Unknown, GetApplicationData.LoadControlUnitImage(controlUnitType, ControlUnitStatusEnum.Unknown));
-      cuStateImages.Add(ControlUnitViewStatusEnum.Closed,  GetApplicationData.LoadControlUnitImage(controlUnitType, ControlUnitStatusEnum.Closed));
-      cuStateImages.Add(ControlUnitViewStatusEnum.Opened,  GetApplicationData.LoadControlUnitImage(controlUnitType, ControlUnitStatusEnum.Opened));
-      cuStateImages.Add(ControlUnitViewStatusEnum.OnClosing,  GetApplicationData.LoadControlUnitImage(controlUnitType, ControlUnitStatusEnum.OnClosing));
-      cuStateImages.Add(ControlUnitViewStatusEnum.OnOpening,  GetApplicationData.LoadControlUnitImage(controlUnitType, ControlUnitStatusEnum.OnOpening));
-      cuStateImages.Add(ControlUnitViewStatusEnum.Stopped,  GetApplicationData.LoadControlUnitImage(controlUnitType, ControlUnitStatusEnum.Stopped));
+      cuStateImages.Add(ControlUnitViewStatusEnum.Closed,  GetApplicationData.LoadControlUnitImage(controlUnitType, ControlUnitStatusEnum.StopClosing));
+      cuStateImages.Add(ControlUnitViewStatusEnum.Opened,  GetApplicationData.LoadControlUnitImage(controlUnitType, ControlUnitStatusEnum.StopOpening));
+      cuStateImages.Add(ControlUnitViewStatusEnum.OnClosing,  GetApplicationData.LoadControlUnitImage(controlUnitType, ControlUnitStatusEnum.Closing));
+      cuStateImages.Add(ControlUnitViewStatusEnum.OnOpening,  GetApplicationData.LoadControlUnitImage(controlUnitType, ControlUnitStatusEnum.Opening));
+      cuStateImages.Add(ControlUnitViewStatusEnum.Stopped,  GetApplicationData.LoadControlUnitImage(controlUnitType, ControlUnitStatusEnum.Stop));
     }
 
     public void LoadCommands() {
@@ -218,27 +218,27 @@ namespace TordaTor.Devices.ControlUnit {
     private void RefreshStatus(ControlUnitStatusEnum status) {
       try {
         switch (status) {
-          case ControlUnitStatusEnum.OnOpening:
+          case ControlUnitStatusEnum.Opening:
           case ControlUnitStatusEnum.PausedOnOpening:
           case ControlUnitStatusEnum.PausedOnForceOpening:
             currentStatus = ControlUnitViewStatusEnum.OnOpening;
             break;
-          case ControlUnitStatusEnum.OnClosing:
+          case ControlUnitStatusEnum.Closing:
           case ControlUnitStatusEnum.PausedOnClosing:
           case ControlUnitStatusEnum.PausedOnForceClosing:
           case ControlUnitStatusEnum.PausedOnClearPath:
             currentStatus = ControlUnitViewStatusEnum.OnClosing;
             break;
-          case ControlUnitStatusEnum.Closed:
+          case ControlUnitStatusEnum.StopClosing:
             position = 0;
             currentStatus = ControlUnitViewStatusEnum.Closed;
             break;
-          case ControlUnitStatusEnum.Opened:
+          case ControlUnitStatusEnum.StopOpening:
             if (position > 0)
               position = 100;
             currentStatus = ControlUnitViewStatusEnum.Opened;
             break;
-          case ControlUnitStatusEnum.Stopped:
+          case ControlUnitStatusEnum.Stop:
           case ControlUnitStatusEnum.OpenedCyle: //ereditato dal TCT ma non possibile col nuovo gestore encoder
           case ControlUnitStatusEnum.ReadyOpenCycle: //ereditato dal TCT ma non possibile col nuovo gestore encoder
           case ControlUnitStatusEnum.CycleTimeOut: //ereditato dal TCT ma non possibile col nuovo gestore encoder

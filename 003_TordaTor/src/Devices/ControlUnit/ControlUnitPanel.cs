@@ -169,35 +169,35 @@ namespace TordaTor.Devices.ControlUnit
             controller.StartSendCommand((CommandsEnum)(Byte)((KeyDescrPair)cmbExtCommand.SelectedItem).Key);
         }
         /// <summary>
-        /// Shared MouseUp handler for every command button. Sending NONE on release ends the
+        /// Shared MouseUp handler for every command button. Sending Unknown on release ends the
         /// command that was started on MouseDown, so a command lasts only while the button is held.
         /// </summary>
         private void OnCommand_MouseUp(object sender, MouseEventArgs e)
         {
-            controller.StartSendCommand(CommandsEnum.NONE);
+            controller.StartSendCommand(CommandsEnum.Unknown);
         }
         private void btnOpen_MouseDown(object sender, MouseEventArgs e)
         {
             Common.ApplicationData.ShowWait();
-            controller.StartSendCommand(CommandsEnum.OPEN);
+            controller.StartSendCommand(CommandsEnum.Open);
             Common.ApplicationData.HideWait();
         }
         private void btnStop_MouseDown(object sender, MouseEventArgs e)
         {
             Common.ApplicationData.ShowWait();
-            controller.StartSendCommand(CommandsEnum.STOP);
+            controller.StartSendCommand(CommandsEnum.Stop);
             Common.ApplicationData.HideWait();
         }
         private void btnClose_MouseDown(object sender, MouseEventArgs e)
         {
             Common.ApplicationData.ShowWait();
-            controller.StartSendCommand(CommandsEnum.CLOSE);
+            controller.StartSendCommand(CommandsEnum.Close);
             Common.ApplicationData.HideWait();
         }
         private void btnPartialOpen_MouseDown(object sender, MouseEventArgs e)
         {
             Common.ApplicationData.ShowWait();
-            controller.StartSendCommand(CommandsEnum.OPENSTEP);
+            controller.StartSendCommand(CommandsEnum.Open_Partial1);
             Common.ApplicationData.HideWait();
         }
 

@@ -58,24 +58,24 @@ namespace TordaTor.Consolle.Devices.ControlUnit
                     {
                         // Every opening variant, whatever started it, shows the same opening
                         // state.
-                        case ControlUnitStatusEnum.OPENING:
+                        case ControlUnitStatusEnum.Opening:
                         case ControlUnitStatusEnum.OPENING_BY_SUN_CLOCK:
                         case ControlUnitStatusEnum.OPENING_BY_USER:
                             currentViewStatus = ControlUnitViewStatusEnum.OnOpening;
                             break;
-                        case ControlUnitStatusEnum.CLOSING:
+                        case ControlUnitStatusEnum.Closing:
                         case ControlUnitStatusEnum.CLOSING_BY_SUN_CLOCK:
                         case ControlUnitStatusEnum.CLOSING_BY_USER:
                         case ControlUnitStatusEnum.CLOSING_BY_ANTTHIEF:
                             currentViewStatus = ControlUnitViewStatusEnum.OnClosing;
                             break;
-                        case ControlUnitStatusEnum.CLOSED:
+                        case ControlUnitStatusEnum.StopClosing:
                             currentViewStatus = ControlUnitViewStatusEnum.Closed;
                             break;
-                        case ControlUnitStatusEnum.OPEN:
+                        case ControlUnitStatusEnum.StopOpening:
                             currentViewStatus = ControlUnitViewStatusEnum.Opened;
                             break;
-                        case ControlUnitStatusEnum.T4_STOP:
+                        case ControlUnitStatusEnum.Stop:
                         case ControlUnitStatusEnum.STOPPED_BY_LIMIT_SWITCH:
                         case ControlUnitStatusEnum.STOPPED_BY_MAINTENANCE_MOTION:
                         case ControlUnitStatusEnum.STOPPED_BY_MAINTENANCE_GENERIC:

@@ -13,7 +13,7 @@ namespace TordaTor.Consolle.Devices.ControlUnit
 	/// </summary>
 	public class ControlUnitCommand : ConsolleDeviceCommand, IXMLSerializableObject
 	{
-		private CommandsEnum					command			=	CommandsEnum.NullCommand;
+		private CommandsEnum					command			=	CommandsEnum.Unknown;
 
 		public CommandsEnum						Command
 		{
