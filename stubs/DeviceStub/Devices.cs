@@ -22,7 +22,7 @@ namespace DeviceStub
         private const int HOLD = 1000 / Bus.TICK;
 
         /// <summary>Ids of the functions the control unit serves as plain one-byte values.</summary>
-        private const string PARAMETERS = "1-4 8 10-13 16-19 24-29 32-53 56-83 88-93 96-101 104-109 112-115 120-121 128-129 "
+        private const string SETTINGS = "1-4 8 10-13 16-19 24-29 32-53 56-83 88-93 96-101 104-109 112-115 120-121 128-129 "
             + "131-154 156 158 160 162-168 176-180 208-210 216 218 220-237 240-250 252-253";
 
         private byte status = STOP;
@@ -40,7 +40,7 @@ namespace DeviceStub
         public ControlUnit(Bus bus, byte node, byte ep)
             : base(bus, node, ep, P, "Control unit", "CU-HW1", "1.00", 0x01000101)
         {
-            foreach (string part in PARAMETERS.Split(' '))
+            foreach (string part in SETTINGS.Split(' '))
             {
                 string[] ends = part.Split('-');
                 for (int id = int.Parse(ends[0]); id <= int.Parse(ends[ends.Length - 1]); id++)
@@ -49,11 +49,9 @@ namespace DeviceStub
                 }
             }
             Add(P, 0x00, RangeInfo(1, 0x00, 0x04, 1, 0, 5, 1), new byte[] { 0x01 }).CanSet = false;
-            Add(P, 0x01, RangeInfo(1, 0x00, 0xF1, 1, 0, 255, 1), new byte[] { STOP }).CanSet = false;
-            Add(P, 0x02, RangeInfo(1, 0x00, 0xF1, 1, 0, 255, 1), new byte[] { 0x71 }).CanSet = false;
-            Function commands = Add(P, 0x08, ListInfo(1, 0x00, 0xF2, true, 0x01, 0x02, 0x03, 0x04, 0x05, 0x0F, 0x10), null);
-            commands.CanGet = false;
-            commands.CanSet = false;
+            Add(P, 0x01, ListInfo(1, 0x00, 0xF1, true, 0x01, 0x02, 0x03, 0x04, 0x05, 0x07, 0x08, 0x09, 0x0A, 0x0B), null).CanSet = false;
+            Add(P, 0x02, ListInfo(1, 0x00, 0xF1, true, 0x70, 0x71, 0x72, 0x73, 0x74, 0x75, 0x76), null).CanSet = false;
+            Add(P, 0x08, ListInfo(1, 0x00, 0xF2, true, 0x01, 0x02, 0x03, 0x04, 0x05, 0x0F, 0x10), null).CanSet = false;
             Add(P, 0x0A, RangeInfo(1, 0x80, 0x01, 1, 0, 1, 1), new byte[] { 0 });
             Add(P, 0x0B, RangeInfo(1, 0x80, 0x01, 1, 0, 1, 1), new byte[] { 0 });
             Add(P, 0x0C, ListInfo(1, 0x82, 0xF7, true, 0x01, 0x02, 0x03, 0x04, 0x05, 0x06, 0x7D, 0x7E), new byte[] { 0 });
@@ -112,6 +110,9 @@ namespace DeviceStub
                     return r.Kind == Kind.Get ? Reply.Ok(new byte[] { status }) : null;
                 case 0x02:
                     return r.Kind == Kind.Get ? Reply.Ok(new byte[] { (byte)(0x70 + Math.Min((int)status, 6)) }) : null;
+                case 0x08:
+                    // The last command received, Stop when none was.
+                    return r.Kind == Kind.Get ? Reply.Ok(new byte[] { lastCommand == 0 ? (byte)0x02 : lastCommand }) : null;
                 case 0x0A:
                 case 0x0B:
                     if (r.Kind == Kind.Set && r.Data.Length == 1 && r.Data[0] <= 1)
@@ -318,13 +319,13 @@ namespace DeviceStub
                     moved = true;
                 }
             }
-            if (moved)
+            if (moved && ++moveTicks % 2 == 0)
             {
-                moveTicks++;
                 bus.Event(this, P, POSITION, Concat(new byte[] { 0 }, Blocks(position[0], position[1])));
             }
-            else if (status == OPENING || status == CLOSING)
+            else if (!moved && (status == OPENING || status == CLOSING))
             {
+                bus.Event(this, P, POSITION, Concat(new byte[] { 0 }, Blocks(position[0], position[1])));
                 bool opened = status == OPENING && position[0] >= Block(0x18, 0);
                 SetStatus(STOP, SOURCE_PC);
                 if (opened && Value(P, 0x80)[0] != 0)
@@ -479,7 +480,7 @@ namespace DeviceStub
                     if (r.Kind == Kind.Set && r.Data.Length == 1)
                     {
                         // Listens for a remote; the code it hears comes unasked after 1.5 s.
-                        learnTicks = Math.Min(r.Data[0], 1500 / Bus.TICK);
+                        learnTicks = Math.Min((int)r.Data[0], 1500 / Bus.TICK);
                         learnNode = r.SrcNode;
                         learnEp = r.SrcEp;
                         return Reply.Ok(r.Data);
@@ -655,9 +656,15 @@ namespace DeviceStub
             get { return Text(Value(P, 0x23)); }
         }
 
+        /// <summary>
+        /// Logs an event of the bus; movement notifications (40) are not logged.
+        /// </summary>
         public void LogEvent(Device src, byte profile, byte type, byte[] data)
         {
-            LogEvent(DateTime.Now + clock, src.Node, src.Ep, profile, type, data);
+            if (type != 0x40)
+            {
+                LogEvent(DateTime.Now + clock, src.Node, src.Ep, profile, type, data);
+            }
         }
 
         private void LogEvent(DateTime time, byte node, byte ep, byte profile, byte type, byte[] data)

@@ -67,6 +67,16 @@ namespace Pridero.Systems.Protocols.DNP
         /// Permission bits of DMPMenuFunction.Flags: UserGet, UserSet, InstallerGet, InstallerSet.
         /// </summary>
         Permissions = 0x0F,
+        /// <summary>
+        /// Names of the DMP test form: NO_MORE | NOT_BCAST | NO_ACK | REQUEST gives 0x99, the flags
+        /// of its TEST_BUFFER; MORE and ACK name the cleared bits.
+        /// </summary>
+        DNP_DMP_REQUEST = Req,
+        DNP_DMP_NO_MORE = Fin,
+        DNP_DMP_NOT_BCAST = Get,
+        DNP_DMP_NO_ACK = Ack,
+        DNP_DMP_MORE = None,
+        DNP_DMP_ACK = None,
     }
     #endregion
 

@@ -22,8 +22,9 @@ namespace Pridero.Systems.Protocols.DNP
         ZeroDelimitedString = DataFormat.StringList,
 
         /// <summary>
-        /// Encoder positions given in encoder steps (DataFormat.Pulse).
+        /// Positions shown as a percentage of the span between the closure and aperture depths,
+        /// which must be loaded first (DataFormat.Pct, the format the position controls test).
         /// </summary>
-        ENCODER_VALUE_STEPS = DataFormat.Pulse
+        ENCODER_VALUE_STEPS = DataFormat.Pct
     }
 }
