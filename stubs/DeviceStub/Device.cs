@@ -91,18 +91,13 @@ namespace DeviceStub
             {
                 return true;
             }
-            int size = 1;
-            int blocks = Math.Max(1, Info[3] & 0x0F);
-            if (value.Length != size * blocks)
+            if (value.Length != Math.Max(1, Info[3] & 0x0F))
             {
                 return false;
             }
-            long min = Device.BigEndian(Info, 4, size);
-            long max = Device.BigEndian(Info, 4 + size, size);
-            for (int i = 0; i < blocks; i++)
+            foreach (byte v in value)
             {
-                long v = Device.BigEndian(value, i * size, size);
-                if (v < min || v > max)
+                if (v < Info[4] || v > Info[5])
                 {
                     return false;
                 }
@@ -145,6 +140,7 @@ namespace DeviceStub
             profiles = new byte[] { STANDARD, mainProfile };
             Add(STANDARD, 0x01, RangeInfo(1, 0x00, 0x04, 1, 0, 63, 1), new byte[] { node });
             Add(STANDARD, 0x02, RangeInfo(1, 0x00, 0x04, 1, 1, 128, 1), new byte[] { ep });
+            Add(STANDARD, IDENTIFY, null, profiles).CanSet = false;
             functions[Key(STANDARD, 0x03)] = new Function(ArrayInfo(1, 0x00, 0x04, 1, 4, 0, 14, 1), 1, 4, new byte[] { 0 });
             Add(STANDARD, 0x07, RangeInfo(4, 0x00, 0x04, 1, 0, 0x7FFFFFFF, 1), new byte[] { (byte)mac, (byte)(mac >> 8), (byte)(mac >> 16), (byte)(mac >> 24) }).CanSet = false;
             Add(STANDARD, 0x08, TextInfo(24, 0x03), Zero("Stand-in devices")).CanSet = false;

@@ -27,7 +27,7 @@ namespace DeviceStub
 
         private byte status = STOP;
         private int[] position = new int[] { 100, 100 };
-        private int[] target = new int[2];
+        private int[] target;
         private int[] manual = new int[2];
         private int[] manualTicks = new int[2];
         private byte lastCommand;
@@ -72,10 +72,8 @@ namespace DeviceStub
             Add(P, 0xD1, ListInfo(1, 0x81, 0xE1, false, 0x3F, 0x07, 0xFF, 0x0F, 0x3F, 0x01, 0x0F, 0x0F, 0x01, 0x3F, 0x7F, 0x01, 0xF1), null).CanSet = false;
             Add(P, 0xD2, ListInfo(2, 0x81, 0xE2, false, 1, 1, 1, 0x8000 | 1000, 1, 0x8000 | 100, 0x8000 | 100, 1,
                 0x8000 | 240, 0x8000 | 240, 0x8000 | 100, 0x8000 | 100, 0x8000 | 0x7FFF), null).CanSet = false;
-            for (int leaf = 0; leaf < 2; leaf++)
-            {
-                target[leaf] = position[leaf];
-            }
+            Add(P, 0xD3, null, null).CanSet = false;
+            target = (int[])position.Clone();
         }
 
         private static byte[] Blocks(int a, int b)
@@ -133,6 +131,9 @@ namespace DeviceStub
                 case 0xD1:
                 case 0xD2:
                     return r.Kind == Kind.Get ? Reply.Ok(Diagnostic(r.Id)) : null;
+                case 0xD3:
+                    // The anomalies found: the automation is blocked while locked.
+                    return r.Kind == Kind.Get ? Reply.Ok(Locked ? new byte[] { 0x09 } : new byte[0]) : null;
             }
             return null;
         }
@@ -348,7 +349,7 @@ namespace DeviceStub
                     Fn(P, 0x19).Value = Value(P, 0x13);
                 }
                 Fn(P, searchId).Value = new byte[] { 0 };
-                SetStatus((byte)(searchId == 0x0A ? 0x0A : 0x0B), SOURCE_PC);
+                SetStatus(searchId, SOURCE_PC);
             }
         }
     }
@@ -728,6 +729,10 @@ namespace DeviceStub
                 case GSM:
                     return r.Kind == Kind.Set ? Upload(r, f) : null;
                 case 0x40:
+                    if (r.Kind != Kind.Set)
+                    {
+                        return null;
+                    }
                     if (r.Data.Length == 1 && r.Data[0] == 0)
                     {
                         fileRows = 0;
@@ -740,7 +745,7 @@ namespace DeviceStub
                     }
                     return Generic(r, f);
                 case 0x42:
-                    return FileRow(r, ref fileRows, 0, true);
+                    return r.Kind == Kind.Set ? FileRow(r, ref fileRows, 0, true) : null;
                 case 0xA5:
                     // The display module restarts into its boot loader: no answer.
                     EnterBoot(Value(P, 0xA0), Value(P, 0xA1));

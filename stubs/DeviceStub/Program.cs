@@ -43,7 +43,6 @@ namespace DeviceStub
             {
                 TcpClient client = listener.AcceptTcpClient();
                 Connection connection = new Connection(bus, client);
-                bus.Active = connection;
                 Thread reader = new Thread(connection.Run);
                 reader.IsBackground = true;
                 reader.Start();
@@ -111,7 +110,14 @@ namespace DeviceStub
                     }
                     bool first = !busStarted;
                     busStarted = true;
-                    bus.Receive(this, payload, first);
+                    try
+                    {
+                        bus.Receive(this, payload, first);
+                    }
+                    catch (Exception ex)
+                    {
+                        Program.Log("frame {0} failed: {1}", Program.Hex(payload), ex);
+                    }
                 }
             }
             catch (EndOfStreamException)
@@ -283,6 +289,28 @@ namespace DeviceStub
 
         public void Receive(Connection connection, byte[] payload, bool first)
         {
+            lock (Sync)
+            {
+                if (first)
+                {
+                    // The newest connection that speaks the bus gets the events.
+                    Active = connection;
+                }
+                replyTo = connection;
+                Dispatch(payload);
+                replyTo = null;
+                if (first)
+                {
+                    foreach (Device device in devices)
+                    {
+                        device.PowerOn();
+                    }
+                }
+            }
+        }
+
+        private void Dispatch(byte[] payload)
+        {
             if (payload.Length < 7 || (byte)(payload[0] ^ payload[1] ^ payload[2] ^ payload[3] ^ payload[4] ^ payload[5]) != payload[6])
             {
                 Program.Log("dropped frame with bad DNP header: {0}", Program.Hex(payload));
@@ -302,28 +330,16 @@ namespace DeviceStub
                 Program.Log("dropped frame with bad checksum: {0}", Program.Hex(payload));
                 return;
             }
-            lock (Sync)
+            Program.Log("<- {0}", Program.Hex(payload));
+            byte destNode = payload[0];
+            byte destEp = payload[1];
+            bool wildcard = destNode == 0xFF || destEp == 0xFF || destEp == 0x3F;
+            foreach (Device device in devices)
             {
-                replyTo = connection;
-                Program.Log("<- {0}", Program.Hex(payload));
-                byte destNode = payload[0];
-                byte destEp = payload[1];
-                bool wildcard = destNode == 0xFF || destEp == 0xFF || destEp == 0x3F;
-                foreach (Device device in devices.ToArray())
+                if ((device.Node == destNode || destNode == 0xFF) && (device.Ep == destEp || destEp == 0xFF || destEp == 0x3F))
                 {
-                    if ((device.Node == destNode || destNode == 0xFF) && (device.Ep == destEp || destEp == 0xFF || destEp == 0x3F))
-                    {
-                        device.Receive(type, payload[2], payload[3], wildcard, data);
-                    }
+                    device.Receive(type, payload[2], payload[3], wildcard, data);
                 }
-                if (first)
-                {
-                    foreach (Device device in devices)
-                    {
-                        device.PowerOn();
-                    }
-                }
-                replyTo = null;
             }
         }
 

@@ -370,6 +370,10 @@ namespace TordaTor.Devices
                     if (!GetApplicationData.IsRemoteConnection)
                     {
                         advancedMenu.Childrens.Add(GetFirmwareUpdateMenu());
+                        if (device.SupportProfile(ProfileTypeEnum.Display))
+                        {
+                            advancedMenu.Childrens.Add(GetDisplayModuleFirmwareMenu());
+                        }
                     }
 
                     if (!GetApplicationData.IsRemoteConnection && device.SupportProfile(ProfileTypeEnum.LanguageResources))
