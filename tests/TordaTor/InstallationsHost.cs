@@ -6,6 +6,7 @@ using System.Net.Sockets;
 using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
+using Pridero.Common.Net.Proxy;
 using Pridero.Common.Utils;
 using Pridero.Windows.Forms;
 using TordaTor.Common;
@@ -71,7 +72,7 @@ namespace Tests.TordaTor
         }
 
         /// <summary>
-        /// The program connected with TcpIp to the device stand-in.
+        /// The program connected with TcpIp, without proxy, to the device stand-in.
         /// </summary>
         public static ApplicationData Connect()
         {
@@ -102,6 +103,7 @@ namespace Tests.TordaTor
             profile.Connectors.Current = ConnectionsSettings.TCPIP;
             profile.Connectors.TcpIp.Address = "127.0.0.1";
             profile.Connectors.TcpIp.Port = stubPort;
+            profile.ProxySettings.ProxyType = ProxySettings.ProxyTypeEnum.None;
             app.InitDeviceManager();
             return app;
         }

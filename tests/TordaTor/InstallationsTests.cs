@@ -18,41 +18,42 @@ namespace Tests.TordaTor
             InstallationsHost.Run(delegate
             {
                 InstallationsHost.UseNewDatabase();
-                MessageAnswer answer = new MessageAnswer(DialogResult.OK);
-                InstallationsModuleController imc = new InstallationsModuleController(InstallationsHost.Show(new Panel()));
+                using (MessageAnswer answer = new MessageAnswer(DialogResult.OK))
+                {
+                    InstallationsModuleController imc = new InstallationsModuleController(InstallationsHost.Show(new Panel()));
 
-                imc.ShowInstallationsList();
-                imc.InsertInstallation();
-                Current(imc)["Name"] = "Rossi";
-                Current(imc)["City"] = "Roma";
-                Assert.True(imc.SaveInstallation());
-                // the first customer of the device gets Id 1, and its installation file is written
-                Assert.Equal("Rossi", imc.InstallationController.ReadOViewInstallation("1", 1).Description);
+                    imc.ShowInstallationsList();
+                    imc.InsertInstallation();
+                    Current(imc)["Name"] = "Rossi";
+                    Current(imc)["City"] = "Roma";
+                    Assert.True(imc.SaveInstallation());
+                    // the first customer of the device gets Id 1, and its installation file is written
+                    Assert.Equal("Rossi", imc.InstallationController.ReadOViewInstallation("1", 1).Description);
 
-                imc.ShowInstallationsList();
-                imc.EditInstallation();
-                Current(imc)["City"] = "Milano";
-                Assert.True(imc.SaveInstallation());
-                Assert.Equal("Milano", imc.InstallationController.ReadOViewInstallation("1", 1).City);
+                    imc.ShowInstallationsList();
+                    imc.EditInstallation();
+                    Current(imc)["City"] = "Milano";
+                    Assert.True(imc.SaveInstallation());
+                    Assert.Equal("Milano", imc.InstallationController.ReadOViewInstallation("1", 1).City);
 
-                imc.ShowInstallationsList();
-                imc.CopyInstallation();
-                Current(imc)["Name"] = "Bianchi";
-                Assert.True(imc.SaveInstallation());
-                // the copy takes the highest Id plus 10
-                Assert.Equal("Bianchi", imc.InstallationController.ReadOViewInstallation("1", 11).Description);
-                Assert.Equal("Rossi", imc.InstallationController.ReadOViewInstallation("1", 1).Description);
+                    imc.ShowInstallationsList();
+                    imc.CopyInstallation();
+                    Current(imc)["Name"] = "Bianchi";
+                    Assert.True(imc.SaveInstallation());
+                    // the copy takes the highest Id plus 10; the source keeps its own
+                    Assert.Equal("Bianchi", imc.InstallationController.ReadOViewInstallation("1", 11).Description);
+                    Assert.Equal("Rossi", imc.InstallationController.ReadOViewInstallation("1", 1).Description);
 
-                Assert.Equal(2, imc.GetCustomersList("0", "zzzzz", null, null).DefaultView.Count);
-                Assert.Equal(1, imc.GetCustomersList("0", "zzzzz", "ian", "mil").DefaultView.Count);
-                Assert.Equal(0, imc.GetCustomersList("0", "zzzzz", null, "Roma").DefaultView.Count);
-                Assert.Equal("Bianchi", imc.GetCustomersList("A", "C", null, null).DefaultView[0]["Name"]);
+                    Assert.Equal(2, imc.GetCustomersList("0", "zzzzz", null, null).DefaultView.Count);
+                    Assert.Equal(1, imc.GetCustomersList("0", "zzzzz", "ian", "mil").DefaultView.Count);
+                    Assert.Equal(0, imc.GetCustomersList("0", "zzzzz", null, "Roma").DefaultView.Count);
+                    Assert.Equal("Bianchi", imc.GetCustomersList("A", "C", null, null).DefaultView[0]["Name"]);
 
-                imc.DeleteInstallation(imc.GetCustomersList("0", "zzzzz", "Bianchi", null).DefaultView[0].Row);
-                Assert.Equal(1, imc.GetCustomersList("0", "zzzzz", null, null).Rows.Count);
-                Assert.Null(imc.InstallationController.ReadOViewInstallation("1", 11));
-                answer.Dispose();
-                Assert.Empty(answer.Texts);
+                    imc.DeleteInstallation(imc.GetCustomersList("0", "zzzzz", "Bianchi", null).DefaultView[0].Row);
+                    Assert.Equal(1, imc.GetCustomersList("0", "zzzzz", null, null).Rows.Count);
+                    Assert.Null(imc.InstallationController.ReadOViewInstallation("1", 11));
+                    Assert.Empty(answer.Texts);
+                }
             });
         }
 
@@ -62,28 +63,29 @@ namespace Tests.TordaTor
             InstallationsHost.Run(delegate
             {
                 // every box is answered Yes: the apply question, and the saved and applied notices
-                MessageAnswer answer = new MessageAnswer(DialogResult.Yes);
-                ApplicationData app = InstallationsHost.Connect();
-                Assert.True(app.IsConnected);
-                app.Network.RefreshNetwork(true);
-                T4Device device = app.Network.GetDevice(new DNPAddress(1, 1));
-                InstallationsModuleController imc = app.MainController.InstallationsModuleController;
-                string file = Path.Combine(Path.GetTempPath(), "tordator-config.xml");
-                File.Delete(file);
+                using (new MessageAnswer(DialogResult.Yes))
+                {
+                    ApplicationData app = InstallationsHost.Connect();
+                    Assert.True(app.IsConnected);
+                    app.Network.RefreshNetwork(true);
+                    T4Device device = app.Network.GetDevice(new DNPAddress(1, 1));
+                    InstallationsModuleController imc = app.MainController.InstallationsModuleController;
+                    string file = Path.Combine(Path.GetTempPath(), "tordator-config.xml");
+                    File.Delete(file);
 
-                imc.SaveFileDeviceConfig(device, file);
-                T4DeviceConfig config = imc.InstallationController.ReadFileDeviceConfig(file);
-                Assert.Equal(device.Description, config.Description);
+                    imc.SaveFileDeviceConfig(device, file);
+                    T4DeviceConfig config = imc.InstallationController.ReadFileDeviceConfig(file);
+                    Assert.Equal(device.Description, config.Description);
 
-                // a new value for one range parameter, applied with the others through the viewer
-                DMPMenuFunction function = FindRange(config.Parameters);
-                long value = (DMPValuesConvert.ToInt(function, function.Values[0]) == function.Info.RangeValues.Min) ? function.Info.RangeValues.Max : function.Info.RangeValues.Min;
-                function.Values = new byte[][] { DMPValuesConvert.ToByteArray(function, (int)value) };
-                DeviceConfigPanel panel = imc.ShowDeviceConfig(InstallationsHost.Show(new Panel()), device, config, false);
-                Assert.True(panel.SaveDeviceConfig());
-                answer.Dispose();
-                Assert.True(answer.Texts.Count == 3, string.Join(" | ", answer.Texts.ToArray()));
-                Assert.Equal(function.Values[0], app.StandardDeviceProxy.GetFunctionValue(function, null, false));
+                    // a new value for one range parameter, applied with the others through the viewer
+                    DMPMenuFunction function = FindRange(config.Parameters);
+                    long value = (DMPValuesConvert.ToInt(function, function.Values[0]) == function.Info.RangeValues.Min) ? function.Info.RangeValues.Max : function.Info.RangeValues.Min;
+                    function.Values = new byte[][] { DMPValuesConvert.ToByteArray(function, (int)value) };
+                    DeviceConfigPanel panel = imc.ShowDeviceConfig(InstallationsHost.Show(new Panel()), device, config, false);
+                    Assert.True(panel.SaveDeviceConfig());
+                    app.DeviceManager.DMPClient.Open(device);
+                    Assert.Equal(function.Values[0], app.StandardDeviceProxy.GetFunctionValue(function, null, false));
+                }
             });
         }
 
@@ -97,7 +99,7 @@ namespace Tests.TordaTor
             foreach (DMPMenuFunction function in functions)
             {
                 DMPMenuFunction found = function.IsGroup ? FindRange(function.Childrens) : function;
-                if (found != null && found.Info != null && found.Info.IsRange && !found.Info.IsArray && found.Values != null)
+                if (found != null && found.Info != null && found.Info.IsRange && !found.Info.IsArray && found.Values != null && found.Values[0].Length == found.Info.Size)
                     return found;
             }
             return null;

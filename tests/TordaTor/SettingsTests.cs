@@ -1,4 +1,3 @@
-using System.IO;
 using System.Windows.Forms;
 using Pridero.Common.Utils;
 using TordaTor;
@@ -15,20 +14,21 @@ namespace Tests.TordaTor
         {
             InstallationsHost.Run(delegate
             {
-                MessageAnswer answer = new MessageAnswer(DialogResult.OK);
-                SettingsPanel panel = Open(true);
-                InstallationsHost.Find<ComboBox>(panel, "cmbLanguage").SelectedIndex = 2;
-                InstallationsHost.Find<ComboBox>(panel, "cmbConnectorType").SelectedItem = "TcpIp";
-                InstallationsHost.Find<TextBox>(panel, "txtTcpAddress").Text = "127.0.0.1";
-                // nothing listens there: the new connection fails and is only logged
-                InstallationsHost.Find<TextBox>(panel, "txtTcpPort").Text = "1";
-                InstallationsHost.Find<ComboBox>(panel, "cmbProxyType").SelectedIndex = 1;
-                InstallationsHost.Find<TextBox>(panel, "txtProxyHost").Text = "proxy.local";
-                InstallationsHost.Find<TextBox>(panel, "txtProxyPort").Text = "3128";
-                InstallationsHost.Find<Button>(panel, "btnSave").PerformClick();
-                answer.Dispose();
-                Assert.Empty(answer.Texts);
-                Assert.True(panel.IsDisposed);
+                using (MessageAnswer answer = new MessageAnswer(DialogResult.OK))
+                {
+                    SettingsPanel panel = Open(true);
+                    InstallationsHost.Find<ComboBox>(panel, "cmbLanguage").SelectedIndex = 2;
+                    InstallationsHost.Find<ComboBox>(panel, "cmbConnectorType").SelectedItem = "TcpIp";
+                    InstallationsHost.Find<TextBox>(panel, "txtTcpAddress").Text = "127.0.0.1";
+                    // nothing listens there: the new connection fails and is only logged
+                    InstallationsHost.Find<TextBox>(panel, "txtTcpPort").Text = "1";
+                    InstallationsHost.Find<ComboBox>(panel, "cmbProxyType").SelectedIndex = 1;
+                    InstallationsHost.Find<TextBox>(panel, "txtProxyHost").Text = "proxy.local";
+                    InstallationsHost.Find<TextBox>(panel, "txtProxyPort").Text = "3128";
+                    InstallationsHost.Find<Button>(panel, "btnSave").PerformClick();
+                    Assert.Empty(answer.Texts);
+                    Assert.True(panel.IsDisposed);
+                }
 
                 ApplicationSettingsManager saved = new ApplicationSettingsManager(FileUtils.getFilePath("config.xml"));
                 saved.Load();
@@ -44,7 +44,7 @@ namespace Tests.TordaTor
         {
             InstallationsHost.Run(delegate
             {
-                SettingsPanel panel = Open(false);
+                SettingsPanel panel = Open(true);
                 InstallationsHost.Find<ComboBox>(panel, "cmbProxyType").SelectedIndex = 1;
                 InstallationsHost.Find<TextBox>(panel, "txtProxyHost").Text = " ";
                 InstallationsHost.Find<TextBox>(panel, "txtProxyPort").Text = "8080";

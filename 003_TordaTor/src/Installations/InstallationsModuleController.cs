@@ -223,6 +223,11 @@ namespace TordaTor.Installations
                 {
                     ((DataTable)customersBindingSource.DataSource).Rows.Add(selectedRow);
                 }
+                // The list is sorted by name, so the row may have moved; it is made current again
+                // for GetCustomer below.
+                for (int i = 0; i < customersBindingSource.Count; i++)
+                    if (((DataRowView)customersBindingSource[i]).Row == selectedRow)
+                        customersBindingSource.Position = i;
 				if(GetApplicationData.DataAccessManager.UpdateCustomer(selectedRow))
                 {            
 					// Read after UpdateCustomer so the Id and DeviceId assigned on insert are the
