@@ -240,9 +240,22 @@ namespace TordaTor
             parent.Controls.SetChildIndex( panel, 0 );
             panel.Dock = DockStyle.Fill;
             parent.ResumeLayout();
+            // Mono lays out a control only when its size changes, not when its handle is made;
+            // a panel as large as its designer size would keep its docked children unplaced.
+            PerformLayout( panel );
 
             panel.BringToFront();
             Application.DoEvents();
+        }
+
+        //-------------------------------------
+        private static void PerformLayout( Control control )
+        {
+            control.PerformLayout();
+            foreach ( Control child in control.Controls )
+            {
+                PerformLayout( child );
+            }
         }
 
         //-------------------------------------

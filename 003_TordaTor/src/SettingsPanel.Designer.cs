@@ -460,7 +460,7 @@ namespace TordaTor
             this.btnBack.ForeColor = System.Drawing.Color.Gray;
             this.btnBack.GlassEffect = true;
             this.btnBack.Name = "btnBack";
-            this.btnBack.ShapeStyle = Pridero.Windows.Controls.ObviVanButtonShapeStyle.Back;
+            this.btnBack.ShapeStyle = Pridero.Windows.Controls.ObviVanButtonShapeStyle.Square;
             this.btnBack.Size = new System.Drawing.Size(100, 40);
             this.btnBack.Text = "Back";
             this.btnBack.TextColor = System.Drawing.Color.White;

@@ -98,7 +98,7 @@ namespace Tests.TordaTor
         {
             foreach (DMPMenuFunction function in functions)
             {
-                DMPMenuFunction found = function.IsGroup ? FindRange(function.Childrens) : function;
+                DMPMenuFunction found = (function.Childrens.Count > 0) ? FindRange(function.Childrens) : function;
                 if (found != null && found.Info != null && found.Info.IsRange && !found.Info.IsArray && found.Values != null && found.Values[0].Length == found.Info.Size)
                     return found;
             }

@@ -31,6 +31,7 @@ namespace Pridero.Systems.Protocols.DNP
 		STANDARD		= Standard,
 		Profile0		= Standard,
 		Dealers			= Standard,
+		None			= Standard,
 		DISPLAY			= Display,
 		C1T4Display		= Display,
 		Driver_Motore	= Display,
@@ -78,7 +79,6 @@ namespace Pridero.Systems.Protocols.DNP
 		UNKNOWN			= Unknown,
 		All				= Unknown,
 		Any				= Unknown,
-		None			= Unknown,
 		UnknownDeviceProfileType = Unknown
     }
 }
