@@ -140,7 +140,7 @@ namespace Tests.TordaTor
         /// <summary>
         /// The detail of a device of the stand-in, as a click on its tile shows it.
         /// </summary>
-        private static Panel OpenDevice(DNPAddress address)
+        internal static Panel OpenDevice(DNPAddress address)
         {
             ApplicationData app = InstallationsHost.Connect();
             app.Network.RefreshNetwork(true);
@@ -157,13 +157,13 @@ namespace Tests.TordaTor
         /// <summary>
         /// Enters the menu group of a profile; the advanced group is the last one.
         /// </summary>
-        private static void Open(PrideroMenuControl menu, ProfileTypeEnum profile)
+        internal static void Open(PrideroMenuControl menu, ProfileTypeEnum profile)
         {
             menu.SelectedIndex = Array.FindIndex(menu.Root.Items, i => ((DMPMenuFunction)i.Tag).IsGroup && ((DMPMenuFunction)i.Tag).Profile == profile);
             menu.ClickSelectedItem();
         }
 
-        private static void OpenAdvanced(PrideroMenuControl menu)
+        internal static void OpenAdvanced(PrideroMenuControl menu)
         {
             menu.SelectedIndex = menu.Root.Items.Length - 1;
             menu.ClickSelectedItem();
@@ -172,7 +172,7 @@ namespace Tests.TordaTor
         /// <summary>
         /// Selects the item of the shown level with this id and clicks it, as the OK button does.
         /// </summary>
-        private static DMPMenuFunction Click(PrideroMenuControl menu, string id)
+        internal static DMPMenuFunction Click(PrideroMenuControl menu, string id)
         {
             int index = IndexOf(menu, id);
             Assert.NotEqual(-1, index);
@@ -182,7 +182,7 @@ namespace Tests.TordaTor
             return function;
         }
 
-        private static string[] Rows(ListView list)
+        internal static string[] Rows(ListView list)
         {
             string[] rows = new string[list.Items.Count];
             for (int i = 0; i < rows.Length; i++)
@@ -195,7 +195,7 @@ namespace Tests.TordaTor
         /// <summary>
         /// Raises a mouse or drag event as the windowing system would.
         /// </summary>
-        private static void Invoke(Control control, string method, EventArgs e)
+        internal static void Invoke(Control control, string method, EventArgs e)
         {
             control.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, new Type[] { e.GetType() }, null).Invoke(control, new object[] { e });
         }

@@ -78,26 +78,16 @@ namespace Tests.TordaTor
         {
             if (stubPort == 0)
             {
-                TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-                probe.Start();
-                int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-                probe.Stop();
-                Thread stub = new Thread(delegate() { DeviceStub.Program.Main(new string[] { "--port", port.ToString() }); });
-                stub.IsBackground = true;
-                stub.Start();
-                for (int i = 0; i < 50 && stubPort == 0; i++)
-                {
-                    try
-                    {
-                        new TcpClient("127.0.0.1", port).Close();
-                        stubPort = port;
-                    }
-                    catch (SocketException)
-                    {
-                        Thread.Sleep(100);
-                    }
-                }
+                stubPort = StartStandIn();
             }
+            return Connect(stubPort);
+        }
+
+        /// <summary>
+        /// The program connected with TcpIp, without proxy, to the stand-in at this port.
+        /// </summary>
+        public static ApplicationData Connect(int stubPort)
+        {
             ApplicationData app = ApplicationData.GetInstance();
             ApplicationProfile profile = app.Settings.GetCurrentProfile();
             profile.Connectors.Current = ConnectionsSettings.TCPIP;
@@ -106,6 +96,33 @@ namespace Tests.TordaTor
             profile.ProxySettings.ProxyType = ProxySettings.ProxyTypeEnum.None;
             app.InitDeviceManager();
             return app;
+        }
+
+        /// <summary>
+        /// A new device stand-in with its own devices, listening on a free port; returns the port.
+        /// </summary>
+        public static int StartStandIn()
+        {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            Thread stub = new Thread(delegate() { DeviceStub.Program.Main(new string[] { "--port", port.ToString() }); });
+            stub.IsBackground = true;
+            stub.Start();
+            for (int i = 0; i < 50; i++)
+            {
+                try
+                {
+                    new TcpClient("127.0.0.1", port).Close();
+                    return port;
+                }
+                catch (SocketException)
+                {
+                    Thread.Sleep(100);
+                }
+            }
+            return port;
         }
 
         /// <summary>

@@ -1,8 +1,10 @@
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using Pridero.Systems.Protocols.DNP;
+using Pridero.Windows.Controls;
 using TordaTor.Common;
 using TordaTor.Installations;
 using Xunit;
@@ -86,6 +88,61 @@ namespace Tests.TordaTor
                     app.DeviceManager.DMPClient.Open(device);
                     Assert.Equal(function.Values[0], app.StandardDeviceProxy.GetFunctionValue(function, null, false));
                 }
+            });
+        }
+
+        [Fact]
+        public void CustomerFormRefusesAnEmptyNameThenSavesAndSetsTheCurrentInstallation()
+        {
+            InstallationsHost.Run(delegate
+            {
+                InstallationsHost.UseNewDatabase();
+                Panel parent = InstallationsHost.Show(new Panel());
+                InstallationsModuleController imc = new InstallationsModuleController(parent);
+                imc.ShowInstallationsList();
+                InstallationsHost.Find<PrideroButton>(parent, "btnAdd").PerformClick();
+                CustomerDetailPanel detail = (CustomerDetailPanel)parent.Controls[0];
+                TextBox name = InstallationsHost.Find<TextBox>(detail, "txtName");
+                ErrorProvider errors = (ErrorProvider)typeof(CustomerDetailPanel).GetField("errorProvider", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(detail);
+
+                name.Text = " ";
+                InstallationsHost.Find<PrideroButton>(detail, "btnSave").PerformClick();
+                Assert.NotEqual("", errors.GetError(name));
+                Assert.Empty(imc.GetCustomersList("0", "zzzzz", null, null).Rows);
+
+                name.Text = "Rossi";
+                InstallationsHost.Find<PrideroButton>(detail, "btnSave").PerformClick();
+                Assert.Equal("", errors.GetError(name));
+                Assert.Single(imc.GetCustomersList("0", "zzzzz", null, null).Rows);
+                InstallationsHost.Find<PrideroButton>(detail, "btnSetCurrent").PerformClick();
+                Assert.Equal("Rossi", ApplicationData.GetInstance().CurrentInstallation.Description);
+            });
+        }
+
+        [Fact]
+        public void ListScreenShowsOnlyTheCustomersOfItsFilter()
+        {
+            InstallationsHost.Run(delegate
+            {
+                InstallationsHost.UseNewDatabase();
+                Panel parent = InstallationsHost.Show(new Panel());
+                InstallationsModuleController imc = new InstallationsModuleController(parent);
+                foreach (string name in new string[] { "Rossi", "Bianchi" })
+                {
+                    imc.ShowInstallationsList();
+                    imc.InsertInstallation();
+                    Current(imc)["Name"] = name;
+                    Assert.True(imc.SaveInstallation());
+                }
+                imc.ShowInstallationsList();
+                Control list = parent.Controls[0];
+                DataGridView grid = InstallationsHost.Find<DataGridView>(list, "DataGridView");
+                InstallationsHost.Find<TextBox>(list, "txtSrcName").Text = "ian";
+                InstallationsHost.Find<PrideroButton>(list, "btnSearch").PerformClick();
+                Assert.Single(grid.Rows);
+                Assert.Equal("Bianchi", grid.Rows[0].Cells["Description"].Value);
+                InstallationsHost.Find<PrideroButton>(list, "btnReset").PerformClick();
+                Assert.Equal(2, grid.Rows.Count);
             });
         }
 

@@ -203,8 +203,8 @@ namespace TordaTor.Common
         }
 
         /// <summary>
-        /// Closes the active link first, then Bluetooth, then writes the settings; DoEvents lets
-        /// open windows repaint and close before Exit.
+        /// Closes the active link first, then Bluetooth, then writes the settings. No DoEvents
+        /// before Exit: on Mono it takes the quit of the disposed main form and Run never returns.
         /// </summary>
         public void ShutDown()
         {
@@ -218,8 +218,6 @@ namespace TordaTor.Common
             }
             CloseBTManager();
             SaveSettings();
-            // Refresh per far scomparire le finestre
-            System.Windows.Forms.Application.DoEvents();
 
             // Chiusura applicazione
             System.Windows.Forms.Application.Exit();

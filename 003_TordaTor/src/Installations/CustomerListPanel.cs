@@ -45,6 +45,9 @@ namespace TordaTor.Installations
             // Search text is applied on first load; this runs before the binding source is handed
             // to the controller, so the controller gets it already filled.
             FilterList("0", "zzzzz", txtSrcName.Text, txtSrcCity.Text);
+            // Mono's grid reads the columns of its source only when bound to one that has a list.
+            DataGridView.DataSource = null;
+            DataGridView.DataSource = customersBindingSource;
             moduleController.CustomersBindingSource = customersBindingSource;
         }
 
@@ -79,7 +82,10 @@ namespace TordaTor.Installations
 
         private void FilterList(string fromName, string toName, string name, string city)
         {
-            customersBindingSource.DataSource = moduleController.GetCustomersList(fromName, toName, name, city);
+            DataTable customers = moduleController.GetCustomersList(fromName, toName, name, city);
+            // Mono's binding source puts its own Filter on the view it is given.
+            customersBindingSource.Filter = customers.DefaultView.RowFilter;
+            customersBindingSource.DataSource = customers;
         }
 
         private void btnSearch_Click(object sender, EventArgs e)

@@ -461,6 +461,7 @@ namespace TordaTor.Installations
             System.Xml.XmlNode childrensNode = node.SelectSingleNode("Childrens");
             if (childrensNode != null)
             {
+                function.IsGroup = true;
                 foreach (System.Xml.XmlElement childrenNode in childrensNode.ChildNodes)
                     function.Childrens.Add(this.ReadXmlParameter(childrenNode));
             }

@@ -123,7 +123,7 @@ namespace TordaTor.Consolle.UI
                 return true;
             }
 
-            return false;
+            return currentDevice != null;
         }
 
 

@@ -105,6 +105,8 @@ namespace TordaTor.Devices.Display
             // 
             // DisplayPanel
             // 
+            this.Header.Visible = false;
+            this.FooterPanel.Visible = false;
             this.Name = "DisplayPanel";
             this.MainPanel.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.pbIcon)).EndInit();

@@ -212,7 +212,7 @@ namespace TordaTor.Devices.Functions
 		/// <param name="e"></param>
 		private void txtCert1_TextChanged(object sender, EventArgs e)
 		{
-			if (this.txtCert1.Text.Length == 3)
+			if (this.txtCert1.MaskCompleted)
 			{
 				// Focus moves on automatically once a field holds three characters, so the nine
 				// digits can be typed without pausing.
@@ -227,7 +227,7 @@ namespace TordaTor.Devices.Functions
 		/// <param name="e"></param>
 		private void txtCert2_TextChanged(object sender, EventArgs e)
 		{
-			if (this.txtCert2.Text.Length == 3)
+			if (this.txtCert2.MaskCompleted)
 			{
 				this.txtCert3.Select();
 			}

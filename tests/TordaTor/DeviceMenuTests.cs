@@ -1,0 +1,129 @@
+using System;
+using System.Windows.Forms;
+using Pridero.Common.Utils;
+using Pridero.Systems.Protocols.DNP;
+using Pridero.Windows.Controls;
+using TordaTor.Common;
+using TordaTor.Devices;
+using TordaTor.Devices.Functions;
+using Xunit;
+
+namespace Tests.TordaTor
+{
+    /// <summary>
+    /// The device menu of a device with an installer password: login, and the permissions editor.
+    /// </summary>
+    [Collection("ApplicationData")]
+    public class DeviceMenuTests
+    {
+        [Fact]
+        public void LoginRefusesAWrongPasswordAndOpensTheMenuWithTheRightOne()
+        {
+            DeviceScreens.OnOwnStandIn(delegate
+            {
+                SetInstallerPassword(new DNPAddress(2, 1), "1234");
+                Control parent = DeviceScreens.Detail(new DNPAddress(2, 1));
+                PrideroMenuControl menu = InstallationsHost.Find<PrideroMenuControl>(parent, "DeviceMenu");
+                Assert.Equal("4", Assert.Single(menu.Root.Items).Id);
+
+                string refused = Login(menu, "9999", "1234");
+                Assert.Equal(DeviceScreens.Text("LOGIN_INVALIDPASSWORD"), refused);
+                Assert.Equal(3, menu.Root.Items.Length);
+            });
+        }
+
+        [Fact]
+        public void PasswordsGrantTheirLevel()
+        {
+            T4Device device = new T4Device();
+            device.LoadPassword("user", "installer");
+            ILoginValidator validator = new DeviceMenuController.LoginValidator(device, new LoginManager());
+            Assert.False(validator.CheckPassword("USER"));
+            Assert.Equal(MenuModeEnum.AnonymousMode, device.MenuMode);
+            Assert.True(validator.CheckPassword("user"));
+            Assert.Equal(MenuModeEnum.UserMode, device.MenuMode);
+            Assert.True(validator.CheckPassword("installer"));
+            Assert.Equal(MenuModeEnum.InstallerMode, device.MenuMode);
+            // a device without passwords lets anyone in as installer
+            device.LoadPassword(null, "");
+            Assert.True(validator.CheckPassword(""));
+            Assert.Equal(MenuModeEnum.InstallerMode, device.MenuMode);
+        }
+
+        [Fact]
+        public void PermissionsNeedAnInstallerPasswordThenChangedRightsAreSaved()
+        {
+            DeviceScreens.OnOwnStandIn(delegate
+            {
+                Control parent;
+                using (MessageAnswer answer = new MessageAnswer(DialogResult.OK))
+                {
+                    parent = DeviceScreens.Detail(new DNPAddress(1, 1));
+                    PrideroMenuControl menu = InstallationsHost.Find<PrideroMenuControl>(parent, "DeviceMenu");
+                    DeviceTests.OpenAdvanced(menu);
+                    DeviceTests.Click(menu, "3");
+                    Assert.Equal(new string[] { DeviceScreens.Text("PERMISSION_InstallerPasswordNotSet") }, answer.Texts.ToArray());
+                    Assert.Empty(parent.Controls.Find("PermissionsFunctionPanel", true));
+                }
+
+                SetInstallerPassword(new DNPAddress(1, 1), "1234");
+                parent = DeviceScreens.Detail(new DNPAddress(1, 1));
+                PrideroMenuControl deviceMenu = InstallationsHost.Find<PrideroMenuControl>(parent, "DeviceMenu");
+                Login(deviceMenu, "1234");
+                DeviceTests.OpenAdvanced(deviceMenu);
+                DeviceTests.Click(deviceMenu, "3");
+                PermissionsFunctionPanel panel = InstallationsHost.Find<PermissionsFunctionPanel>(parent, "PermissionsFunctionPanel");
+                PermissionsFunctionController controller = (PermissionsFunctionController)panel.Controller;
+                PrideroMenuItem item = controller.DeviceMenu.Items[1].Items[0];
+                PermissionsFunctionController.UserPremission before = controller.OnDeviceMenuIconClick(item);
+                Assert.NotEqual(before, controller.GetUserPermission(item));
+                InstallationsHost.Find<PrideroButton>(panel, "btnSave").PerformClick();
+                Assert.True(InstallationsHost.Find<Label>(panel, "lblMessage").Visible);
+            });
+        }
+
+        private static void SetInstallerPassword(DNPAddress address, string password)
+        {
+            ApplicationData app = ApplicationData.GetInstance();
+            T4Device device = new T4Device();
+            device.Address = address;
+            app.DeviceManager.DMPClient.Open(device);
+            DMPMenuFunction function = new DMPMenuFunction();
+            function.Profile = ProfileTypeEnum.Standard;
+            function.Id = DNPConstants.MENUFUN_STANDARD_INSTPASSWORD;
+            app.StandardDeviceProxy.SetFunctionValue(function, StringUtils.GetZeroString(password));
+        }
+
+        /// <summary>
+        /// Clicks the login entry and types each password in turn in the password box; returns
+        /// what the box said after the first one when more are given.
+        /// </summary>
+        private static string Login(PrideroMenuControl menu, params string[] passwords)
+        {
+            string said = null;
+            int typed = 0;
+            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer())
+            {
+                timer.Interval = 200;
+                timer.Tick += delegate
+                {
+                    foreach (Form form in Application.OpenForms)
+                    {
+                        if (form is PasswordForm && form.Visible && typed < passwords.Length)
+                        {
+                            if (typed > 0)
+                                said = InstallationsHost.Find<Label>(form, "lblMessage").Text;
+                            InstallationsHost.Find<TextBox>(form, "txtPassword").Text = passwords[typed++];
+                            InstallationsHost.Find<PrideroButton>(form, "btnLogin").PerformClick();
+                            return;
+                        }
+                    }
+                };
+                timer.Start();
+                DeviceTests.Click(menu, "4");
+            }
+            Assert.Equal(passwords.Length, typed);
+            return said;
+        }
+    }
+}
