@@ -181,6 +181,7 @@ namespace Tests.TordaTor
         {
             for (int i = 0; i < 400 && !done(); i++)
             {
+                if (i % 20 == 0) { Control[] st = Application.OpenForms[0].Controls.Find("chkOnOff1", true); if (st.Length > 0) System.IO.File.AppendAllText("/tmp/h456/dbg.txt", i + " " + ((PrideroCheckbox)st[0]).Checked + " vis=" + st[0].Visible + " created=" + st[0].IsHandleCreated + " panelvis=" + Application.OpenForms[0].Controls.Find("OuputsPanel", true)[0].Visible + "\n"); }
                 Application.DoEvents();
                 Thread.Sleep(50);
             }

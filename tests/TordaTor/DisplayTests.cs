@@ -80,7 +80,7 @@ namespace Tests.TordaTor
         }
 
         [Fact]
-        public void LanguageAndFirmwareFilesAreSentToTheDisplayAndAnUnreadableOneIsRefused()
+        public void FilesAndModuleFirmwareAreSentToTheDisplayAndAnUnreadableFileIsRefused()
         {
             InstallationsHost.Run(delegate
             {
@@ -101,22 +101,12 @@ namespace Tests.TordaTor
                     LoadFile(parent, HexFile("OVIEW-A", "2.00", ":zz"));
                     Assert.Equal(Text("FIRMWAREFILE_error"), InstallationsHost.Find<Label>(parent, "lblResult").Text);
                     Assert.Equal(new string[] { Text("FIRMWAREFILE_error") }, answer.Texts.ToArray());
-                }
-            });
-        }
 
-        [Fact]
-        public void DisplayModuleFirmwareIsUpdated()
-        {
-            InstallationsHost.Run(delegate
-            {
-                Panel parent = DeviceTests.OpenDevice(new DNPAddress(2, 1));
-                PrideroMenuControl menu = InstallationsHost.Find<PrideroMenuControl>(parent, "DeviceMenu");
-                DeviceTests.OpenAdvanced(menu);
-                DeviceTests.Click(menu, "8");
-                Assert.Equal("MOD-HW1", InstallationsHost.Find<Label>(parent, "lblCurrentHardwareVersion").Text);
-                Update(parent, HexFile("MOD-HW1", "2.00"));
-                Assert.Equal(Text("FIRMWARE_UpdateSucceded"), InstallationsHost.Find<Label>(parent, "lblUpdateResult").Text);
+                    DeviceTests.Click(menu, "8");
+                    Assert.Equal("MOD-HW1", InstallationsHost.Find<Label>(parent, "lblCurrentHardwareVersion").Text);
+                    Update(parent, HexFile("MOD-HW1", "2.00"));
+                    Assert.Equal(Text("FIRMWARE_UpdateSucceded"), InstallationsHost.Find<Label>(parent, "lblUpdateResult").Text);
+                }
             });
         }
 

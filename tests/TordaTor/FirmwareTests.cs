@@ -1,5 +1,6 @@
 using System.Windows.Forms;
 using Pridero.Systems.Protocols.DNP;
+using Pridero.Systems.Protocols.DNP.Profiles;
 using Pridero.Windows.Controls;
 using TordaTor.Common;
 using TordaTor.Devices;
@@ -14,35 +15,28 @@ namespace Tests.TordaTor
     public class FirmwareTests
     {
         [Fact]
-        public void DeviceFirmwareIsUpdatedFromAHexFile()
-        {
-            InstallationsHost.Run(delegate
-            {
-                Panel parent = OpenFirmware(DeviceTests.OpenDevice(new DNPAddress(2, 1)));
-                Assert.Equal("OVIEW-A", InstallationsHost.Find<Label>(parent, "lblCurrentHardwareVersion").Text);
-                DisplayTests.Update(parent, DisplayTests.HexFile("OVIEW-A", "2.00"));
-                Assert.Equal(DisplayTests.Text("FIRMWARE_UpdateSucceded"), InstallationsHost.Find<Label>(parent, "lblUpdateResult").Text);
-                Assert.True(InstallationsHost.Find<PrideroButton>(parent, "btnBack").Enabled);
-            });
-        }
-
-        [Fact]
-        public void FileForOtherHardwareUnreadableOrOfTheSameVersionIsNotOffered()
+        public void OnlyAReadableFileForTheDeviceHardwareUpdatesItsFirmware()
         {
             InstallationsHost.Run(delegate
             {
                 using (MessageAnswer answer = new MessageAnswer(DialogResult.No))
                 {
-                    Panel parent = OpenFirmware(DeviceTests.OpenDevice(new DNPAddress(1, 1)));
+                    Panel parent = OpenFirmware(DeviceTests.OpenDevice(new DNPAddress(2, 1)));
+                    Assert.Equal("OVIEW-A", InstallationsHost.Find<Label>(parent, "lblCurrentHardwareVersion").Text);
                     PrideroButton update = InstallationsHost.Find<PrideroButton>(parent, "btnStartUpdate");
-                    DisplayTests.Update(parent, DisplayTests.HexFile("OVIEW-A", "2.00"));
+                    DisplayTests.Update(parent, DisplayTests.HexFile("CU-HW1", "2.00"));
                     Assert.False(update.Enabled);
                     Assert.Empty(answer.Texts);
-                    DisplayTests.Update(parent, DisplayTests.HexFile("CU-HW1", "2.00", ":zz"));
+                    DisplayTests.Update(parent, DisplayTests.HexFile("OVIEW-A", "2.00", ":zz"));
                     Assert.False(update.Enabled);
-                    DisplayTests.Update(parent, DisplayTests.HexFile("CU-HW1", "1.00"));
+                    // the version it already has: asked, and not offered on No
+                    DisplayTests.Update(parent, DisplayTests.HexFile("OVIEW-A", "1.00"));
                     Assert.False(update.Enabled);
                     Assert.Equal(new string[] { DisplayTests.Text("FIRMWARE_IncompatibleFileType"), DisplayTests.Text("FIRMWARE_SameFirmwareFoundMsg") }, answer.Texts.ToArray());
+
+                    DisplayTests.Update(parent, DisplayTests.HexFile("OVIEW-A", "2.00"));
+                    Assert.Equal(DisplayTests.Text("FIRMWARE_UpdateSucceded"), InstallationsHost.Find<Label>(parent, "lblUpdateResult").Text);
+                    Assert.True(InstallationsHost.Find<PrideroButton>(parent, "btnBack").Enabled);
                 }
             });
         }
@@ -71,9 +65,12 @@ namespace Tests.TordaTor
                         Assert.Equal(DisplayTests.Text("FIRMWARE_UpdateSucceded"), InstallationsHost.Find<Label>(boot, "lblUpdateResult").Text);
                         Assert.Empty(answer.Texts);
 
+                        // back in its firmware: it answers on the bus again
                         ApplicationData app = ApplicationData.GetInstance();
-                        app.Network.RefreshNetwork(true);
-                        Assert.Equal(3, app.Network.Devices.Length);
+                        T4Device unit = new T4Device();
+                        unit.Address = new DNPAddress(1, 1);
+                        app.DeviceManager.DMPClient.Open(unit);
+                        Assert.Equal("CU-HW1", new StandardProfileProxy(app.DeviceManager).HardwareVersion);
                     }
                     finally
                     {

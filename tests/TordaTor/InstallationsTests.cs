@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
@@ -86,7 +87,17 @@ namespace Tests.TordaTor
                     DeviceConfigPanel panel = imc.ShowDeviceConfig(InstallationsHost.Show(new Panel()), device, config, false);
                     Assert.True(panel.SaveDeviceConfig());
                     app.DeviceManager.DMPClient.Open(device);
-                    Assert.Equal(function.Values[0], app.StandardDeviceProxy.GetFunctionValue(function, null, false));
+                    byte[] applied = app.StandardDeviceProxy.GetFunctionValue(function, null, false);
+                    Assert.Equal(function.Values[0], applied);
+
+                    // the icon of the group read back from the file leaves all its parameters out
+                    FunctionsListPanel list = InstallationsHost.Find<FunctionsListPanel>(panel, "functionsList");
+                    PrideroMenuItem group = Array.Find(list.Items, i => ((AppliableDMPMenuFunction)i.Tag).MenuFunction.Childrens.Contains(function));
+                    typeof(FunctionsListPanel).GetMethod("FunctionsMenu_ClickIcon", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { group });
+                    function.Values = new byte[][] { DMPValuesConvert.ToByteArray(function, (int)(function.Info.RangeValues.Min + function.Info.RangeValues.Max - value)) };
+                    Assert.True(panel.SaveDeviceConfig());
+                    app.DeviceManager.DMPClient.Open(device);
+                    Assert.Equal(applied, app.StandardDeviceProxy.GetFunctionValue(function, null, false));
                 }
             });
         }

@@ -152,8 +152,7 @@ namespace Tests.TordaTor
                     Assert.Equal(Text("ERROR_bus_problem"), answer.Texts[0]);
                 }
                 Assert.True(app.IsConnected);
-                app.Network.RefreshNetwork(true);
-                Assert.Equal(3, app.Network.Devices.Length);
+                Assert.Equal("Control unit", Description(app));
             });
         }
 
@@ -240,8 +239,7 @@ namespace Tests.TordaTor
                 }
                 Assert.True(app.IsRemoteConnection && app.IsConnected);
                 Assert.Equal(ConnectionsSettings.JALSAVAN, app.Settings.GetCurrentProfile().Connectors.GetCurrentConnectorSettings().ConnectorType);
-                app.Network.RefreshNetwork(true);
-                Assert.Equal(3, app.Network.Devices.Length);
+                Assert.Equal("Control unit", Description(app));
 
                 UI.Click(InstallationsHost.Find<Control>(panel, "disconnectBtn"));
                 Assert.False(app.IsRemoteConnection || app.IsConnected);
@@ -339,6 +337,17 @@ namespace Tests.TordaTor
                 form.Show();
             ApplicationData.GetInstance().MainController.ShowMain();
             return form;
+        }
+
+        /// <summary>
+        /// The description the control unit (1,1) gives over the bus.
+        /// </summary>
+        private static string Description(ApplicationData app)
+        {
+            T4Device unit = new T4Device();
+            unit.Address = new DNPAddress(1, 1);
+            app.DeviceManager.DMPClient.Open(unit);
+            return app.StandardDeviceProxy.Description;
         }
 
         private static void ClickMenu(MainForm form, string id)
