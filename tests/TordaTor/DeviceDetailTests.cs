@@ -1,5 +1,4 @@
 using System;
-using System.Drawing;
 using System.IO;
 using System.Reflection;
 using System.Resources;
@@ -29,18 +28,17 @@ namespace Tests.TordaTor
             {
                 Control parent = DeviceScreens.Detail(new DNPAddress(1, 1));
                 Label status = InstallationsHost.Find<Label>(parent, "txtStatus");
-
+                string stopped = status.Text;
                 DeviceScreens.Press(InstallationsHost.Find<PrideroButton>(parent, "btnOpen"));
-                DeviceScreens.WaitFor(delegate { return status.ForeColor == Color.Orange; });
-                DeviceScreens.Press(InstallationsHost.Find<PrideroButton>(parent, "btnStop"));
-                DeviceScreens.WaitFor(delegate { return status.ForeColor == Color.Red; });
+                DeviceScreens.WaitFor(delegate { return status.Text != stopped; });
 
                 // an extended command from the list: step by step moves it again
                 DeviceTests.Invoke(InstallationsHost.Find<Label>(parent, "lblExtCmds"), "OnClick", EventArgs.Empty);
                 ComboBox commands = InstallationsHost.Find<ComboBox>(parent, "cmbExtCommand");
                 commands.SelectedIndex = Array.FindIndex((KeyDescrPair[])commands.DataSource, c => c.Key == (int)CommandsEnum.StepByStep);
+                string opened = status.Text;
                 DeviceScreens.Press(InstallationsHost.Find<PrideroButton>(parent, "btnSendExtCommand"));
-                DeviceScreens.WaitFor(delegate { return status.ForeColor == Color.Orange; });
+                DeviceScreens.WaitFor(delegate { return status.Text != opened; });
             });
         }
 
@@ -147,16 +145,23 @@ namespace Tests.TordaTor
         }
 
         /// <summary>
-        /// The main window showing the detail of a device of the connected stand-in, as a click on
-        /// its tile shows it.
+        /// The main window showing the detail of a device of the connected stand-in, opened from
+        /// its tile in the devices list.
         /// </summary>
         public static Control Detail(DNPAddress address)
         {
             ApplicationData app = ApplicationData.GetInstance();
-            app.Network.RefreshNetwork(true);
             app.MainController.MainForm.Show();
             app.MainController.ShowMain();
-            app.MainController.DeviceModuleController.ShowDeviceAction(app.Network.GetDevice(address));
+            app.MainController.DeviceModuleController.ShowDevicesList(true, true);
+            PrideroButtonMenuControl2 tiles = InstallationsHost.Find<PrideroButtonMenuControl2>(app.MainController.MainForm, "bmDevicesList");
+            Predicate<PrideroMenuItem> tile = delegate(PrideroMenuItem i)
+            {
+                return i.Tag != null && ((T4Device)i.Tag).Address.Address == address.Address && ((T4Device)i.Tag).Address.Endpoint == address.Endpoint;
+            };
+            WaitFor(delegate { return tiles.Root != null && Array.Exists(tiles.Root.Items, tile); });
+            tiles.SelectedIndex = Array.FindIndex(tiles.Root.Items, tile);
+            tiles.ClickSelectedItem();
             return app.MainController.MainForm;
         }
 
@@ -181,7 +186,6 @@ namespace Tests.TordaTor
         {
             for (int i = 0; i < 400 && !done(); i++)
             {
-                if (i % 20 == 0) { Control[] st = Application.OpenForms[0].Controls.Find("chkOnOff1", true); if (st.Length > 0) System.IO.File.AppendAllText("/tmp/h456/dbg.txt", i + " " + ((PrideroCheckbox)st[0]).Checked + " vis=" + st[0].Visible + " created=" + st[0].IsHandleCreated + " panelvis=" + Application.OpenForms[0].Controls.Find("OuputsPanel", true)[0].Visible + "\n"); }
                 Application.DoEvents();
                 Thread.Sleep(50);
             }

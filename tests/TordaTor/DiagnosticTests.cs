@@ -1,5 +1,8 @@
+using System;
+using System.Threading;
 using System.Windows.Forms;
 using Pridero.Systems.Protocols.DNP;
+using Pridero.Systems.Protocols.DNP.Profiles;
 using Pridero.Windows.Controls;
 using TordaTor.Common;
 using TordaTor.Devices;
@@ -16,36 +19,47 @@ namespace Tests.TordaTor
     public class DiagnosticTests
     {
         [Fact]
-        public void BlueBusViewsAndUnitOutputsFollowTheGate()
+        public void ViewsFollowTheGateUntilTheUnitStopsAnswering()
         {
             InstallationsHost.Run(delegate
             {
-                Panel parent = OpenDevice(InstallationsHost.StartStandIn(), new DNPAddress(1, 1));
+                ConnectorSettings tcpIp = ApplicationData.GetInstance().Settings.GetCurrentProfile().Connectors.TcpIp;
+                tcpIp.DiagnosticRefreshInterval = 200;
                 try
                 {
-                    PrideroMenuControl menu = InstallationsHost.Find<PrideroMenuControl>(parent, "DeviceMenu");
-                    DeviceTests.Open(menu, ProfileTypeEnum.ControlUnit);
-                    DeviceTests.Click(menu, "209");
+                    using (MessageAnswer answer = new MessageAnswer(DialogResult.OK))
+                    {
+                        Panel parent = OpenDevice(InstallationsHost.StartStandIn(), new DNPAddress(1, 1));
+                        PrideroMenuControl menu = InstallationsHost.Find<PrideroMenuControl>(parent, "DeviceMenu");
+                        DeviceTests.Open(menu, ProfileTypeEnum.ControlUnit);
+                        DeviceTests.Click(menu, "209");
 
-                    Click(parent, "btnBluebusInput");
-                    Assert.Equal("chiuso", Status(parent, "devCancello"));
-                    Assert.Equal("nessuno", Status(parent, "devBus"));
-                    Click(parent, "btnBluebusOutput");
-                    Assert.Equal("assente", Status(parent, "devBuzzer"));
-                    Click(parent, "btnDia1Output");
-                    Assert.Contains("Uscita motore 1=Disabilitato", DeviceTests.Rows(InstallationsHost.Find<ListView>(parent, "lsvValues")));
+                        Click(parent, "btnBluebusOutput");
+                        Assert.Equal("assente", Status(parent, "devBuzzer"));
+                        Click(parent, "btnDia1Output");
+                        Assert.Contains("Uscita motore 1=Disabilitato", DeviceTests.Rows(InstallationsHost.Find<ListView>(parent, "lsvValues")));
+                        Click(parent, "btnBluebusInput");
+                        Assert.Equal("chiuso", Status(parent, "devCancello"));
+                        Assert.Equal("nessuno", Status(parent, "devBus"));
 
-                    // the gate opens: each view shown again reads the unit anew
-                    PrideroButton open = InstallationsHost.Find<PrideroButton>(parent, "btnOpen");
-                    DeviceTests.Invoke(open, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0));
-                    DeviceTests.Invoke(open, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0));
-                    Click(parent, "btnBluebusInput");
-                    Assert.Equal("apertura in atto", Status(parent, "devCancello"));
-                    Click(parent, "btnDia1Output");
-                    Assert.Contains("Uscita motore 1=Abilitato", DeviceTests.Rows(InstallationsHost.Find<ListView>(parent, "lsvValues")));
+                        // the gate opens: the shown view refreshes itself
+                        PrideroButton open = InstallationsHost.Find<PrideroButton>(parent, "btnOpen");
+                        DeviceTests.Invoke(open, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0));
+                        DeviceTests.Invoke(open, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0));
+                        WaitFor(delegate { return Status(parent, "devCancello") == "apertura in atto"; });
+                        Click(parent, "btnDia1Output");
+                        Assert.Contains("Uscita motore 1=Abilitato", DeviceTests.Rows(InstallationsHost.Find<ListView>(parent, "lsvValues")));
+                        Assert.Empty(answer.Texts);
+
+                        // restarted into its boot loader, the unit no longer answers
+                        new StandardProfileProxy(ApplicationData.GetInstance().DeviceManager).BootDevice();
+                        WaitFor(delegate { return answer.Texts.Count > 0; });
+                        Assert.Equal(DisplayTests.Text("DIAGNOSTIC_AutoRefreshDisabledOnError"), answer.Texts[0]);
+                    }
                 }
                 finally
                 {
+                    tcpIp.DiagnosticRefreshInterval = 0;
                     InstallationsHost.Connect();
                 }
             });
@@ -66,6 +80,20 @@ namespace Tests.TordaTor
         internal static void Click(Control parent, string button)
         {
             InstallationsHost.Find<PrideroButton>(parent, button).PerformClick();
+        }
+
+        /// <summary>
+        /// Pumps the message loop, where the bus events and the refresh timers run, until the
+        /// condition holds (at most 20 s).
+        /// </summary>
+        internal static void WaitFor(Func<bool> done)
+        {
+            for (int i = 0; i < 400 && !done(); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(50);
+            }
+            Assert.True(done());
         }
 
         private static string Status(Control parent, string tile)

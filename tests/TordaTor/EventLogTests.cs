@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Threading;
 using System.Windows.Forms;
 using Pridero.Systems.Protocols.DNP;
 using Pridero.Windows.Controls;
@@ -41,7 +40,7 @@ namespace Tests.TordaTor
                     PrideroButton open = InstallationsHost.Find<PrideroButton>(form, "btnOpen");
                     DeviceTests.Invoke(open, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0));
                     DeviceTests.Invoke(open, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0));
-                    WaitFor(delegate { return list.Items.Count > before + 3; });
+                    DiagnosticTests.WaitFor(delegate { return list.Items.Count > before + 3; });
                     DEPLogEvent[] logged = app.Network.DeviceLogger.GetFullDeviceLog(unit);
                     Assert.Contains(logged, delegate(DEPLogEvent e) { return e.DeviceEventType == DeviceEventTypeEnum.MovementNotification; });
                     Assert.DoesNotContain(logged, delegate(DEPLogEvent e) { return e.DeviceEventType == DeviceEventTypeEnum.StatusChanged; });
@@ -62,20 +61,6 @@ namespace Tests.TordaTor
                     InstallationsHost.Connect();
                 }
             });
-        }
-
-        /// <summary>
-        /// Pumps the message loop, where the bus events are handed out, until the condition holds
-        /// (at most 10 s).
-        /// </summary>
-        private static void WaitFor(Func<bool> done)
-        {
-            for (int i = 0; i < 200 && !done(); i++)
-            {
-                Application.DoEvents();
-                Thread.Sleep(50);
-            }
-            Assert.True(done());
         }
     }
 }

@@ -152,7 +152,7 @@ namespace Tests.TordaTor
                     Assert.Equal(Text("ERROR_bus_problem"), answer.Texts[0]);
                 }
                 Assert.True(app.IsConnected);
-                Assert.Equal("Control unit", Description(app));
+                Assert.Equal(3, app.StandardDeviceProxy.FindDevice(500).Length);
             });
         }
 
@@ -161,9 +161,17 @@ namespace Tests.TordaTor
         {
             InstallationsHost.Run(delegate
             {
-                InstallationsHost.Connect();
-                using (MessageAnswer answer = new MessageAnswer(DialogResult.OK))
+                // the node search, with short waits: the complete search asks all 64 nodes
+                ApplicationProfile profile = ApplicationData.GetInstance().Settings.GetCurrentProfile();
+                TCPIPConnectorSettings tcpIp = profile.Connectors.TcpIp;
+                int timeout = tcpIp.DMPTimeout, delay = tcpIp.FindDeviceDelay;
+                profile.SearchType = OperaNetwork.SearchTypeEnum.NodeBroadcast;
+                tcpIp.DMPTimeout = 250;
+                tcpIp.FindDeviceDelay = 0;
+                MessageAnswer answer = new MessageAnswer(DialogResult.OK);
+                try
                 {
+                    InstallationsHost.Connect();
                     MainForm form = ShowMainForm();
                     ClickMenu(form, "devices");
                     DevicesListPanel panel = InstallationsHost.Find<DevicesListPanel>(form, "DevicesListPanel");
@@ -180,10 +188,22 @@ namespace Tests.TordaTor
                     Filter(panel, "deviceFilterAll");
                     Assert.Equal(3, list.Root.Items.Length);
 
+                    list.Root = new PrideroMenuItem();
+                    Filter(panel, "deviceCompleteSearch");
+                    WaitFor(delegate { return list.Root.Items.Length == 3; });
+
                     UI.Click(InstallationsHost.Find<Control>(panel, "btnHome"));
                     Assert.True(panel.IsDisposed);
                     Assert.NotEmpty(form.Controls.Find("MainMenuPanel", false));
                     Assert.Empty(answer.Texts);
+                }
+                finally
+                {
+                    answer.Dispose();
+                    profile.SearchType = OperaNetwork.SearchTypeEnum.FullBroadcast;
+                    tcpIp.DMPTimeout = timeout;
+                    tcpIp.FindDeviceDelay = delay;
+                    InstallationsHost.Connect();
                 }
             });
         }
@@ -229,28 +249,35 @@ namespace Tests.TordaTor
             {
                 ApplicationData app = InstallationsHost.Connect();
                 RemoteAccessPanel panel = ShowRemoteAccess(app);
-                Type(panel, "usernameTxt", "service");
-                Type(panel, "passwordTxt", "service");
-                Type(panel, "telephoneTxt", "5550100");
-                using (MessageAnswer answer = new MessageAnswer(DialogResult.OK))
+                try
                 {
-                    UI.Click(InstallationsHost.Find<Control>(panel, "serviceConnectBtn"));
-                    Assert.Empty(answer.Texts);
+                    Type(panel, "usernameTxt", "service");
+                    Type(panel, "passwordTxt", "service");
+                    Type(panel, "telephoneTxt", "5550100");
+                    using (MessageAnswer answer = new MessageAnswer(DialogResult.OK))
+                    {
+                        UI.Click(InstallationsHost.Find<Control>(panel, "serviceConnectBtn"));
+                        Assert.Empty(answer.Texts);
+                    }
+                    Assert.True(app.IsRemoteConnection && app.IsConnected);
+                    Assert.Equal(ConnectionsSettings.JALSAVAN, app.Settings.GetCurrentProfile().Connectors.GetCurrentConnectorSettings().ConnectorType);
+                    Assert.Equal(3, app.StandardDeviceProxy.FindDevice(500).Length);
+
+                    UI.Click(InstallationsHost.Find<Control>(panel, "disconnectBtn"));
+                    Assert.False(app.IsRemoteConnection || app.IsConnected);
+                    Assert.False(InstallationsHost.Find<Control>(panel, "disconnectBtn").Enabled);
+
+                    // the remote server: the stand-in's address and port
+                    UI.Click(InstallationsHost.Find<Control>(panel, "serverConnectBtn"));
+                    Assert.True(app.IsRemoteConnection && app.IsConnected);
+                    Assert.Equal(ConnectionsSettings.TCPIP, app.Settings.GetCurrentProfile().Connectors.GetCurrentConnectorSettings().ConnectorType);
+                    UI.Click(InstallationsHost.Find<Control>(panel, "disconnectBtn"));
+                    Assert.False(app.IsRemoteConnection);
                 }
-                Assert.True(app.IsRemoteConnection && app.IsConnected);
-                Assert.Equal(ConnectionsSettings.JALSAVAN, app.Settings.GetCurrentProfile().Connectors.GetCurrentConnectorSettings().ConnectorType);
-                Assert.Equal("Control unit", Description(app));
-
-                UI.Click(InstallationsHost.Find<Control>(panel, "disconnectBtn"));
-                Assert.False(app.IsRemoteConnection || app.IsConnected);
-                Assert.False(InstallationsHost.Find<Control>(panel, "disconnectBtn").Enabled);
-
-                // the remote server: the stand-in's address and port
-                UI.Click(InstallationsHost.Find<Control>(panel, "serverConnectBtn"));
-                Assert.True(app.IsRemoteConnection && app.IsConnected);
-                Assert.Equal(ConnectionsSettings.TCPIP, app.Settings.GetCurrentProfile().Connectors.GetCurrentConnectorSettings().ConnectorType);
-                UI.Click(InstallationsHost.Find<Control>(panel, "disconnectBtn"));
-                Assert.False(app.IsRemoteConnection);
+                finally
+                {
+                    app.CloseRemoteConnection();
+                }
             });
         }
 
@@ -337,17 +364,6 @@ namespace Tests.TordaTor
                 form.Show();
             ApplicationData.GetInstance().MainController.ShowMain();
             return form;
-        }
-
-        /// <summary>
-        /// The description the control unit (1,1) gives over the bus.
-        /// </summary>
-        private static string Description(ApplicationData app)
-        {
-            T4Device unit = new T4Device();
-            unit.Address = new DNPAddress(1, 1);
-            app.DeviceManager.DMPClient.Open(unit);
-            return app.StandardDeviceProxy.Description;
         }
 
         private static void ClickMenu(MainForm form, string id)
