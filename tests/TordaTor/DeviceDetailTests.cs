@@ -125,12 +125,16 @@ namespace Tests.TordaTor
 
         /// <summary>
         /// Runs the body on the UI thread with the program connected to a stand-in of its own, so
-        /// what it changes on the devices stays there; then back to the shared one.
+        /// what it changes on the devices stays there; then back to the shared one. The stand-in
+        /// answers a search at once, so the search waits as long as the README's settings say.
         /// </summary>
         public static void OnOwnStandIn(Action body)
         {
             InstallationsHost.Run(delegate
             {
+                ConnectorSettings tcp = ApplicationData.GetInstance().Settings.GetCurrentProfile().Connectors.TcpIp;
+                int delay = tcp.FindDeviceDelay;
+                tcp.FindDeviceDelay = 200;
                 ApplicationData app = InstallationsHost.Connect(InstallationsHost.StartStandIn());
                 try
                 {
@@ -139,6 +143,7 @@ namespace Tests.TordaTor
                 finally
                 {
                     app.MainController.ShowMain();
+                    tcp.FindDeviceDelay = delay;
                     InstallationsHost.Connect();
                 }
             });

@@ -12,26 +12,11 @@ namespace Tests.TordaTor
 {
     /// <summary>
     /// The device menu of a device with an installer password: login, and the permissions editor.
+    /// Its profile menus and advanced group are in DeviceTests.
     /// </summary>
     [Collection("ApplicationData")]
     public class DeviceMenuTests
     {
-        [Fact]
-        public void LoginRefusesAWrongPasswordAndOpensTheMenuWithTheRightOne()
-        {
-            DeviceScreens.OnOwnStandIn(delegate
-            {
-                SetInstallerPassword(new DNPAddress(2, 1), "1234");
-                Control parent = DeviceScreens.Detail(new DNPAddress(2, 1));
-                PrideroMenuControl menu = InstallationsHost.Find<PrideroMenuControl>(parent, "DeviceMenu");
-                Assert.Equal("4", Assert.Single(menu.Root.Items).Id);
-
-                string refused = Login(menu, "9999", "1234");
-                Assert.Equal(DeviceScreens.Text("LOGIN_INVALIDPASSWORD"), refused);
-                Assert.Equal(3, menu.Root.Items.Length);
-            });
-        }
-
         [Fact]
         public void PasswordsGrantTheirLevel()
         {
@@ -51,7 +36,7 @@ namespace Tests.TordaTor
         }
 
         [Fact]
-        public void PermissionsNeedAnInstallerPasswordThenChangedRightsAreSaved()
+        public void PermissionsNeedAnInstallerPasswordThenAWrongOneIsRefusedAndTheRightOneLetsRightsBeSaved()
         {
             DeviceScreens.OnOwnStandIn(delegate
             {
@@ -66,10 +51,14 @@ namespace Tests.TordaTor
                     Assert.Empty(parent.Controls.Find("PermissionsFunctionPanel", true));
                 }
 
+                // with a password the menu offers only the login until it is given
                 SetInstallerPassword(new DNPAddress(1, 1), "1234");
                 parent = DeviceScreens.Detail(new DNPAddress(1, 1));
                 PrideroMenuControl deviceMenu = InstallationsHost.Find<PrideroMenuControl>(parent, "DeviceMenu");
-                Login(deviceMenu, "1234");
+                Assert.Equal("4", Assert.Single(deviceMenu.Root.Items).Id);
+                Assert.Equal(DeviceScreens.Text("LOGIN_INVALIDPASSWORD"), Login(deviceMenu, "9999", "1234"));
+                Assert.Equal(3, deviceMenu.Root.Items.Length);
+
                 DeviceTests.OpenAdvanced(deviceMenu);
                 DeviceTests.Click(deviceMenu, "3");
                 PermissionsFunctionPanel panel = InstallationsHost.Find<PermissionsFunctionPanel>(parent, "PermissionsFunctionPanel");

@@ -24,7 +24,9 @@ namespace Tests.TordaTor
             InstallationsHost.Run(delegate
             {
                 ConnectorSettings tcpIp = ApplicationData.GetInstance().Settings.GetCurrentProfile().Connectors.TcpIp;
+                int interval = tcpIp.DiagnosticRefreshInterval, timeout = tcpIp.DMPTimeout;
                 tcpIp.DiagnosticRefreshInterval = 200;
+                tcpIp.DMPTimeout = 1000;
                 try
                 {
                     using (MessageAnswer answer = new MessageAnswer(DialogResult.OK))
@@ -59,7 +61,8 @@ namespace Tests.TordaTor
                 }
                 finally
                 {
-                    tcpIp.DiagnosticRefreshInterval = 0;
+                    tcpIp.DiagnosticRefreshInterval = interval;
+                    tcpIp.DMPTimeout = timeout;
                     InstallationsHost.Connect();
                 }
             });

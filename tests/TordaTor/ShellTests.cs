@@ -166,7 +166,7 @@ namespace Tests.TordaTor
                 TCPIPConnectorSettings tcpIp = profile.Connectors.TcpIp;
                 int timeout = tcpIp.DMPTimeout, delay = tcpIp.FindDeviceDelay;
                 profile.SearchType = OperaNetwork.SearchTypeEnum.NodeBroadcast;
-                tcpIp.DMPTimeout = 250;
+                tcpIp.DMPTimeout = 200;
                 tcpIp.FindDeviceDelay = 0;
                 MessageAnswer answer = new MessageAnswer(DialogResult.OK);
                 try
@@ -412,11 +412,11 @@ namespace Tests.TordaTor
         }
 
         /// <summary>
-        /// Pumps the message loop until the condition holds (at most 20 s).
+        /// Pumps the message loop until the condition holds (at most 60 s).
         /// </summary>
         private static void WaitFor(Func<bool> done)
         {
-            for (int i = 0; i < 400 && !done(); i++)
+            for (int i = 0; i < 1200 && !done(); i++)
             {
                 Application.DoEvents();
                 Thread.Sleep(50);

@@ -19,10 +19,11 @@ namespace TordaTor.Installations
     {
         /// <summary>
         /// This folder path and the extension together make record paths of the form
-        /// data/inst/{deviceId}.{id}.ovi. For example, device "A1" with id 3 gives
-        /// data/inst/A1.3.ovi.
+        /// Data/inst/{deviceId}.{id}.ovi. For example, device "A1" with id 3 gives
+        /// Data/inst/A1.3.ovi. The folder is the database's own Data folder: a second "data"
+        /// beside it is a different folder where names keep their case.
         /// </summary>
-        public static String INST_ROOT_PATH = "data/inst/";
+        public static String INST_ROOT_PATH = "Data/inst/";
         public static String INST_FILE_EXT = ".ovi";
 
         #region Fields
