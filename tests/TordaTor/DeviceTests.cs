@@ -117,23 +117,25 @@ namespace Tests.TordaTor
                 Panel parent = InstallationsHost.Show(new Panel());
                 new DeviceModuleController(parent).ShowUserConsolle();
                 ConsolleDeviceGroupPanel group = InstallationsHost.Find<ConsolleDeviceGroupPanel>(parent, "consolleDeviceGroupPanel1");
+                DeviceListView list = InstallationsHost.Find<DeviceListView>(group, "DeviceGroupListView");
+                int start = list.Items.Count;
                 foreach (string name in new string[] { "A", "B", "C" })
                 {
                     ConsolleDevice device = group.Controller.ModuleController.GetConsolleDevice(app.Network.GetDevice(new DNPAddress(1, 1)));
                     device.Name = name;
                     Assert.True(group.Controller.AddConsolleDevice(device));
                 }
-                DeviceListView list = InstallationsHost.Find<DeviceListView>(group, "DeviceGroupListView");
-                Rectangle first = list.GetItemRect(0);
+                Rectangle first = list.GetItemRect(start);
 
-                // C dropped on the left half of A goes before it
-                DataObject data = new DataObject(typeof(ListViewItem).FullName, list.Items[2]);
+                // C dropped on the left half of A goes before it (tiles a loaded console holds stay first)
+                DataObject data = new DataObject(typeof(ListViewItem).FullName, list.Items[start + 2]);
                 Point at = list.PointToScreen(new Point(first.Left + 2, first.Top + first.Height / 2));
                 DragEventArgs drag = new DragEventArgs(data, 0, at.X, at.Y, DragDropEffects.Move, DragDropEffects.None);
                 Invoke(list, "OnDragOver", drag);
                 Invoke(list, "OnDragDrop", drag);
 
-                Assert.Equal("C A B", string.Join(" ", Array.ConvertAll(group.Controller.GetGroupItems(), i => i.Device.Name)));
+                string[] names = Array.ConvertAll(group.Controller.GetGroupItems(), i => i.Device.Name);
+                Assert.Equal("C A B", string.Join(" ", names, start, 3));
             });
         }
 

@@ -431,7 +431,7 @@ namespace Pridero.Systems.Protocols.DNP
         EmergencyStop = 0x27,
         Unknown     = 0xff ,
         /// <summary>
-        /// Commands named by the program that the list above lacks; they have no P04_CMD_ text.
+        /// Commands named by the program that the list above lacks.
         /// </summary>
         CU_Pulse    = 0xF0,
         TimeRestore = 0xF1,

@@ -29,8 +29,7 @@ namespace Pridero.Systems.Protocols.DNP
 		VenetianBlind2		= 0x0E,
 
 		/// <summary>
-		/// Console commands named by the program that the list above lacks; they have no
-		/// P10_OFNC_ text.
+		/// Console commands named by the program that the list above lacks.
 		/// </summary>
 		On						= 0x10,
 		Off						= 0x11,
