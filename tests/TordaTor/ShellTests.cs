@@ -159,24 +159,15 @@ namespace Tests.TordaTor
         [Fact]
         public void DevicesListScansTheBusFiltersAndGoesHome()
         {
-            InstallationsHost.Run(delegate
+            ShortWaits(0, delegate
             {
-                // the node search, with short waits: the complete search asks all 64 nodes
+                // the node search; its complete search asks all 64 nodes
                 ApplicationProfile profile = ApplicationData.GetInstance().Settings.GetCurrentProfile();
-                TCPIPConnectorSettings tcpIp = profile.Connectors.TcpIp;
-                int timeout = tcpIp.DMPTimeout, delay = tcpIp.FindDeviceDelay;
                 profile.SearchType = OperaNetwork.SearchTypeEnum.NodeBroadcast;
-                tcpIp.DMPTimeout = 200;
-                tcpIp.FindDeviceDelay = 0;
-                MessageAnswer answer = new MessageAnswer(DialogResult.OK);
                 try
                 {
-                    InstallationsHost.Connect();
-                    MainForm form = ShowMainForm();
-                    ClickMenu(form, "devices");
-                    DevicesListPanel panel = InstallationsHost.Find<DevicesListPanel>(form, "DevicesListPanel");
+                    DevicesListPanel panel = ShowDevicesList(3);
                     PrideroButtonMenuControl2 list = InstallationsHost.Find<PrideroButtonMenuControl2>(panel, "bmDevicesList");
-                    WaitFor(delegate { return list.Root.Items.Length == 3; });
 
                     Filter(panel, "deviceFilterCu");
                     Assert.Equal(new string[] { "1_1" }, Ids(list));
@@ -194,16 +185,11 @@ namespace Tests.TordaTor
 
                     UI.Click(InstallationsHost.Find<Control>(panel, "btnHome"));
                     Assert.True(panel.IsDisposed);
-                    Assert.NotEmpty(form.Controls.Find("MainMenuPanel", false));
-                    Assert.Empty(answer.Texts);
+                    Assert.NotEmpty(ApplicationData.GetInstance().MainController.MainForm.Controls.Find("MainMenuPanel", false));
                 }
                 finally
                 {
-                    answer.Dispose();
                     profile.SearchType = OperaNetwork.SearchTypeEnum.FullBroadcast;
-                    tcpIp.DMPTimeout = timeout;
-                    tcpIp.FindDeviceDelay = delay;
-                    InstallationsHost.Connect();
                 }
             });
         }
@@ -211,34 +197,21 @@ namespace Tests.TordaTor
         [Fact]
         public void BootModeSearchFindsTheDeviceInItsBootLoader()
         {
-            InstallationsHost.Run(delegate
+            // a stand-in of its own: its radio restarts into the boot loader and stays there
+            ShortWaits(InstallationsHost.StartStandIn(), delegate
             {
-                // a stand-in of its own: its radio restarts into the boot loader and stays there
-                ApplicationData app = InstallationsHost.Connect(InstallationsHost.StartStandIn());
-                MessageAnswer answer = new MessageAnswer(DialogResult.OK);
-                try
-                {
-                    T4Device radio = new T4Device();
-                    radio.Address = new DNPAddress(1, 2);
-                    app.DeviceManager.DMPClient.Open(radio);
-                    new StandardProfileProxy(app.DeviceManager).BootDevice();
+                ApplicationData app = ApplicationData.GetInstance();
+                T4Device radio = new T4Device();
+                radio.Address = new DNPAddress(1, 2);
+                app.DeviceManager.DMPClient.Open(radio);
+                new StandardProfileProxy(app.DeviceManager).BootDevice();
 
-                    MainForm form = ShowMainForm();
-                    ClickMenu(form, "devices");
-                    DevicesListPanel panel = InstallationsHost.Find<DevicesListPanel>(form, "DevicesListPanel");
-                    PrideroButtonMenuControl2 list = InstallationsHost.Find<PrideroButtonMenuControl2>(panel, "bmDevicesList");
-                    WaitFor(delegate { return list.Root.Items.Length == 2; });
-                    Filter(panel, "deviceFilterBoot");
-                    WaitFor(delegate { return list.Root.Items.Length == 1; });
-                    Assert.Null(list.Root.Items[0].Tag);
-                    Assert.Contains("RX-HW1", list.Root.Items[0].Description);
-                    Assert.Empty(answer.Texts);
-                }
-                finally
-                {
-                    answer.Dispose();
-                    InstallationsHost.Connect();
-                }
+                DevicesListPanel panel = ShowDevicesList(2);
+                PrideroButtonMenuControl2 list = InstallationsHost.Find<PrideroButtonMenuControl2>(panel, "bmDevicesList");
+                Filter(panel, "deviceFilterBoot");
+                WaitFor(delegate { return list.Root.Items.Length == 1; });
+                Assert.Null(list.Root.Items[0].Tag);
+                Assert.Contains("RX-HW1", list.Root.Items[0].Description);
             });
         }
 
@@ -364,6 +337,52 @@ namespace Tests.TordaTor
                 form.Show();
             ApplicationData.GetInstance().MainController.ShowMain();
             return form;
+        }
+
+        /// <summary>
+        /// Runs the body connected (to the stand-in at this port, 0 for the shared one) with short
+        /// bus waits, where no message may come up; then connects back as the other tests expect.
+        /// </summary>
+        private static void ShortWaits(int port, Action body)
+        {
+            InstallationsHost.Run(delegate
+            {
+                TCPIPConnectorSettings tcpIp = ApplicationData.GetInstance().Settings.GetCurrentProfile().Connectors.TcpIp;
+                int timeout = tcpIp.DMPTimeout, delay = tcpIp.FindDeviceDelay;
+                tcpIp.DMPTimeout = 200;
+                tcpIp.FindDeviceDelay = 0;
+                try
+                {
+                    using (MessageAnswer answer = new MessageAnswer(DialogResult.OK))
+                    {
+                        if (port == 0)
+                            InstallationsHost.Connect();
+                        else
+                            InstallationsHost.Connect(port);
+                        body();
+                        Assert.Empty(answer.Texts);
+                    }
+                }
+                finally
+                {
+                    tcpIp.DMPTimeout = timeout;
+                    tcpIp.FindDeviceDelay = delay;
+                    InstallationsHost.Connect();
+                }
+            });
+        }
+
+        /// <summary>
+        /// The devices list from the main menu, once its search has found this many devices.
+        /// </summary>
+        private static DevicesListPanel ShowDevicesList(int devices)
+        {
+            MainForm form = ShowMainForm();
+            ClickMenu(form, "devices");
+            DevicesListPanel panel = InstallationsHost.Find<DevicesListPanel>(form, "DevicesListPanel");
+            PrideroButtonMenuControl2 list = InstallationsHost.Find<PrideroButtonMenuControl2>(panel, "bmDevicesList");
+            WaitFor(delegate { return list.Root.Items.Length == devices; });
+            return panel;
         }
 
         private static void ClickMenu(MainForm form, string id)
