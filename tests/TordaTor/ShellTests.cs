@@ -57,20 +57,28 @@ namespace Tests.TordaTor
             profile.AutoLoadConsolleFile = true;
             settings.Save();
 
+            // the README's start: mono TordaTor.exe in the program's folder
             ProcessStartInfo start = new ProcessStartInfo("mono", "TordaTor.exe");
             start.WorkingDirectory = folder;
             start.UseShellExecute = false;
             start.RedirectStandardOutput = true;
-            using (Process program = Process.Start(start))
+            try
             {
-                System.Threading.Tasks.Task<string> output = program.StandardOutput.ReadToEndAsync();
-                bool exited = program.WaitForExit(60000);
-                if (!exited)
-                    program.Kill();
-                Assert.True(exited);
-                Assert.Equal(0, program.ExitCode);
-                Assert.Contains("GetTcpIpConnector - Connessione TCP creata correttamente", output.Result);
-                Assert.Contains("CloseBTManager - Dispose completato", output.Result);
+                using (Process program = Process.Start(start))
+                {
+                    System.Threading.Tasks.Task<string> output = program.StandardOutput.ReadToEndAsync();
+                    bool exited = program.WaitForExit(60000);
+                    if (!exited)
+                        program.Kill();
+                    Assert.True(exited);
+                    Assert.Equal(0, program.ExitCode);
+                    Assert.Contains("GetTcpIpConnector - Connessione TCP creata correttamente", output.Result);
+                    Assert.Contains("CloseBTManager - Dispose completato", output.Result);
+                }
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
             }
         }
 
