@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Reflection;
 using System.Resources;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using Pridero.Systems.Protocols.DNP;
@@ -31,6 +32,9 @@ namespace Tests.TordaTor
                 string stopped = status.Text;
                 DeviceScreens.Press(InstallationsHost.Find<PrideroButton>(parent, "btnOpen"));
                 DeviceScreens.WaitFor(delegate { return status.Text != stopped; });
+                // both leaves move together: mid travel shows their percentage
+                Label percentage = InstallationsHost.Find<Label>(parent, "lblPerc");
+                DeviceScreens.WaitFor(delegate { return Regex.IsMatch(percentage.Text, @"^\([1-9][0-9] %\)$"); });
 
                 // an extended command from the list: step by step moves it again
                 DeviceTests.Invoke(InstallationsHost.Find<Label>(parent, "lblExtCmds"), "OnClick", EventArgs.Empty);

@@ -292,9 +292,9 @@ namespace TordaTor.Devices.ControlUnit {
             posB = GetPositionPercentage(1, posB);
           }
 		    }
-        // The result is the difference between the two leaf percentages. With one leaf, posB stays
-        // 0, so the result is posA alone.
-        position = posA - posB;
+        // The result is the larger of the two leaf percentages. With one leaf, posB stays 0, so
+        // the result is posA alone.
+        position = Math.Max(posA, posB);
       }
       catch (Exception exc) {
         OldLogger.Error(GetType().FullName, "RefreshPosition", "Errore nel calcolo della posizione del device", exc);
