@@ -14,6 +14,7 @@ using Tests.Windows;
 using TordaTor;
 using TordaTor.Common;
 using TordaTor.Devices;
+using TordaTor.Devices.Functions;
 using TordaTor.RemoteAccess;
 using Xunit;
 
@@ -310,11 +311,14 @@ namespace Tests.TordaTor
                 UI.Click(InstallationsHost.Find<Control>(menuPanel, "MainPanel"));
                 Assert.StartsWith("TordaTor v. ", version);
 
-                // the on-screen keyboard types into the field that has the focus
-                TextBox field = InstallationsHost.Show(new TextBox());
+                // a function's text field opens the on-screen keyboard, which types into it
+                DMPMenuFunction function = new DMPMenuFunction();
+                function.Info = new DMPFunctionInfo(new byte[] { 16, 0, 7, 1 });
+                ValueControl editor = InstallationsHost.Show(ValueControlsFactory.GetValueControls(null, function)[0]);
+                editor.Value = new byte[16];
+                TextBox field = InstallationsHost.Find<TextBox>(editor, "txtValue");
                 field.FindForm().Activate();
                 field.Focus();
-                main.ShowInputKeyboard(InputKeyboard.InputTypeEnum.Default);
                 Assert.True(form.InputKeyboard.Visible);
                 UI.Click(UI.Find<PrideroButton>(form.InputKeyboard, "o"));
                 UI.Click(UI.Find<PrideroButton>(form.InputKeyboard, "k"));

@@ -96,6 +96,7 @@ namespace TordaTor.Devices.Functions
 			this.txtValue.TabIndex = 2;
 			this.txtValue.TextAlign = HorizontalAlignment.Right;
 			this.txtValue.TextChanged += new EventHandler(this.txtValue_TextChanged);
+			this.txtValue.GotFocus += new EventHandler(this.txtValue_GotFocus);
 			//
 			// HexValueControl
 			//

@@ -45,6 +45,7 @@ namespace TordaTor.Devices.Functions
             this.txtNewPassword.ForeColor = System.Drawing.Color.White;
             this.txtNewPassword.Name = "txtNewPassword";
             this.txtNewPassword.TextChanged += new System.EventHandler(this.OnTextChanged);
+            this.txtNewPassword.GotFocus += new System.EventHandler(this.OnText_GotFocus);
             // 
             // lblNewPassword
             // 
@@ -67,6 +68,7 @@ namespace TordaTor.Devices.Functions
             this.txtConfirmPassword.ForeColor = System.Drawing.Color.White;
             this.txtConfirmPassword.Name = "txtConfirmPassword";
             this.txtConfirmPassword.TextChanged += new System.EventHandler(this.OnTextChanged);
+            this.txtConfirmPassword.GotFocus += new System.EventHandler(this.OnText_GotFocus);
             // 
             // PasswordValueControl
             // 

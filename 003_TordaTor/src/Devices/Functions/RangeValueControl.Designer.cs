@@ -46,6 +46,7 @@ namespace TordaTor.Devices.Functions {
             this.txtValue.UIntValue = ((uint)(0u));
             this.txtValue.Validating += new System.ComponentModel.CancelEventHandler(this.txtValue_Validating);
             this.txtValue.TextChanged += new System.EventHandler(this.txtValue_TextChanged);
+            this.txtValue.GotFocus += new System.EventHandler(this.txtValue_GotFocus);
             // 
             // btnScrollUp
             // 

@@ -116,6 +116,7 @@ namespace TordaTor.Devices.Functions
             this.txtValue.ForeColor = System.Drawing.Color.White;
             this.txtValue.Name = "txtValue";
             this.txtValue.TextChanged += new System.EventHandler(this.txtValue_TextChanged);
+            this.txtValue.GotFocus += new System.EventHandler(this.txtValue_GotFocus);
             // 
             // TextValueControl
             // 
