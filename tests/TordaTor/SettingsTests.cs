@@ -1,3 +1,9 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using Pridero.Common.Utils;
 using TordaTor;
@@ -55,6 +61,50 @@ namespace Tests.TordaTor
                 }
                 Assert.False(panel.IsDisposed);
                 Assert.NotEqual(8080, ApplicationData.GetInstance().Settings.GetCurrentProfile().ProxySettings.Port);
+            });
+        }
+
+        [Fact]
+        public void ProxyTestGoesThroughTheProxyToTheRegistrationSite()
+        {
+            InstallationsHost.Run(delegate
+            {
+                // a proxy that answers every request, tunnels included, with 200 OK
+                TcpListener proxy = new TcpListener(IPAddress.Loopback, 0);
+                proxy.Start();
+                List<string> requests = new List<string>();
+                new Thread(delegate()
+                {
+                    try
+                    {
+                        while (true)
+                        {
+                            using (TcpClient client = proxy.AcceptTcpClient())
+                            {
+                                StreamReader reader = new StreamReader(client.GetStream());
+                                lock (requests) requests.Add(reader.ReadLine());
+                                while (reader.ReadLine() != "") { }
+                                byte[] ok = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: 0\r\n\r\n");
+                                client.GetStream().Write(ok, 0, ok.Length);
+                            }
+                        }
+                    }
+                    catch (SocketException) { }
+                }) { IsBackground = true }.Start();
+
+                SettingsPanel panel = Open(true);
+                InstallationsHost.Find<ComboBox>(panel, "cmbProxyType").SelectedIndex = 1;
+                InstallationsHost.Find<TextBox>(panel, "txtProxyHost").Text = "127.0.0.1";
+                InstallationsHost.Find<TextBox>(panel, "txtProxyPort").Text = ((IPEndPoint)proxy.LocalEndpoint).Port.ToString();
+                using (MessageAnswer answer = new MessageAnswer(DialogResult.OK))
+                {
+                    InstallationsHost.Find<Button>(panel, "btnProxyTest").PerformClick();
+                    proxy.Stop();
+                    InstallationsHost.Find<Button>(panel, "btnProxyTest").PerformClick();
+                    Assert.Equal(new string[] { DeviceScreens.Text("PROXY_test_ok"), DeviceScreens.Text("PROXY_test_ko") }, answer.Texts.ToArray());
+                }
+                string registration = "GET http://" + ApplicationData.GetInstance().Settings.JalsaVanServer.RegistrationUrl + "/ HTTP/1.1";
+                Assert.Contains(registration, requests);
             });
         }
 

@@ -57,7 +57,7 @@ namespace TordaTor.Common
                         // The Login value is used here for the automatic attempt, as the inline
                         // note says, and it is tried first.
                         testProxy.HttpAuthentication = ProxySettings.ProxyAuthenticationTypeEnum.Login; //indica automatico
-                        HttpWebRequest request = (HttpWebRequest)WebRequest.Create(jalsavanSettings.RegistrationUrl);
+                        HttpWebRequest request = (HttpWebRequest)WebRequest.Create(string.Format("http://{0}/", jalsavanSettings.RegistrationUrl));
                         SetProxy(request, testProxy);
 
                         // A non-OK status is turned into an exception so that one catch block
@@ -84,7 +84,7 @@ namespace TordaTor.Common
                     try
                     {
                         testProxy.HttpAuthentication = ProxySettings.ProxyAuthenticationTypeEnum.Ntlm;
-                        HttpWebRequest request = (HttpWebRequest)WebRequest.Create(jalsavanSettings.RegistrationUrl);
+                        HttpWebRequest request = (HttpWebRequest)WebRequest.Create(string.Format("http://{0}/", jalsavanSettings.RegistrationUrl));
                         SetProxy(request, testProxy);
 
                         HttpWebResponse response = (HttpWebResponse)request.GetResponse();
@@ -107,7 +107,7 @@ namespace TordaTor.Common
                     try
                     {
                         testProxy.HttpAuthentication = ProxySettings.ProxyAuthenticationTypeEnum.Basic;
-                        HttpWebRequest request = (HttpWebRequest)WebRequest.Create(jalsavanSettings.RegistrationUrl);
+                        HttpWebRequest request = (HttpWebRequest)WebRequest.Create(string.Format("http://{0}/", jalsavanSettings.RegistrationUrl));
                         SetProxy(request, testProxy);
 
                         HttpWebResponse response = (HttpWebResponse)request.GetResponse();
