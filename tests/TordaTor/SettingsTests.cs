@@ -6,6 +6,7 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using Pridero.Common.Utils;
+using Pridero.Windows.Controls;
 using TordaTor;
 using TordaTor.Common;
 using Xunit;
@@ -106,6 +107,48 @@ namespace Tests.TordaTor
                 string registration = "GET http://" + ApplicationData.GetInstance().Settings.JalsaVanServer.RegistrationUrl + "/ HTTP/1.1";
                 Assert.Contains(registration, requests);
             });
+        }
+
+        [Fact]
+        public void ItalianChosenInTheSettingsTranslatesTheMainMenuAndEnglishBringsItBack()
+        {
+            InstallationsHost.Run(delegate
+            {
+                ApplicationData app = InstallationsHost.Connect();
+                ApplicationProfile profile = app.Settings.GetCurrentProfile();
+                string culture = profile.Culture;
+                MainForm form = app.MainController.MainForm;
+                if (!form.Visible)
+                    form.Show();
+                try
+                {
+                    Assert.Equal("Dispositivi", ChooseLanguage(form, 1));
+                    Assert.Equal("Devices", ChooseLanguage(form, 0));
+                }
+                finally
+                {
+                    profile.Culture = culture;
+                    app.InitCultureSettings();
+                }
+            });
+        }
+
+        /// <summary>
+        /// Saves this language on the settings screen of the main window; returns the text of the
+        /// devices entry of the main menu shown again.
+        /// </summary>
+        private static string ChooseLanguage(MainForm form, int language)
+        {
+            using (MessageAnswer answer = new MessageAnswer(DialogResult.OK))
+            {
+                ApplicationData.GetInstance().MainController.ShowSettings(true);
+                SettingsPanel panel = InstallationsHost.Find<SettingsPanel>(form, "SettingsPanel");
+                InstallationsHost.Find<ComboBox>(panel, "cmbLanguage").SelectedIndex = language;
+                InstallationsHost.Find<Button>(panel, "btnSave").PerformClick();
+                Assert.Empty(answer.Texts);
+            }
+            PrideroMenuBaseControl menu = InstallationsHost.Find<PrideroMenuBaseControl>(form, "btnFunctions");
+            return menu.Root.FindSubItem("devices").Description;
         }
 
         private static SettingsPanel Open(bool reservedFunctionEnabled)
