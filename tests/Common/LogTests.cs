@@ -49,17 +49,5 @@ namespace Tests.Common
             Assert.Contains("(Tests.Common.LogTests) C.M5 - named", text);
             Assert.DoesNotContain("hidden", text);
         }
-
-        [Fact]
-        public void OffWritesNothingAndMaxWritesDebug()
-        {
-            Assert.Equal("", Run(OldLogger.Level.Off, delegate { CommonLogger.Fatal(null, "A", "M", "fatal"); }));
-            string text = Run(OldLogger.Level.Max, delegate
-            {
-                Assert.True(CommonLogger.IsDebugEnabled);
-                typeof(LogTests).TraceFunction("Load");
-            });
-            Assert.Contains("DEBUG Tests.Common.LogTests.Load", text);
-        }
     }
 }

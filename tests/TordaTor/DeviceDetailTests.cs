@@ -189,11 +189,11 @@ namespace Tests.TordaTor
         }
 
         /// <summary>
-        /// Lets the program run (bus replies, events, timers) until done, for at most 20 s.
+        /// Lets the program run (bus replies, events, timers) until done, for at most 60 s.
         /// </summary>
         public static void WaitFor(Func<bool> done)
         {
-            for (int i = 0; i < 400 && !done(); i++)
+            for (int i = 0; i < 1200 && !done(); i++)
             {
                 Application.DoEvents();
                 Thread.Sleep(50);

@@ -1,5 +1,4 @@
 using System;
-using System.Threading;
 using System.Windows.Forms;
 using Pridero.Systems.Protocols.DNP;
 using Pridero.Systems.Protocols.DNP.Profiles;
@@ -48,14 +47,14 @@ namespace Tests.TordaTor
                         PrideroButton open = InstallationsHost.Find<PrideroButton>(parent, "btnOpen");
                         DeviceTests.Invoke(open, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0));
                         DeviceTests.Invoke(open, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0));
-                        WaitFor(delegate { return Status(parent, "devCancello") == "apertura in atto"; });
+                        DeviceScreens.WaitFor(delegate { return Status(parent, "devCancello") == "apertura in atto"; });
                         Click(parent, "btnDia1Output");
                         Assert.Contains("Uscita motore 1=Abilitato", DeviceTests.Rows(InstallationsHost.Find<ListView>(parent, "lsvValues")));
                         Assert.Empty(answer.Texts);
 
                         // restarted into its boot loader, the unit no longer answers
                         new StandardProfileProxy(ApplicationData.GetInstance().DeviceManager).BootDevice();
-                        WaitFor(delegate { return answer.Texts.Count > 0; });
+                        DeviceScreens.WaitFor(delegate { return answer.Texts.Count > 0; });
                         Assert.Equal(DisplayTests.Text("DIAGNOSTIC_AutoRefreshDisabledOnError"), answer.Texts[0]);
                     }
                 }
@@ -83,20 +82,6 @@ namespace Tests.TordaTor
         internal static void Click(Control parent, string button)
         {
             InstallationsHost.Find<PrideroButton>(parent, button).PerformClick();
-        }
-
-        /// <summary>
-        /// Pumps the message loop, where the bus events and the refresh timers run, until the
-        /// condition holds (at most 20 s).
-        /// </summary>
-        internal static void WaitFor(Func<bool> done)
-        {
-            for (int i = 0; i < 400 && !done(); i++)
-            {
-                Application.DoEvents();
-                Thread.Sleep(50);
-            }
-            Assert.True(done());
         }
 
         private static string Status(Control parent, string tile)

@@ -40,7 +40,7 @@ namespace Tests.TordaTor
                     PrideroButton open = InstallationsHost.Find<PrideroButton>(form, "btnOpen");
                     DeviceTests.Invoke(open, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0));
                     DeviceTests.Invoke(open, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0));
-                    DiagnosticTests.WaitFor(delegate { return list.Items.Count > before + 3; });
+                    DeviceScreens.WaitFor(delegate { return list.Items.Count > before + 3; });
                     DEPLogEvent[] logged = app.Network.DeviceLogger.GetFullDeviceLog(unit);
                     Assert.Contains(logged, delegate(DEPLogEvent e) { return e.DeviceEventType == DeviceEventTypeEnum.MovementNotification; });
                     Assert.DoesNotContain(logged, delegate(DEPLogEvent e) { return e.DeviceEventType == DeviceEventTypeEnum.StatusChanged; });

@@ -3,7 +3,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Reflection;
 using System.Resources;
-using System.Threading;
 using System.Windows.Forms;
 using Pridero.Common.Log;
 using Pridero.Common.Net.Proxy;
@@ -157,7 +156,7 @@ namespace Tests.TordaTor
                 {
                     // the link drops under the bus thread
                     app.DeviceManager.BusConnector.Close();
-                    WaitFor(delegate { return answer.Texts.Count > 0; });
+                    DeviceScreens.WaitFor(delegate { return answer.Texts.Count > 0; });
                     Assert.Equal(Text("ERROR_bus_problem"), answer.Texts[0]);
                 }
                 Assert.True(app.IsConnected);
@@ -190,7 +189,7 @@ namespace Tests.TordaTor
 
                     list.Root = new PrideroMenuItem();
                     Filter(panel, "deviceCompleteSearch");
-                    WaitFor(delegate { return list.Root.Items.Length == 3; });
+                    DeviceScreens.WaitFor(delegate { return list.Root.Items.Length == 3; });
 
                     UI.Click(InstallationsHost.Find<Control>(panel, "btnHome"));
                     Assert.True(panel.IsDisposed);
@@ -218,7 +217,7 @@ namespace Tests.TordaTor
                 DevicesListPanel panel = ShowDevicesList(2);
                 PrideroButtonMenuControl2 list = InstallationsHost.Find<PrideroButtonMenuControl2>(panel, "bmDevicesList");
                 Filter(panel, "deviceFilterBoot");
-                WaitFor(delegate { return list.Root.Items.Length == 1; });
+                DeviceScreens.WaitFor(delegate { return list.Root.Items.Length == 1; });
                 Assert.Null(list.Root.Items[0].Tag);
                 Assert.Contains("RX-HW1", list.Root.Items[0].Description);
             });
@@ -393,7 +392,7 @@ namespace Tests.TordaTor
             ClickMenu(form, "devices");
             DevicesListPanel panel = InstallationsHost.Find<DevicesListPanel>(form, "DevicesListPanel");
             PrideroButtonMenuControl2 list = InstallationsHost.Find<PrideroButtonMenuControl2>(panel, "bmDevicesList");
-            WaitFor(delegate { return list.Root.Items.Length == devices; });
+            DeviceScreens.WaitFor(delegate { return list.Root.Items.Length == devices; });
             return panel;
         }
 
@@ -440,19 +439,6 @@ namespace Tests.TordaTor
         private static string Text(string key)
         {
             return new ResourceManager("TordaTor.Properties.Resources", typeof(MainForm).Assembly).GetString(key);
-        }
-
-        /// <summary>
-        /// Pumps the message loop until the condition holds (at most 60 s).
-        /// </summary>
-        private static void WaitFor(Func<bool> done)
-        {
-            for (int i = 0; i < 1200 && !done(); i++)
-            {
-                Application.DoEvents();
-                Thread.Sleep(50);
-            }
-            Assert.True(done());
         }
 
         /// <summary>

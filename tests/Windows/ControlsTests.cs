@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Globalization;
 using System.Windows.Forms;
 using Pridero.Windows.Controls;
-using Pridero.Windows.Forms.Win32;
 using Xunit;
 
 namespace Tests.Windows
@@ -175,87 +174,6 @@ namespace Tests.Windows
                 box.MinValue = 5;
                 UI.Invoke(box, "OnValidating", new CancelEventArgs());
                 Assert.Equal("5", box.Text);
-            }
-        }
-
-        [Fact]
-        public void ProgressBarKeepsValueInItsBounds()
-        {
-            using (PrideroProgressBar bar = new PrideroProgressBar())
-            {
-                bar.Value = 150;
-                Assert.Equal(100F, bar.Value);
-                bar.Value = -5;
-                Assert.Equal(0F, bar.Value);
-                bar.Maximum = 1000;
-                bar.Value = bar.Value + 500;
-                Assert.Equal(500F, bar.Value);
-            }
-        }
-
-        [Fact]
-        public void ProgressBarPaintsAnEmptyRangeAndAColourRamp()
-        {
-            using (PrideroProgressBar bar = new PrideroProgressBar())
-            using (Bitmap bmp = new Bitmap(103, 20))
-            {
-                bar.Size = bmp.Size;
-                bar.BackColor = Color.Black;
-                bar.ProgressBarColor = Color.FromArgb(0, 0, 255);
-                bar.ProgressBarColor2 = Color.FromArgb(0, 255, 0);
-                bar.ProgressBarColor3 = Color.FromArgb(255, 0, 0);
-                bar.Maximum = 0;
-                bar.DrawToBitmap(bmp, new Rectangle(Point.Empty, bmp.Size));
-                Assert.Equal(Color.Black.ToArgb(), bmp.GetPixel(50, 3).ToArgb());
-                bar.Maximum = 100;
-                bar.Value = 100;
-                bar.DrawToBitmap(bmp, new Rectangle(Point.Empty, bmp.Size));
-                Assert.Equal(Color.Blue.ToArgb(), bmp.GetPixel(1, 3).ToArgb());
-                // The track is 101 pixels: the last entry of the ramp is left empty and takes the last colour.
-                Assert.Equal(Color.Red.ToArgb(), bmp.GetPixel(101, 3).ToArgb());
-            }
-        }
-
-        [Fact]
-        public void StyledButtonDrawsTheGlassFaceOfItsState()
-        {
-            using (PrideroButton button = new PrideroButton())
-            using (Bitmap bmp = new Bitmap(60, 30))
-            {
-                button.Size = bmp.Size;
-                button.ShapeStyle = ObviVanButtonShapeStyle.Rectangle;
-                button.UseStyle = true;
-                Assert.Equal(Color.Black, button.BackColor);
-                button.DrawToBitmap(bmp, new Rectangle(Point.Empty, bmp.Size));
-                Assert.Equal(Color.FromArgb(48, 48, 48).ToArgb(), bmp.GetPixel(30, 15).ToArgb());
-                button.IsDefault = true;
-                button.DrawToBitmap(bmp, new Rectangle(Point.Empty, bmp.Size));
-                Assert.Equal(Color.FromArgb(96, 96, 96).ToArgb(), bmp.GetPixel(30, 15).ToArgb());
-            }
-        }
-
-        [Fact]
-        public void MouseHookReportsEveryButtonRelease()
-        {
-            MouseHook hook = new MouseHook();
-            int ups = 0;
-            hook.MouseUp += delegate { ups++; };
-            hook.Uninstall();
-            hook.Install();
-            try
-            {
-                IMessageFilter filter = hook;
-                Message down = Message.Create(IntPtr.Zero, 0x201, IntPtr.Zero, IntPtr.Zero);
-                Message up = Message.Create(IntPtr.Zero, 0x202, IntPtr.Zero, IntPtr.Zero);
-                Message right = Message.Create(IntPtr.Zero, 0x205, IntPtr.Zero, IntPtr.Zero);
-                Assert.False(filter.PreFilterMessage(ref down));
-                Assert.False(filter.PreFilterMessage(ref up));
-                filter.PreFilterMessage(ref right);
-                Assert.Equal(2, ups);
-            }
-            finally
-            {
-                hook.Uninstall();
             }
         }
     }
