@@ -121,6 +121,7 @@ namespace DeviceStub
 
         public const byte IDENTIFY = 0x04;
         public const byte REBOOT = 0xF0;
+        public const byte PERMISSIONS = 0x12;
         public const byte POWER_ON = 0x01;
         public const byte STATUS_CHANGED = 0x02;
 
@@ -129,6 +130,8 @@ namespace DeviceStub
         protected Bus bus;
         protected byte[] profiles;
         protected Dictionary<int, Function> functions = new Dictionary<int, Function>();
+        /// <summary>Permission bits of each function written with 00/12, by Key(profile, id).</summary>
+        private Dictionary<int, byte> permissions = new Dictionary<int, byte>();
         private int clearTicks;
         private byte clearType;
 
@@ -148,7 +151,6 @@ namespace DeviceStub
             Add(STANDARD, 0x0A, TextInfo(24, 0x03), Zero(hardware)).CanSet = false;
             Add(STANDARD, 0x0B, TextInfo(24, 0x03), Zero(firmware)).CanSet = false;
             Add(STANDARD, 0x0C, TextInfo(24, 0x03), Zero(""));
-            Add(STANDARD, 0x12, null, new byte[3]).CanGet = false;
             Add(STANDARD, 0x13, TextInfo(6, 0x0F), Zero(""));
             Add(STANDARD, 0x14, TextInfo(6, 0x0F), Zero(""));
         }
@@ -467,6 +469,17 @@ namespace DeviceStub
                 EnterBoot(Value(STANDARD, 0x0A), Value(STANDARD, 0x0B));
                 return Reply.Silent;
             }
+            if (r.Profile == STANDARD && r.Id == PERMISSIONS && r.Kind == Kind.Get)
+            {
+                // {profile, id}: the bits last written for that function, or those of a function
+                // never written (read by user and installer, written by the installer).
+                byte bits;
+                if (r.Data.Length != 2)
+                {
+                    return Reply.Fail(PARAMETERS);
+                }
+                return Reply.Ok(new byte[] { permissions.TryGetValue(Key(r.Data[0], r.Data[1]), out bits) ? bits : (byte)0x0D });
+            }
             if (r.Profile != STANDARD || r.Kind != Kind.Set)
             {
                 return null;
@@ -494,6 +507,14 @@ namespace DeviceStub
                         };
                     }
                     return reply;
+                case PERMISSIONS:
+                    // {profile, id, permission bits}
+                    if (r.Data.Length != 3)
+                    {
+                        return Reply.Fail(PARAMETERS);
+                    }
+                    permissions[Key(r.Data[0], r.Data[1])] = r.Data[2];
+                    return Reply.Ok(r.Data);
             }
             return null;
         }

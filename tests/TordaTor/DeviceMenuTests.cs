@@ -51,8 +51,9 @@ namespace Tests.TordaTor
                     Assert.Empty(parent.Controls.Find("PermissionsFunctionPanel", true));
                 }
 
-                // with a password the menu offers only the login until it is given
-                SetInstallerPassword(new DNPAddress(1, 1), "1234");
+                // with passwords the menu offers only the login until it is given
+                SetPassword(new DNPAddress(1, 1), DNPConstants.MENUFUN_STANDARD_INSTPASSWORD, "1234");
+                SetPassword(new DNPAddress(1, 1), DNPConstants.MENUFUN_STANDARD_USERPASSWORD, "5678");
                 parent = DeviceScreens.Detail(new DNPAddress(1, 1));
                 PrideroMenuControl deviceMenu = InstallationsHost.Find<PrideroMenuControl>(parent, "DeviceMenu");
                 Assert.Equal("4", Assert.Single(deviceMenu.Root.Items).Id);
@@ -68,10 +69,17 @@ namespace Tests.TordaTor
                 Assert.NotEqual(before, controller.GetUserPermission(item));
                 InstallationsHost.Find<PrideroButton>(panel, "btnSave").PerformClick();
                 Assert.True(InstallationsHost.Find<Label>(panel, "lblMessage").Visible);
+
+                // opened again, the editor shows the rights stored on the device
+                PermissionsFunctionController.UserPremission saved = controller.GetUserPermission(item);
+                DeviceTests.Click(deviceMenu, "3");
+                panel = InstallationsHost.Find<PermissionsFunctionPanel>(parent, "PermissionsFunctionPanel");
+                controller = (PermissionsFunctionController)panel.Controller;
+                Assert.Equal(saved, controller.GetUserPermission(controller.DeviceMenu.Items[1].Items[0]));
             });
         }
 
-        private static void SetInstallerPassword(DNPAddress address, string password)
+        private static void SetPassword(DNPAddress address, byte id, string password)
         {
             ApplicationData app = ApplicationData.GetInstance();
             T4Device device = new T4Device();
@@ -79,7 +87,7 @@ namespace Tests.TordaTor
             app.DeviceManager.DMPClient.Open(device);
             DMPMenuFunction function = new DMPMenuFunction();
             function.Profile = ProfileTypeEnum.Standard;
-            function.Id = DNPConstants.MENUFUN_STANDARD_INSTPASSWORD;
+            function.Id = id;
             app.StandardDeviceProxy.SetFunctionValue(function, StringUtils.GetZeroString(password));
         }
 

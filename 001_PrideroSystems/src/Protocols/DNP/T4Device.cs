@@ -84,11 +84,12 @@ namespace Pridero.Systems.Protocols.DNP
         }
 
         /// <summary>
-        /// The level granted by the last CheckLogin.
+        /// The level granted by the last CheckLogin; Multiple instead of the installer level when
+        /// the device has a user password too (a device with multiple logins).
         /// </summary>
         public LoginModeEnum LoginMode
         {
-            get { return loginMode; }
+            get { return loginMode == LoginModeEnum.InstallerMode && !string.IsNullOrEmpty(userPassword) ? LoginModeEnum.Multiple : loginMode; }
         }
 
         public string UserPassword

@@ -180,9 +180,11 @@ namespace Pridero.Systems.Protocols.DNP.Profiles
         /// Radio menus have their own builders; the menu of any other profile lists the functions
         /// that DMPResources names for it ("Ppp_FNZ_id"), in id order, readable by user and
         /// installer and writable by the installer, their descriptions being read from the device
-        /// when a function is opened.
+        /// when a function is opened. With readPermissions each function takes instead the
+        /// permission bits the device stores for it: a read of the standard function
+        /// MENUFUN_STANDARD_FUNCPERMSET with {profile, id}, whose reply is that byte.
         /// </summary>
-        public DMPMenuFunction GetProfileMenu(T4Device device, ProfileTypeEnum profile, bool flag)
+        public DMPMenuFunction GetProfileMenu(T4Device device, ProfileTypeEnum profile, bool readPermissions)
         {
             switch (profile)
             {
@@ -223,6 +225,10 @@ namespace Pridero.Systems.Protocols.DNP.Profiles
                 function.UserGet = true;
                 function.InstallerGet = true;
                 function.InstallerSet = true;
+                if (readPermissions)
+                {
+                    function.Flags = GetProperty(ProfileTypeEnum.Standard, DNPConstants.MENUFUN_STANDARD_FUNCPERMSET, new byte[] { (byte)profile, id }, DMPFlagsEnum.getRequest, false)[0];
+                }
                 function.Description = DMPStringUtils.GetString(profile, id);
                 menu.AddChildren(function);
             }
