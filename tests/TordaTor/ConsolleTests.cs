@@ -10,6 +10,7 @@ using TordaTor.Consolle.Devices;
 using TordaTor.Consolle.Devices.ControlUnit;
 using TordaTor.Consolle.UI;
 using TordaTor.Devices;
+using Tests.Windows;
 using Xunit;
 
 namespace Tests.TordaTor
@@ -27,23 +28,24 @@ namespace Tests.TordaTor
             {
                 using (MessageAnswer answer = new MessageAnswer(DialogResult.OK))
                 {
-                    InstallationsHost.Connect();
+                    // the console saved last opens again: not this test's from an earlier run
+                    InstallationsHost.Connect().Settings.Profiles[0].LastConsolleFile = null;
                     Panel parent = InstallationsHost.Show(new Panel());
                     new DeviceModuleController(parent).ShowUserConsolle();
-                    ConsolleDeviceGroupPanel group = InstallationsHost.Find<ConsolleDeviceGroupPanel>(parent, "consolleDeviceGroupPanel1");
-                    DeviceListView list = InstallationsHost.Find<DeviceListView>(group, "DeviceGroupListView");
+                    ConsolleDeviceGroupPanel group = UI.Find<ConsolleDeviceGroupPanel>(parent, "consolleDeviceGroupPanel1");
+                    DeviceListView list = UI.Find<DeviceListView>(group, "DeviceGroupListView");
 
                     // New offers the first device of a refreshed bus; choosing the radio shows the radio
                     list.ContextMenuStrip.Items[0].PerformClick();
-                    Control config = InstallationsHost.Find<DeviceConfigurationPanel>(parent, "DeviceConfigurationPanel");
-                    InstallationsHost.Find<PrideroButton>(config, "btnRefreshNetwork").PerformClick();
-                    ComboBox devices = InstallationsHost.Find<ComboBox>(config, "cbDevice");
+                    Control config = UI.Find<DeviceConfigurationPanel>(parent, "DeviceConfigurationPanel");
+                    UI.Find<PrideroButton>(config, "btnRefreshNetwork").PerformClick();
+                    ComboBox devices = UI.Find<ComboBox>(config, "cbDevice");
                     devices.SelectedIndex = 1;
                     typeof(DeviceConfigurationPanel).GetMethod("cbDevice_SelectionChangeCommitted", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(config, new object[] { null, null });
-                    Assert.Equal("Radio receiver", InstallationsHost.Find<TextBox>(config, "txtName").Text);
-                    InstallationsHost.Find<PrideroButton>(config, "btnSave").PerformClick();
+                    Assert.Equal("Radio receiver", UI.Find<TextBox>(config, "txtName").Text);
+                    UI.Find<PrideroButton>(config, "btnSave").PerformClick();
                     list.ContextMenuStrip.Items[0].PerformClick();
-                    InstallationsHost.Find<PrideroButton>(parent, "btnSave").PerformClick();
+                    UI.Find<PrideroButton>(parent, "btnSave").PerformClick();
                     Assert.Equal(2, list.Items.Count);
 
                     // a command on the control unit; its tile follows the status events
@@ -59,8 +61,8 @@ namespace Tests.TordaTor
 
                     // Edit shows the device it was opened for
                     list.ContextMenuStrip.Items[list.ContextMenuStrip.Items.Count - 2].PerformClick();
-                    Assert.Equal("Control unit", InstallationsHost.Find<TextBox>(parent, "txtName").Text);
-                    InstallationsHost.Find<PrideroButton>(parent, "btnSave").PerformClick();
+                    Assert.Equal("Control unit", UI.Find<TextBox>(parent, "txtName").Text);
+                    UI.Find<PrideroButton>(parent, "btnSave").PerformClick();
 
                     string file = Path.Combine(Path.GetTempPath(), "tordator-consolle.ovc");
                     group.Controller.ModuleController.SaveToFile(file);

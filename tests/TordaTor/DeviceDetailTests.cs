@@ -10,6 +10,7 @@ using Pridero.Windows.Controls;
 using TordaTor.Common;
 using TordaTor.Devices;
 using TordaTor.Installations;
+using Tests.Windows;
 using Xunit;
 using DeviceDetailPanel = TordaTor.Devices.DeviceDetailPanel;
 
@@ -28,20 +29,20 @@ namespace Tests.TordaTor
             DeviceScreens.OnOwnStandIn(delegate
             {
                 Control parent = DeviceScreens.Detail(new DNPAddress(1, 1));
-                Label status = InstallationsHost.Find<Label>(parent, "txtStatus");
+                Label status = UI.Find<Label>(parent, "txtStatus");
                 string stopped = status.Text;
-                DeviceScreens.Press(InstallationsHost.Find<PrideroButton>(parent, "btnOpen"));
+                DeviceScreens.Press(UI.Find<PrideroButton>(parent, "btnOpen"));
                 DeviceScreens.WaitFor(delegate { return status.Text != stopped; });
                 // both leaves move together: mid travel shows their percentage
-                Label percentage = InstallationsHost.Find<Label>(parent, "lblPerc");
+                Label percentage = UI.Find<Label>(parent, "lblPerc");
                 DeviceScreens.WaitFor(delegate { return Regex.IsMatch(percentage.Text, @"^\([1-9][0-9] %\)$"); });
 
                 // an extended command from the list: step by step moves it again
-                DeviceTests.Invoke(InstallationsHost.Find<Label>(parent, "lblExtCmds"), "OnClick", EventArgs.Empty);
-                ComboBox commands = InstallationsHost.Find<ComboBox>(parent, "cmbExtCommand");
+                DeviceTests.Invoke(UI.Find<Label>(parent, "lblExtCmds"), "OnClick", EventArgs.Empty);
+                ComboBox commands = UI.Find<ComboBox>(parent, "cmbExtCommand");
                 commands.SelectedIndex = Array.FindIndex((KeyDescrPair[])commands.DataSource, c => c.Key == (int)CommandsEnum.StepByStep);
                 string opened = status.Text;
-                DeviceScreens.Press(InstallationsHost.Find<PrideroButton>(parent, "btnSendExtCommand"));
+                DeviceScreens.Press(UI.Find<PrideroButton>(parent, "btnSendExtCommand"));
                 DeviceScreens.WaitFor(delegate { return status.Text != opened; });
             });
         }
@@ -52,19 +53,19 @@ namespace Tests.TordaTor
             DeviceScreens.OnOwnStandIn(delegate
             {
                 Control parent = DeviceScreens.Detail(new DNPAddress(1, 2));
-                PrideroCheckbox output1 = InstallationsHost.Find<PrideroCheckbox>(parent, "chkOnOff1");
-                InstallationsHost.Find<PrideroButton>(parent, "btnOnOff1").PerformClick();
+                PrideroCheckbox output1 = UI.Find<PrideroCheckbox>(parent, "chkOnOff1");
+                UI.Find<PrideroButton>(parent, "btnOnOff1").PerformClick();
                 DeviceScreens.WaitFor(delegate { return output1.Checked; });
 
                 // held until the poll sends it; the button then counts down
-                PrideroButton timer = InstallationsHost.Find<PrideroButton>(parent, "btnTimer1");
+                PrideroButton timer = UI.Find<PrideroButton>(parent, "btnTimer1");
                 string idle = timer.Text;
                 DeviceScreens.Press(timer);
                 DeviceScreens.WaitFor(delegate { return timer.Text != idle; });
 
-                DeviceTests.Invoke(InstallationsHost.Find<Label>(parent, "lblExtCmds"), "OnClick", EventArgs.Empty);
-                Label motor2 = InstallationsHost.Find<Label>(parent, "lblMotor2Status");
-                DeviceScreens.Press(InstallationsHost.Find<PrideroButton>(parent, "btnMotor2Open"));
+                DeviceTests.Invoke(UI.Find<Label>(parent, "lblExtCmds"), "OnClick", EventArgs.Empty);
+                Label motor2 = UI.Find<Label>(parent, "lblMotor2Status");
+                DeviceScreens.Press(UI.Find<PrideroButton>(parent, "btnMotor2Open"));
                 DeviceScreens.WaitFor(delegate { return motor2.Text == DeviceScreens.Text("OX4TXT_InApertura"); });
             });
         }
@@ -81,9 +82,9 @@ namespace Tests.TordaTor
                 {
                     Control parent = DeviceScreens.Detail(new DNPAddress(2, 1));
                     DeviceModuleController module = ApplicationData.GetInstance().MainController.DeviceModuleController;
-                    Assert.Equal("[2,1]", InstallationsHost.Find<Label>(parent, "txtAddress").Text);
-                    DeviceDetailPanel detail = InstallationsHost.Find<DeviceDetailPanel>(parent, "DeviceDetailPanel");
-                    PrideroButton apply = InstallationsHost.Find<PrideroButton>(detail, "btnApplicaConfigurazione");
+                    Assert.Equal("[2,1]", UI.Find<Label>(parent, "txtAddress").Text);
+                    DeviceDetailPanel detail = UI.Find<DeviceDetailPanel>(parent, "DeviceDetailPanel");
+                    PrideroButton apply = UI.Find<PrideroButton>(detail, "btnApplicaConfigurazione");
 
                     // what the file menu does once its dialog is answered
                     string file = Path.Combine(Path.GetTempPath(), "tordator-display.ovi");
@@ -113,7 +114,7 @@ namespace Tests.TordaTor
 
         private static ToolStripItemCollection InstallationMenu(DeviceDetailPanel detail)
         {
-            InstallationsHost.Find<PrideroButton>(detail, "btnImpianto").PerformClick();
+            UI.Find<PrideroButton>(detail, "btnImpianto").PerformClick();
             ContextMenuStrip menu = (ContextMenuStrip)typeof(DeviceDetailPanel).GetField("btnImpiantoMenu", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(detail);
             menu.Close();
             return menu.Items;
@@ -163,7 +164,7 @@ namespace Tests.TordaTor
             app.MainController.MainForm.Show();
             app.MainController.ShowMain();
             app.MainController.DeviceModuleController.ShowDevicesList(true, true);
-            PrideroButtonMenuControl2 tiles = InstallationsHost.Find<PrideroButtonMenuControl2>(app.MainController.MainForm, "bmDevicesList");
+            PrideroButtonMenuControl2 tiles = UI.Find<PrideroButtonMenuControl2>(app.MainController.MainForm, "bmDevicesList");
             Predicate<PrideroMenuItem> tile = delegate(PrideroMenuItem i)
             {
                 return i.Tag != null && ((T4Device)i.Tag).Address.Address == address.Address && ((T4Device)i.Tag).Address.Endpoint == address.Endpoint;

@@ -6,6 +6,7 @@ using Pridero.Windows.Controls;
 using TordaTor.Common;
 using TordaTor.Devices;
 using TordaTor.Devices.Functions;
+using Tests.Windows;
 using Xunit;
 
 namespace Tests.TordaTor
@@ -44,7 +45,7 @@ namespace Tests.TordaTor
                 using (MessageAnswer answer = new MessageAnswer(DialogResult.OK))
                 {
                     parent = DeviceScreens.Detail(new DNPAddress(1, 1));
-                    PrideroMenuControl menu = InstallationsHost.Find<PrideroMenuControl>(parent, "DeviceMenu");
+                    PrideroMenuControl menu = UI.Find<PrideroMenuControl>(parent, "DeviceMenu");
                     DeviceTests.OpenAdvanced(menu);
                     DeviceTests.Click(menu, "3");
                     Assert.Equal(new string[] { DeviceScreens.Text("PERMISSION_InstallerPasswordNotSet") }, answer.Texts.ToArray());
@@ -55,25 +56,25 @@ namespace Tests.TordaTor
                 SetPassword(new DNPAddress(1, 1), DNPConstants.MENUFUN_STANDARD_INSTPASSWORD, "1234");
                 SetPassword(new DNPAddress(1, 1), DNPConstants.MENUFUN_STANDARD_USERPASSWORD, "5678");
                 parent = DeviceScreens.Detail(new DNPAddress(1, 1));
-                PrideroMenuControl deviceMenu = InstallationsHost.Find<PrideroMenuControl>(parent, "DeviceMenu");
+                PrideroMenuControl deviceMenu = UI.Find<PrideroMenuControl>(parent, "DeviceMenu");
                 Assert.Equal("4", Assert.Single(deviceMenu.Root.Items).Id);
                 Assert.Equal(DeviceScreens.Text("LOGIN_INVALIDPASSWORD"), Login(deviceMenu, "9999", "1234"));
                 Assert.Equal(3, deviceMenu.Root.Items.Length);
 
                 DeviceTests.OpenAdvanced(deviceMenu);
                 DeviceTests.Click(deviceMenu, "3");
-                PermissionsFunctionPanel panel = InstallationsHost.Find<PermissionsFunctionPanel>(parent, "PermissionsFunctionPanel");
+                PermissionsFunctionPanel panel = UI.Find<PermissionsFunctionPanel>(parent, "PermissionsFunctionPanel");
                 PermissionsFunctionController controller = (PermissionsFunctionController)panel.Controller;
                 PrideroMenuItem item = controller.DeviceMenu.Items[1].Items[0];
                 PermissionsFunctionController.UserPremission before = controller.OnDeviceMenuIconClick(item);
                 Assert.NotEqual(before, controller.GetUserPermission(item));
-                InstallationsHost.Find<PrideroButton>(panel, "btnSave").PerformClick();
-                Assert.True(InstallationsHost.Find<Label>(panel, "lblMessage").Visible);
+                UI.Find<PrideroButton>(panel, "btnSave").PerformClick();
+                Assert.True(UI.Find<Label>(panel, "lblMessage").Visible);
 
                 // opened again, the editor shows the rights stored on the device
                 PermissionsFunctionController.UserPremission saved = controller.GetUserPermission(item);
                 DeviceTests.Click(deviceMenu, "3");
-                panel = InstallationsHost.Find<PermissionsFunctionPanel>(parent, "PermissionsFunctionPanel");
+                panel = UI.Find<PermissionsFunctionPanel>(parent, "PermissionsFunctionPanel");
                 controller = (PermissionsFunctionController)panel.Controller;
                 Assert.Equal(saved, controller.GetUserPermission(controller.DeviceMenu.Items[1].Items[0]));
             });
@@ -109,9 +110,9 @@ namespace Tests.TordaTor
                         if (form is PasswordForm && form.Visible && typed < passwords.Length)
                         {
                             if (typed > 0)
-                                said = InstallationsHost.Find<Label>(form, "lblMessage").Text;
-                            InstallationsHost.Find<TextBox>(form, "txtPassword").Text = passwords[typed++];
-                            InstallationsHost.Find<PrideroButton>(form, "btnLogin").PerformClick();
+                                said = UI.Find<Label>(form, "lblMessage").Text;
+                            UI.Find<TextBox>(form, "txtPassword").Text = passwords[typed++];
+                            UI.Find<PrideroButton>(form, "btnLogin").PerformClick();
                             return;
                         }
                     }

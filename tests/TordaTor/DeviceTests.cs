@@ -10,6 +10,7 @@ using TordaTor.Consolle.Devices;
 using TordaTor.Consolle.UI;
 using TordaTor.Devices;
 using TordaTor.Devices.Functions;
+using Tests.Windows;
 using Xunit;
 
 namespace Tests.TordaTor
@@ -28,7 +29,7 @@ namespace Tests.TordaTor
                 using (MessageAnswer answer = new MessageAnswer(DialogResult.OK))
                 {
                     Panel parent = OpenDevice(new DNPAddress(1, 1));
-                    PrideroMenuControl menu = InstallationsHost.Find<PrideroMenuControl>(parent, "DeviceMenu");
+                    PrideroMenuControl menu = UI.Find<PrideroMenuControl>(parent, "DeviceMenu");
                     // profile menus, then the advanced group: firmware update, no module firmware
                     // without the display profile
                     OpenAdvanced(menu);
@@ -38,13 +39,13 @@ namespace Tests.TordaTor
                     Open(menu, ProfileTypeEnum.ControlUnit);
                     DMPMenuFunction function = Click(menu, "129");
 
-                    StandardFunctionPanel panel = InstallationsHost.Find<StandardFunctionPanel>(parent, "StandardFunctionPanel");
-                    ValueControl value = InstallationsHost.Find<ValueControl>(panel, "RangeValueControl");
+                    StandardFunctionPanel panel = UI.Find<StandardFunctionPanel>(parent, "StandardFunctionPanel");
+                    ValueControl value = UI.Find<ValueControl>(panel, "RangeValueControl");
                     Assert.Equal(new byte[] { 5 }, value.Value);
-                    Invoke(InstallationsHost.Find<PrideroButton>(panel, "btnScrollUp"), "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0));
-                    InstallationsHost.Find<PrideroButton>(panel, "btnSave").PerformClick();
+                    Invoke(UI.Find<PrideroButton>(panel, "btnScrollUp"), "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0));
+                    UI.Find<PrideroButton>(panel, "btnSave").PerformClick();
 
-                    Assert.True(InstallationsHost.Find<Label>(panel, "lblMessage").Visible);
+                    Assert.True(UI.Find<Label>(panel, "lblMessage").Visible);
                     Assert.Equal(new byte[] { 6 }, ApplicationData.GetInstance().StandardDeviceProxy.GetFunctionValue(function, null, false));
                     Assert.Empty(answer.Texts);
                 }
@@ -57,14 +58,14 @@ namespace Tests.TordaTor
             InstallationsHost.Run(delegate
             {
                 Panel parent = OpenDevice(new DNPAddress(1, 1));
-                PrideroMenuControl menu = InstallationsHost.Find<PrideroMenuControl>(parent, "DeviceMenu");
+                PrideroMenuControl menu = UI.Find<PrideroMenuControl>(parent, "DeviceMenu");
                 Open(menu, ProfileTypeEnum.ControlUnit);
                 Click(menu, "209");
 
-                ListView inputs = InstallationsHost.Find<ListView>(parent, "lsvValues");
+                ListView inputs = UI.Find<ListView>(parent, "lsvValues");
                 Assert.Contains(Rows(inputs), r => r.EndsWith("=Abilitato") || r.EndsWith("=Disabilitato"));
-                InstallationsHost.Find<PrideroButton>(parent, "btnDia2").PerformClick();
-                ListView readings = InstallationsHost.Find<ListView>(parent, "lsvValues");
+                UI.Find<PrideroButton>(parent, "btnDia2").PerformClick();
+                ListView readings = UI.Find<ListView>(parent, "lsvValues");
                 Assert.NotSame(inputs, readings);
                 Assert.Contains(Rows(readings), r => r.StartsWith("Posizione motore 1=") && r.EndsWith(" %"));
             });
@@ -78,8 +79,8 @@ namespace Tests.TordaTor
                 using (MessageAnswer answer = new MessageAnswer(DialogResult.OK))
                 {
                     Panel parent = OpenDevice(new DNPAddress(2, 1));
-                    Assert.Equal("[2,1]", InstallationsHost.Find<Label>(parent, "txtAddress").Text);
-                    PrideroMenuControl menu = InstallationsHost.Find<PrideroMenuControl>(parent, "DeviceMenu");
+                    Assert.Equal("[2,1]", UI.Find<Label>(parent, "txtAddress").Text);
+                    PrideroMenuControl menu = UI.Find<PrideroMenuControl>(parent, "DeviceMenu");
                     // the advanced group of a display offers its module firmware
                     OpenAdvanced(menu);
                     Assert.NotEqual(-1, IndexOf(menu, "8"));
@@ -87,17 +88,17 @@ namespace Tests.TordaTor
                     Open(menu, ProfileTypeEnum.Display);
                     Click(menu, "32");
 
-                    InstallationsHost.Find<PrideroButton>(parent, "btnAdd").PerformClick();
-                    InstallationsHost.Find<PrideroCheckbox>(parent, "chkEnabled").Checked = true;
-                    InstallationsHost.Find<ComboBox>(parent, "cmbCommand").SelectedIndex = 0;
-                    InstallationsHost.Find<DateTimePicker>(parent, "dtpTime").Value = new DateTime(2000, 1, 1, 7, 30, 0);
-                    InstallationsHost.Find<PrideroCheckbox>(parent, "chkMonday").Checked = true;
-                    InstallationsHost.Find<PrideroButton>(parent, "btnSave").PerformClick();
+                    UI.Find<PrideroButton>(parent, "btnAdd").PerformClick();
+                    UI.Find<PrideroCheckbox>(parent, "chkEnabled").Checked = true;
+                    UI.Find<ComboBox>(parent, "cmbCommand").SelectedIndex = 0;
+                    UI.Find<DateTimePicker>(parent, "dtpTime").Value = new DateTime(2000, 1, 1, 7, 30, 0);
+                    UI.Find<PrideroCheckbox>(parent, "chkMonday").Checked = true;
+                    UI.Find<PrideroButton>(parent, "btnSave").PerformClick();
                     Assert.Empty(parent.Controls.Find("DisplayScheduledCommandsDetailPanel", true));
 
                     // read back from the display
-                    InstallationsHost.Find<PrideroButton>(parent, "btnReload").PerformClick();
-                    ListView list = InstallationsHost.Find<ListView>(parent, "lsvScheduledCommands");
+                    UI.Find<PrideroButton>(parent, "btnReload").PerformClick();
+                    ListView list = UI.Find<ListView>(parent, "lsvScheduledCommands");
                     Assert.Single(list.Items);
                     Assert.Equal("07:30", list.Items[0].SubItems[2].Text);
                     Assert.Equal('_', list.Items[0].SubItems[3].Text[1]);
@@ -116,8 +117,8 @@ namespace Tests.TordaTor
                 app.Network.RefreshNetwork(true);
                 Panel parent = InstallationsHost.Show(new Panel());
                 new DeviceModuleController(parent).ShowUserConsolle();
-                ConsolleDeviceGroupPanel group = InstallationsHost.Find<ConsolleDeviceGroupPanel>(parent, "consolleDeviceGroupPanel1");
-                DeviceListView list = InstallationsHost.Find<DeviceListView>(group, "DeviceGroupListView");
+                ConsolleDeviceGroupPanel group = UI.Find<ConsolleDeviceGroupPanel>(parent, "consolleDeviceGroupPanel1");
+                DeviceListView list = UI.Find<DeviceListView>(group, "DeviceGroupListView");
                 int start = list.Items.Count;
                 foreach (string name in new string[] { "A", "B", "C" })
                 {

@@ -6,6 +6,7 @@ using Pridero.Windows.Controls;
 using TordaTor.Common;
 using TordaTor.Devices;
 using TordaTor.Devices.Diagnostic.BlueBus;
+using Tests.Windows;
 using Xunit;
 
 namespace Tests.TordaTor
@@ -31,25 +32,25 @@ namespace Tests.TordaTor
                     using (MessageAnswer answer = new MessageAnswer(DialogResult.OK))
                     {
                         Panel parent = OpenDevice(InstallationsHost.StartStandIn(), new DNPAddress(1, 1));
-                        PrideroMenuControl menu = InstallationsHost.Find<PrideroMenuControl>(parent, "DeviceMenu");
+                        PrideroMenuControl menu = UI.Find<PrideroMenuControl>(parent, "DeviceMenu");
                         DeviceTests.Open(menu, ProfileTypeEnum.ControlUnit);
                         DeviceTests.Click(menu, "209");
 
                         Click(parent, "btnBluebusOutput");
                         Assert.Equal("assente", Status(parent, "devBuzzer"));
                         Click(parent, "btnDia1Output");
-                        Assert.Contains("Uscita motore 1=Disabilitato", DeviceTests.Rows(InstallationsHost.Find<ListView>(parent, "lsvValues")));
+                        Assert.Contains("Uscita motore 1=Disabilitato", DeviceTests.Rows(UI.Find<ListView>(parent, "lsvValues")));
                         Click(parent, "btnBluebusInput");
                         Assert.Equal("chiuso", Status(parent, "devCancello"));
                         Assert.Equal("nessuno", Status(parent, "devBus"));
 
                         // the gate opens: the shown view refreshes itself
-                        PrideroButton open = InstallationsHost.Find<PrideroButton>(parent, "btnOpen");
+                        PrideroButton open = UI.Find<PrideroButton>(parent, "btnOpen");
                         DeviceTests.Invoke(open, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0));
                         DeviceTests.Invoke(open, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0));
                         DeviceScreens.WaitFor(delegate { return Status(parent, "devCancello") == "apertura in atto"; });
                         Click(parent, "btnDia1Output");
-                        Assert.Contains("Uscita motore 1=Abilitato", DeviceTests.Rows(InstallationsHost.Find<ListView>(parent, "lsvValues")));
+                        Assert.Contains("Uscita motore 1=Abilitato", DeviceTests.Rows(UI.Find<ListView>(parent, "lsvValues")));
                         Assert.Empty(answer.Texts);
 
                         // restarted into its boot loader, the unit no longer answers
@@ -81,12 +82,12 @@ namespace Tests.TordaTor
 
         internal static void Click(Control parent, string button)
         {
-            InstallationsHost.Find<PrideroButton>(parent, button).PerformClick();
+            UI.Find<PrideroButton>(parent, button).PerformClick();
         }
 
         private static string Status(Control parent, string tile)
         {
-            return InstallationsHost.Find<DeviceStatusControl>(parent, tile).DeviceStatus;
+            return UI.Find<DeviceStatusControl>(parent, tile).DeviceStatus;
         }
     }
 }

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using Pridero.Systems.Protocols.DNP;
 using Pridero.Windows.Controls;
 using TordaTor;
+using Tests.Windows;
 using Xunit;
 
 namespace Tests.TordaTor
@@ -22,12 +23,12 @@ namespace Tests.TordaTor
             InstallationsHost.Run(delegate
             {
                 Panel parent = OpenDisplay();
-                DeviceTests.Click(InstallationsHost.Find<PrideroMenuControl>(parent, "DeviceMenu"), "24");
-                ListView list = InstallationsHost.Find<ListView>(parent, "lsvLoggedEvents");
+                DeviceTests.Click(UI.Find<PrideroMenuControl>(parent, "DeviceMenu"), "24");
+                ListView list = UI.Find<ListView>(parent, "lsvLoggedEvents");
                 int all = list.Items.Count;
 
                 // the display's own events only, in the list and in the file
-                ComboBox filter = InstallationsHost.Find<ComboBox>(parent, "cmbDeviceFilter");
+                ComboBox filter = UI.Find<ComboBox>(parent, "cmbDeviceFilter");
                 filter.SelectedIndex = IndexOf(filter, "Display [2,1]");
                 Assert.InRange(list.Items.Count, 1, all - 1);
                 string csv = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".csv");
@@ -53,27 +54,27 @@ namespace Tests.TordaTor
                 using (MessageAnswer answer = new MessageAnswer(DialogResult.OK))
                 {
                     Panel parent = OpenDisplay();
-                    PrideroMenuControl menu = InstallationsHost.Find<PrideroMenuControl>(parent, "DeviceMenu");
+                    PrideroMenuControl menu = UI.Find<PrideroMenuControl>(parent, "DeviceMenu");
                     DeviceTests.Click(menu, "33");
                     DiagnosticTests.Click(parent, "btnListNew");
                     DiagnosticTests.Click(parent, "btnDetailSave");
                     Assert.Equal(new string[] { Text("VAL_phonenumber_required") }, answer.Texts.ToArray());
 
-                    InstallationsHost.Find<PrideroCheckbox>(parent, "chkEnabled").Checked = true;
-                    InstallationsHost.Find<TextBox>(parent, "txtPhoneNumber").Text = "5551234";
+                    UI.Find<PrideroCheckbox>(parent, "chkEnabled").Checked = true;
+                    UI.Find<TextBox>(parent, "txtPhoneNumber").Text = "5551234";
                     DiagnosticTests.Click(parent, "btnAddressUp");
                     DiagnosticTests.Click(parent, "btnDetailSave");
 
                     // read back from the display
                     DeviceTests.Click(menu, "33");
-                    ListView list = InstallationsHost.Find<ListView>(parent, "lsvGSMCommands");
+                    ListView list = UI.Find<ListView>(parent, "lsvGSMCommands");
                     Assert.Single(list.Items);
                     Assert.Equal("5551234", list.Items[0].SubItems[1].Text);
                     Assert.Equal("1", list.Items[0].SubItems[2].Text);
                     list.Items[0].Selected = true;
                     DiagnosticTests.Click(parent, "btnListDelete");
                     DeviceTests.Click(menu, "33");
-                    Assert.Empty(InstallationsHost.Find<ListView>(parent, "lsvGSMCommands").Items);
+                    Assert.Empty(UI.Find<ListView>(parent, "lsvGSMCommands").Items);
                     Assert.Equal(2, answer.Texts.Count);
                 }
             });
@@ -87,25 +88,25 @@ namespace Tests.TordaTor
                 using (MessageAnswer answer = new MessageAnswer(DialogResult.OK))
                 {
                     Panel parent = DeviceTests.OpenDevice(new DNPAddress(2, 1));
-                    PrideroMenuControl menu = InstallationsHost.Find<PrideroMenuControl>(parent, "DeviceMenu");
+                    PrideroMenuControl menu = UI.Find<PrideroMenuControl>(parent, "DeviceMenu");
                     DeviceTests.OpenAdvanced(menu);
                     string hex = HexFile("OVIEW-A", "2.00");
                     DeviceTests.Click(menu, "7");
                     LoadFile(parent, hex);
-                    Assert.Equal(Text("LANGUAGERESOURCESFILE_completed"), InstallationsHost.Find<Label>(parent, "lblResult").Text);
+                    Assert.Equal(Text("LANGUAGERESOURCESFILE_completed"), UI.Find<Label>(parent, "lblResult").Text);
 
                     DeviceTests.Click(menu, "6");
                     LoadFile(parent, hex);
-                    Assert.Equal(Text("FIRMWAREFILE_completed"), InstallationsHost.Find<Label>(parent, "lblResult").Text);
+                    Assert.Equal(Text("FIRMWAREFILE_completed"), UI.Find<Label>(parent, "lblResult").Text);
                     Assert.Empty(answer.Texts);
                     LoadFile(parent, HexFile("OVIEW-A", "2.00", ":zz"));
-                    Assert.Equal(Text("FIRMWAREFILE_error"), InstallationsHost.Find<Label>(parent, "lblResult").Text);
+                    Assert.Equal(Text("FIRMWAREFILE_error"), UI.Find<Label>(parent, "lblResult").Text);
                     Assert.Equal(new string[] { Text("FIRMWAREFILE_error") }, answer.Texts.ToArray());
 
                     DeviceTests.Click(menu, "8");
-                    Assert.Equal("MOD-HW1", InstallationsHost.Find<Label>(parent, "lblCurrentHardwareVersion").Text);
+                    Assert.Equal("MOD-HW1", UI.Find<Label>(parent, "lblCurrentHardwareVersion").Text);
                     Update(parent, HexFile("MOD-HW1", "2.00"));
-                    Assert.Equal(Text("FIRMWARE_UpdateSucceded"), InstallationsHost.Find<Label>(parent, "lblUpdateResult").Text);
+                    Assert.Equal(Text("FIRMWARE_UpdateSucceded"), UI.Find<Label>(parent, "lblUpdateResult").Text);
                 }
             });
         }
@@ -113,7 +114,7 @@ namespace Tests.TordaTor
         private static Panel OpenDisplay()
         {
             Panel parent = DeviceTests.OpenDevice(new DNPAddress(2, 1));
-            DeviceTests.Open(InstallationsHost.Find<PrideroMenuControl>(parent, "DeviceMenu"), ProfileTypeEnum.Display);
+            DeviceTests.Open(UI.Find<PrideroMenuControl>(parent, "DeviceMenu"), ProfileTypeEnum.Display);
             return parent;
         }
 

@@ -5,6 +5,7 @@ using Pridero.Systems.Protocols.DNP;
 using Pridero.Windows.Controls;
 using TordaTor;
 using TordaTor.Common;
+using Tests.Windows;
 using Xunit;
 
 namespace Tests.TordaTor
@@ -30,14 +31,14 @@ namespace Tests.TordaTor
                     form.Show();
                     app.MainController.ShowMain();
                     app.MainController.DeviceModuleController.ShowDeviceAction(unit);
-                    PrideroMenuControl menu = InstallationsHost.Find<PrideroMenuControl>(form, "DeviceMenu");
+                    PrideroMenuControl menu = UI.Find<PrideroMenuControl>(form, "DeviceMenu");
                     DeviceTests.OpenAdvanced(menu);
                     DeviceTests.Click(menu, "1");
-                    Control view = InstallationsHost.Find<Control>(form, "LogFunctionPanel");
-                    ListView list = InstallationsHost.Find<ListView>(view, "lsvLogEvents");
+                    Control view = UI.Find<Control>(form, "LogFunctionPanel");
+                    ListView list = UI.Find<ListView>(view, "lsvLogEvents");
                     int before = list.Items.Count;
 
-                    PrideroButton open = InstallationsHost.Find<PrideroButton>(form, "btnOpen");
+                    PrideroButton open = UI.Find<PrideroButton>(form, "btnOpen");
                     DeviceTests.Invoke(open, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0));
                     DeviceTests.Invoke(open, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0));
                     DeviceScreens.WaitFor(delegate { return list.Items.Count > before + 3; });

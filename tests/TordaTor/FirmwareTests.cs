@@ -4,6 +4,7 @@ using Pridero.Systems.Protocols.DNP.Profiles;
 using Pridero.Windows.Controls;
 using TordaTor.Common;
 using TordaTor.Devices;
+using Tests.Windows;
 using Xunit;
 
 namespace Tests.TordaTor
@@ -22,8 +23,8 @@ namespace Tests.TordaTor
                 using (MessageAnswer answer = new MessageAnswer(DialogResult.No))
                 {
                     Panel parent = OpenFirmware(DeviceTests.OpenDevice(new DNPAddress(2, 1)));
-                    Assert.Equal("OVIEW-A", InstallationsHost.Find<Label>(parent, "lblCurrentHardwareVersion").Text);
-                    PrideroButton update = InstallationsHost.Find<PrideroButton>(parent, "btnStartUpdate");
+                    Assert.Equal("OVIEW-A", UI.Find<Label>(parent, "lblCurrentHardwareVersion").Text);
+                    PrideroButton update = UI.Find<PrideroButton>(parent, "btnStartUpdate");
                     DisplayTests.Update(parent, DisplayTests.HexFile("CU-HW1", "2.00"));
                     Assert.False(update.Enabled);
                     Assert.Empty(answer.Texts);
@@ -35,8 +36,8 @@ namespace Tests.TordaTor
                     Assert.Equal(new string[] { DisplayTests.Text("FIRMWARE_IncompatibleFileType"), DisplayTests.Text("FIRMWARE_SameFirmwareFoundMsg") }, answer.Texts.ToArray());
 
                     DisplayTests.Update(parent, DisplayTests.HexFile("OVIEW-A", "2.00"));
-                    Assert.Equal(DisplayTests.Text("FIRMWARE_UpdateSucceded"), InstallationsHost.Find<Label>(parent, "lblUpdateResult").Text);
-                    Assert.True(InstallationsHost.Find<PrideroButton>(parent, "btnBack").Enabled);
+                    Assert.Equal(DisplayTests.Text("FIRMWARE_UpdateSucceded"), UI.Find<Label>(parent, "lblUpdateResult").Text);
+                    Assert.True(UI.Find<PrideroButton>(parent, "btnBack").Enabled);
                 }
             });
         }
@@ -54,15 +55,15 @@ namespace Tests.TordaTor
                     try
                     {
                         DisplayTests.Update(parent, DisplayTests.HexFile("CU-HW1", "2.00", ":020000001234B7"));
-                        Assert.Equal(DisplayTests.Text("FIRMWARE_UpdateFailed"), InstallationsHost.Find<Label>(parent, "lblUpdateResult").Text);
-                        Assert.Equal(DisplayTests.Text("FIRMWARE_BtnUpdateRetry"), InstallationsHost.Find<PrideroButton>(parent, "btnStartUpdate").Text);
+                        Assert.Equal(DisplayTests.Text("FIRMWARE_UpdateFailed"), UI.Find<Label>(parent, "lblUpdateResult").Text);
+                        Assert.Equal(DisplayTests.Text("FIRMWARE_BtnUpdateRetry"), UI.Find<PrideroButton>(parent, "btnStartUpdate").Text);
 
                         // the boot-mode entry (the boot-mode tile) finds it in its boot loader
                         Panel boot = InstallationsHost.Show(new Panel());
                         new DeviceModuleController(boot).ShowDeviceFirmwareUpdate(null);
-                        Assert.Equal("CU-HW1", InstallationsHost.Find<Label>(boot, "lblCurrentHardwareVersion").Text);
+                        Assert.Equal("CU-HW1", UI.Find<Label>(boot, "lblCurrentHardwareVersion").Text);
                         DisplayTests.Update(boot, DisplayTests.HexFile("CU-HW1", "2.00"));
-                        Assert.Equal(DisplayTests.Text("FIRMWARE_UpdateSucceded"), InstallationsHost.Find<Label>(boot, "lblUpdateResult").Text);
+                        Assert.Equal(DisplayTests.Text("FIRMWARE_UpdateSucceded"), UI.Find<Label>(boot, "lblUpdateResult").Text);
                         Assert.Empty(answer.Texts);
 
                         // back in its firmware: it answers on the bus again
@@ -102,7 +103,7 @@ namespace Tests.TordaTor
         /// </summary>
         private static Panel OpenFirmware(Panel parent)
         {
-            PrideroMenuControl menu = InstallationsHost.Find<PrideroMenuControl>(parent, "DeviceMenu");
+            PrideroMenuControl menu = UI.Find<PrideroMenuControl>(parent, "DeviceMenu");
             DeviceTests.OpenAdvanced(menu);
             DeviceTests.Click(menu, "2");
             return parent;

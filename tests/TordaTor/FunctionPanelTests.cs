@@ -5,6 +5,7 @@ using Pridero.Systems.Protocols.DNP;
 using Pridero.Windows.Controls;
 using TordaTor.Common;
 using TordaTor.Devices.Functions;
+using Tests.Windows;
 using Xunit;
 
 namespace Tests.TordaTor
@@ -22,7 +23,7 @@ namespace Tests.TordaTor
             DeviceScreens.OnOwnStandIn(delegate
             {
                 Control parent = DeviceScreens.Detail(new DNPAddress(1, 1));
-                PrideroMenuControl menu = InstallationsHost.Find<PrideroMenuControl>(parent, "DeviceMenu");
+                PrideroMenuControl menu = UI.Find<PrideroMenuControl>(parent, "DeviceMenu");
                 DeviceTests.Open(menu, ProfileTypeEnum.ControlUnit);
                 Opens(parent, menu, "1", "ListValueControl");
                 Opens(parent, menu, "128", "MultiValueControl");
@@ -37,7 +38,7 @@ namespace Tests.TordaTor
                 Opens(parent, menu, "19", "PasswordValueControl");
 
                 parent = DeviceScreens.Detail(new DNPAddress(1, 2));
-                menu = InstallationsHost.Find<PrideroMenuControl>(parent, "DeviceMenu");
+                menu = UI.Find<PrideroMenuControl>(parent, "DeviceMenu");
                 menu.SelectedIndex = 1;
                 menu.ClickSelectedItem();
                 Opens(parent, menu, "49", "CertificateControl");
@@ -45,12 +46,12 @@ namespace Tests.TordaTor
                 Opens(parent, menu, "37", "MemoryCodesFunctionPanel");
 
                 parent = DeviceScreens.Detail(new DNPAddress(2, 1));
-                menu = InstallationsHost.Find<PrideroMenuControl>(parent, "DeviceMenu");
+                menu = UI.Find<PrideroMenuControl>(parent, "DeviceMenu");
                 DeviceTests.Open(menu, ProfileTypeEnum.Display);
                 Opens(parent, menu, "17", "TimeValueControl");
                 DMPMenuFunction date = Opens(parent, menu, "16", "DateValueControl");
-                InstallationsHost.Find<DateTimePicker>(parent, "dtpDate").Value = new DateTime(2030, 5, 6);
-                InstallationsHost.Find<PrideroButton>(Shown(parent), "btnSave").PerformClick();
+                UI.Find<DateTimePicker>(parent, "dtpDate").Value = new DateTime(2030, 5, 6);
+                UI.Find<PrideroButton>(Shown(parent), "btnSave").PerformClick();
                 byte[] written = ApplicationData.GetInstance().StandardDeviceProxy.GetFunctionValue(date, null, false);
                 Assert.Equal(new byte[] { 30, 5, 6 }, new byte[] { written[0], written[1], written[2] });
 
@@ -69,22 +70,22 @@ namespace Tests.TordaTor
                 using (MessageAnswer answer = new MessageAnswer(DialogResult.OK))
                 {
                     Control parent = DeviceScreens.Detail(new DNPAddress(1, 1));
-                    PrideroMenuControl menu = InstallationsHost.Find<PrideroMenuControl>(parent, "DeviceMenu");
+                    PrideroMenuControl menu = UI.Find<PrideroMenuControl>(parent, "DeviceMenu");
                     DeviceTests.Open(menu, ProfileTypeEnum.Standard);
                     // node 2 is the display's (2,1)
                     DMPMenuFunction address = Opens(parent, menu, "1", "RangeValueControl");
-                    DeviceTests.Invoke(InstallationsHost.Find<PrideroButton>(Shown(parent), "btnScrollUp"), "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0));
-                    InstallationsHost.Find<PrideroButton>(Shown(parent), "btnSave").PerformClick();
+                    DeviceTests.Invoke(UI.Find<PrideroButton>(Shown(parent), "btnScrollUp"), "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0));
+                    UI.Find<PrideroButton>(Shown(parent), "btnSave").PerformClick();
                     Assert.Equal(new byte[] { 1 }, ApplicationData.GetInstance().StandardDeviceProxy.GetFunctionValue(address, null, false));
 
                     OpenGroup(menu);
                     Opens(parent, menu, "19", "PasswordValueControl");
-                    InstallationsHost.Find<TextBox>(parent, "txtNewPassword").Text = "1234";
-                    InstallationsHost.Find<TextBox>(parent, "txtConfirmPassword").Text = "4321";
-                    InstallationsHost.Find<PrideroButton>(Shown(parent), "btnSave").PerformClick();
+                    UI.Find<TextBox>(parent, "txtNewPassword").Text = "1234";
+                    UI.Find<TextBox>(parent, "txtConfirmPassword").Text = "4321";
+                    UI.Find<PrideroButton>(Shown(parent), "btnSave").PerformClick();
 
                     parent = DeviceScreens.Detail(new DNPAddress(1, 2));
-                    menu = InstallationsHost.Find<PrideroMenuControl>(parent, "DeviceMenu");
+                    menu = UI.Find<PrideroMenuControl>(parent, "DeviceMenu");
                     menu.SelectedIndex = 1;
                     menu.ClickSelectedItem();
                     Opens(parent, menu, "49", "CertificateControl");
@@ -98,7 +99,7 @@ namespace Tests.TordaTor
                     Assert.Same(certificate.txtCert2, certificate.ActiveControl);
                     certificate.txtCert1.Text = certificate.txtCert2.Text = "000";
                     certificate.txtCert3.Text = "999";
-                    InstallationsHost.Find<PrideroButton>(Shown(parent), "btnSave").PerformClick();
+                    UI.Find<PrideroButton>(Shown(parent), "btnSave").PerformClick();
 
                     Assert.Equal(new string[] {
                         string.Format(DeviceScreens.Text("ERROR_address_used"), 2, 1),
@@ -114,24 +115,24 @@ namespace Tests.TordaTor
             DeviceScreens.OnOwnStandIn(delegate
             {
                 Control parent = DeviceScreens.Detail(new DNPAddress(1, 1));
-                PrideroMenuControl menu = InstallationsHost.Find<PrideroMenuControl>(parent, "DeviceMenu");
+                PrideroMenuControl menu = UI.Find<PrideroMenuControl>(parent, "DeviceMenu");
                 DeviceTests.Open(menu, ProfileTypeEnum.ControlUnit);
                 foreach (string id in new string[] { "10", "12" })
                 {
                     DeviceTests.Click(menu, id);
-                    Label state = InstallationsHost.Find<Label>(parent, "lblExecute");
-                    InstallationsHost.Find<PrideroButton>(parent, "btnExecute").PerformClick();
+                    Label state = UI.Find<Label>(parent, "lblExecute");
+                    UI.Find<PrideroButton>(parent, "btnExecute").PerformClick();
                     DeviceScreens.WaitFor(delegate { return state.Text == DeviceScreens.Text("ExecuteStatus_Completed"); });
                 }
 
                 parent = DeviceScreens.Detail(new DNPAddress(1, 2));
-                menu = InstallationsHost.Find<PrideroMenuControl>(parent, "DeviceMenu");
+                menu = UI.Find<PrideroMenuControl>(parent, "DeviceMenu");
                 menu.SelectedIndex = 1;
                 menu.ClickSelectedItem();
                 Assert.Equal(1, FindCode(parent, menu, 11259375, true));
                 DeviceTests.Click(menu, "32");
-                InstallationsHost.Find<RadioButton>(parent, "rbCodes").Checked = true;
-                InstallationsHost.Find<PrideroButton>(Shown(parent), "btnSave").PerformClick();
+                UI.Find<RadioButton>(parent, "rbCodes").Checked = true;
+                UI.Find<PrideroButton>(Shown(parent), "btnSave").PerformClick();
                 Assert.Equal(0, FindCode(parent, menu, 11259375, false));
             });
         }
@@ -145,15 +146,15 @@ namespace Tests.TordaTor
             DeviceTests.Click(menu, "37");
             if (store)
             {
-                InstallationsHost.Find<PrideroButton>(parent, "btnNew").PerformClick();
-                NumericTextBox typed = InstallationsHost.Find<NumericTextBox>(parent, "txtCode");
+                UI.Find<PrideroButton>(parent, "btnNew").PerformClick();
+                NumericTextBox typed = UI.Find<NumericTextBox>(parent, "txtCode");
                 typed.UIntValue = code;
                 DeviceTests.Invoke(typed, "OnKeyUp", new KeyEventArgs(Keys.D1));
-                InstallationsHost.Find<PrideroButton>(Shown(parent), "btnSave").PerformClick();
+                UI.Find<PrideroButton>(Shown(parent), "btnSave").PerformClick();
             }
-            InstallationsHost.Find<NumericTextBox>(parent, "txtValue").UIntValue = code;
-            InstallationsHost.Find<PrideroButton>(parent, "btnSearch").PerformClick();
-            return InstallationsHost.Find<DataGridView>(parent, "dgMemory").Rows.Count;
+            UI.Find<NumericTextBox>(parent, "txtValue").UIntValue = code;
+            UI.Find<PrideroButton>(parent, "btnSearch").PerformClick();
+            return UI.Find<DataGridView>(parent, "dgMemory").Rows.Count;
         }
 
         /// <summary>
@@ -171,7 +172,7 @@ namespace Tests.TordaTor
         /// </summary>
         private static Panel Shown(Control parent)
         {
-            return InstallationsHost.Find<Panel>(parent, "FunctionValuePanel");
+            return UI.Find<Panel>(parent, "FunctionValuePanel");
         }
 
         private static void OpenGroup(PrideroMenuControl menu)

@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using Pridero.Common.Net.Proxy;
 using Pridero.Common.Utils;
 using Pridero.Windows.Forms;
+using Tests.Windows;
 using TordaTor.Common;
 using TordaTor.Installations;
 
@@ -137,11 +138,6 @@ namespace Tests.TordaTor
             form.Show();
             return panel;
         }
-
-        public static T Find<T>(Control parent, string name) where T : Control
-        {
-            return (T)parent.Controls.Find(name, true)[0];
-        }
     }
 
     /// <summary>
@@ -163,7 +159,7 @@ namespace Tests.TordaTor
                 {
                     if (form is STDMessageForm && form.Visible)
                     {
-                        this.Texts.Add(InstallationsHost.Find<Label>(form, "lblMessage").Text);
+                        this.Texts.Add(UI.Find<Label>(form, "lblMessage").Text);
                         form.DialogResult = answer;
                     }
                 }

@@ -8,6 +8,7 @@ using Pridero.Systems.Protocols.DNP;
 using Pridero.Windows.Controls;
 using TordaTor.Common;
 using TordaTor.Installations;
+using Tests.Windows;
 using Xunit;
 
 namespace Tests.TordaTor
@@ -91,7 +92,7 @@ namespace Tests.TordaTor
                     Assert.Equal(function.Values[0], applied);
 
                     // the icon of the group read back from the file leaves all its parameters out
-                    FunctionsListPanel list = InstallationsHost.Find<FunctionsListPanel>(panel, "functionsList");
+                    FunctionsListPanel list = UI.Find<FunctionsListPanel>(panel, "functionsList");
                     PrideroMenuItem group = Array.Find(list.Items, i => ((AppliableDMPMenuFunction)i.Tag).MenuFunction.Childrens.Contains(function));
                     typeof(FunctionsListPanel).GetMethod("FunctionsMenu_ClickIcon", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { group });
                     function.Values = new byte[][] { DMPValuesConvert.ToByteArray(function, (int)(function.Info.RangeValues.Min + function.Info.RangeValues.Max - value)) };
@@ -111,21 +112,21 @@ namespace Tests.TordaTor
                 Panel parent = InstallationsHost.Show(new Panel());
                 InstallationsModuleController imc = new InstallationsModuleController(parent);
                 imc.ShowInstallationsList();
-                InstallationsHost.Find<PrideroButton>(parent, "btnAdd").PerformClick();
+                UI.Find<PrideroButton>(parent, "btnAdd").PerformClick();
                 CustomerDetailPanel detail = (CustomerDetailPanel)parent.Controls[0];
-                TextBox name = InstallationsHost.Find<TextBox>(detail, "txtName");
+                TextBox name = UI.Find<TextBox>(detail, "txtName");
                 ErrorProvider errors = (ErrorProvider)typeof(CustomerDetailPanel).GetField("errorProvider", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(detail);
 
                 name.Text = " ";
-                InstallationsHost.Find<PrideroButton>(detail, "btnSave").PerformClick();
+                UI.Find<PrideroButton>(detail, "btnSave").PerformClick();
                 Assert.NotEqual("", errors.GetError(name));
                 Assert.Empty(imc.GetCustomersList("0", "zzzzz", null, null).Rows);
 
                 name.Text = "Rossi";
-                InstallationsHost.Find<PrideroButton>(detail, "btnSave").PerformClick();
+                UI.Find<PrideroButton>(detail, "btnSave").PerformClick();
                 Assert.Equal("", errors.GetError(name));
                 Assert.Single(imc.GetCustomersList("0", "zzzzz", null, null).Rows);
-                InstallationsHost.Find<PrideroButton>(detail, "btnSetCurrent").PerformClick();
+                UI.Find<PrideroButton>(detail, "btnSetCurrent").PerformClick();
                 Assert.Equal("Rossi", ApplicationData.GetInstance().CurrentInstallation.Description);
             });
         }
@@ -147,12 +148,12 @@ namespace Tests.TordaTor
                 }
                 imc.ShowInstallationsList();
                 Control list = parent.Controls[0];
-                DataGridView grid = InstallationsHost.Find<DataGridView>(list, "DataGridView");
-                InstallationsHost.Find<TextBox>(list, "txtSrcName").Text = "ian";
-                InstallationsHost.Find<PrideroButton>(list, "btnSearch").PerformClick();
+                DataGridView grid = UI.Find<DataGridView>(list, "DataGridView");
+                UI.Find<TextBox>(list, "txtSrcName").Text = "ian";
+                UI.Find<PrideroButton>(list, "btnSearch").PerformClick();
                 Assert.Single(grid.Rows);
                 Assert.Equal("Bianchi", grid.Rows[0].Cells["Description"].Value);
-                InstallationsHost.Find<PrideroButton>(list, "btnReset").PerformClick();
+                UI.Find<PrideroButton>(list, "btnReset").PerformClick();
                 Assert.Equal(2, grid.Rows.Count);
             });
         }

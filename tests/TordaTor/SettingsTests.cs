@@ -9,6 +9,7 @@ using Pridero.Common.Utils;
 using Pridero.Windows.Controls;
 using TordaTor;
 using TordaTor.Common;
+using Tests.Windows;
 using Xunit;
 
 namespace Tests.TordaTor
@@ -24,15 +25,15 @@ namespace Tests.TordaTor
                 using (MessageAnswer answer = new MessageAnswer(DialogResult.OK))
                 {
                     SettingsPanel panel = Open(true);
-                    InstallationsHost.Find<ComboBox>(panel, "cmbLanguage").SelectedIndex = 2;
-                    InstallationsHost.Find<ComboBox>(panel, "cmbConnectorType").SelectedItem = "TcpIp";
-                    InstallationsHost.Find<TextBox>(panel, "txtTcpAddress").Text = "127.0.0.1";
+                    UI.Find<ComboBox>(panel, "cmbLanguage").SelectedIndex = 2;
+                    UI.Find<ComboBox>(panel, "cmbConnectorType").SelectedItem = "TcpIp";
+                    UI.Find<TextBox>(panel, "txtTcpAddress").Text = "127.0.0.1";
                     // nothing listens there: the new connection fails and is only logged
-                    InstallationsHost.Find<TextBox>(panel, "txtTcpPort").Text = "1";
-                    InstallationsHost.Find<ComboBox>(panel, "cmbProxyType").SelectedIndex = 1;
-                    InstallationsHost.Find<TextBox>(panel, "txtProxyHost").Text = "proxy.local";
-                    InstallationsHost.Find<TextBox>(panel, "txtProxyPort").Text = "3128";
-                    InstallationsHost.Find<Button>(panel, "btnSave").PerformClick();
+                    UI.Find<TextBox>(panel, "txtTcpPort").Text = "1";
+                    UI.Find<ComboBox>(panel, "cmbProxyType").SelectedIndex = 1;
+                    UI.Find<TextBox>(panel, "txtProxyHost").Text = "proxy.local";
+                    UI.Find<TextBox>(panel, "txtProxyPort").Text = "3128";
+                    UI.Find<Button>(panel, "btnSave").PerformClick();
                     Assert.Empty(answer.Texts);
                     Assert.True(panel.IsDisposed);
                 }
@@ -52,12 +53,12 @@ namespace Tests.TordaTor
             InstallationsHost.Run(delegate
             {
                 SettingsPanel panel = Open(true);
-                InstallationsHost.Find<ComboBox>(panel, "cmbProxyType").SelectedIndex = 1;
-                InstallationsHost.Find<TextBox>(panel, "txtProxyHost").Text = " ";
-                InstallationsHost.Find<TextBox>(panel, "txtProxyPort").Text = "8080";
+                UI.Find<ComboBox>(panel, "cmbProxyType").SelectedIndex = 1;
+                UI.Find<TextBox>(panel, "txtProxyHost").Text = " ";
+                UI.Find<TextBox>(panel, "txtProxyPort").Text = "8080";
                 using (MessageAnswer answer = new MessageAnswer(DialogResult.OK))
                 {
-                    InstallationsHost.Find<Button>(panel, "btnSave").PerformClick();
+                    UI.Find<Button>(panel, "btnSave").PerformClick();
                     Assert.Equal(1, answer.Texts.Count);
                 }
                 Assert.False(panel.IsDisposed);
@@ -94,14 +95,14 @@ namespace Tests.TordaTor
                 }) { IsBackground = true }.Start();
 
                 SettingsPanel panel = Open(true);
-                InstallationsHost.Find<ComboBox>(panel, "cmbProxyType").SelectedIndex = 1;
-                InstallationsHost.Find<TextBox>(panel, "txtProxyHost").Text = "127.0.0.1";
-                InstallationsHost.Find<TextBox>(panel, "txtProxyPort").Text = ((IPEndPoint)proxy.LocalEndpoint).Port.ToString();
+                UI.Find<ComboBox>(panel, "cmbProxyType").SelectedIndex = 1;
+                UI.Find<TextBox>(panel, "txtProxyHost").Text = "127.0.0.1";
+                UI.Find<TextBox>(panel, "txtProxyPort").Text = ((IPEndPoint)proxy.LocalEndpoint).Port.ToString();
                 using (MessageAnswer answer = new MessageAnswer(DialogResult.OK))
                 {
-                    InstallationsHost.Find<Button>(panel, "btnProxyTest").PerformClick();
+                    UI.Find<Button>(panel, "btnProxyTest").PerformClick();
                     proxy.Stop();
-                    InstallationsHost.Find<Button>(panel, "btnProxyTest").PerformClick();
+                    UI.Find<Button>(panel, "btnProxyTest").PerformClick();
                     Assert.Equal(new string[] { DeviceScreens.Text("PROXY_test_ok"), DeviceScreens.Text("PROXY_test_ko") }, answer.Texts.ToArray());
                 }
                 string registration = "GET http://" + ApplicationData.GetInstance().Settings.JalsaVanServer.RegistrationUrl + "/ HTTP/1.1";
@@ -142,12 +143,12 @@ namespace Tests.TordaTor
             using (MessageAnswer answer = new MessageAnswer(DialogResult.OK))
             {
                 ApplicationData.GetInstance().MainController.ShowSettings(true);
-                SettingsPanel panel = InstallationsHost.Find<SettingsPanel>(form, "SettingsPanel");
-                InstallationsHost.Find<ComboBox>(panel, "cmbLanguage").SelectedIndex = language;
-                InstallationsHost.Find<Button>(panel, "btnSave").PerformClick();
+                SettingsPanel panel = UI.Find<SettingsPanel>(form, "SettingsPanel");
+                UI.Find<ComboBox>(panel, "cmbLanguage").SelectedIndex = language;
+                UI.Find<Button>(panel, "btnSave").PerformClick();
                 Assert.Empty(answer.Texts);
             }
-            PrideroMenuBaseControl menu = InstallationsHost.Find<PrideroMenuBaseControl>(form, "btnFunctions");
+            PrideroMenuBaseControl menu = UI.Find<PrideroMenuBaseControl>(form, "btnFunctions");
             return menu.Root.FindSubItem("devices").Description;
         }
 

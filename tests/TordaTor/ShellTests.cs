@@ -175,13 +175,13 @@ namespace Tests.TordaTor
                 try
                 {
                     DevicesListPanel panel = ShowDevicesList(3);
-                    PrideroButtonMenuControl2 list = InstallationsHost.Find<PrideroButtonMenuControl2>(panel, "bmDevicesList");
+                    PrideroButtonMenuControl2 list = UI.Find<PrideroButtonMenuControl2>(panel, "bmDevicesList");
 
                     Filter(panel, "deviceFilterCu");
                     Assert.Equal(new string[] { "1_1" }, Ids(list));
                     Filter(panel, "deviceFilterNode");
                     Assert.Equal(new string[] { "1_1", "1_2" }, Ids(list));
-                    UI.Click(InstallationsHost.Find<Control>(panel, "btnNodeRight"));
+                    UI.Click(UI.Find<Control>(panel, "btnNodeRight"));
                     Assert.Equal(new string[] { "2_1" }, Ids(list));
                     Assert.Equal(Text("nodo") + " 2", panel.lblFilterMode.Text);
                     Filter(panel, "deviceFilterAll");
@@ -191,7 +191,7 @@ namespace Tests.TordaTor
                     Filter(panel, "deviceCompleteSearch");
                     DeviceScreens.WaitFor(delegate { return list.Root.Items.Length == 3; });
 
-                    UI.Click(InstallationsHost.Find<Control>(panel, "btnHome"));
+                    UI.Click(UI.Find<Control>(panel, "btnHome"));
                     Assert.True(panel.IsDisposed);
                     Assert.NotEmpty(ApplicationData.GetInstance().MainController.MainForm.Controls.Find("MainMenuPanel", false));
                 }
@@ -215,7 +215,7 @@ namespace Tests.TordaTor
                 new StandardProfileProxy(app.DeviceManager).BootDevice();
 
                 DevicesListPanel panel = ShowDevicesList(2);
-                PrideroButtonMenuControl2 list = InstallationsHost.Find<PrideroButtonMenuControl2>(panel, "bmDevicesList");
+                PrideroButtonMenuControl2 list = UI.Find<PrideroButtonMenuControl2>(panel, "bmDevicesList");
                 Filter(panel, "deviceFilterBoot");
                 DeviceScreens.WaitFor(delegate { return list.Root.Items.Length == 1; });
                 Assert.Null(list.Root.Items[0].Tag);
@@ -237,22 +237,22 @@ namespace Tests.TordaTor
                     Type(panel, "telephoneTxt", "5550100");
                     using (MessageAnswer answer = new MessageAnswer(DialogResult.OK))
                     {
-                        UI.Click(InstallationsHost.Find<Control>(panel, "serviceConnectBtn"));
+                        UI.Click(UI.Find<Control>(panel, "serviceConnectBtn"));
                         Assert.Empty(answer.Texts);
                     }
                     Assert.True(app.IsRemoteConnection && app.IsConnected);
                     Assert.Equal(ConnectionsSettings.JALSAVAN, app.Settings.GetCurrentProfile().Connectors.GetCurrentConnectorSettings().ConnectorType);
                     Assert.Equal(3, app.StandardDeviceProxy.FindDevice(500).Length);
 
-                    UI.Click(InstallationsHost.Find<Control>(panel, "disconnectBtn"));
+                    UI.Click(UI.Find<Control>(panel, "disconnectBtn"));
                     Assert.False(app.IsRemoteConnection || app.IsConnected);
-                    Assert.False(InstallationsHost.Find<Control>(panel, "disconnectBtn").Enabled);
+                    Assert.False(UI.Find<Control>(panel, "disconnectBtn").Enabled);
 
                     // the remote server: the stand-in's address and port
-                    UI.Click(InstallationsHost.Find<Control>(panel, "serverConnectBtn"));
+                    UI.Click(UI.Find<Control>(panel, "serverConnectBtn"));
                     Assert.True(app.IsRemoteConnection && app.IsConnected);
                     Assert.Equal(ConnectionsSettings.TCPIP, app.Settings.GetCurrentProfile().Connectors.GetCurrentConnectorSettings().ConnectorType);
-                    UI.Click(InstallationsHost.Find<Control>(panel, "disconnectBtn"));
+                    UI.Click(UI.Find<Control>(panel, "disconnectBtn"));
                     Assert.False(app.IsRemoteConnection);
                 }
                 finally
@@ -274,11 +274,11 @@ namespace Tests.TordaTor
                 Type(panel, "telephoneTxt", "5550100");
                 using (MessageAnswer answer = new MessageAnswer(DialogResult.OK))
                 {
-                    UI.Click(InstallationsHost.Find<Control>(panel, "serviceConnectBtn"));
+                    UI.Click(UI.Find<Control>(panel, "serviceConnectBtn"));
                     Assert.Equal(new string[] { Text("ERROR_remoteconnection") }, answer.Texts.ToArray());
                 }
                 Assert.False(app.IsRemoteConnection || app.IsConnected);
-                Assert.True(InstallationsHost.Find<Control>(panel, "serviceConnectBtn").Enabled);
+                Assert.True(UI.Find<Control>(panel, "serviceConnectBtn").Enabled);
             });
         }
 
@@ -301,13 +301,13 @@ namespace Tests.TordaTor
                     {
                         if (open is AboutForm)
                         {
-                            version = InstallationsHost.Find<Label>(open, "lblVersion").Text;
-                            UI.Click(InstallationsHost.Find<Control>(open, "btnOk"));
+                            version = UI.Find<Label>(open, "lblVersion").Text;
+                            UI.Click(UI.Find<Control>(open, "btnOk"));
                         }
                     }
                 });
                 Control menuPanel = form.Controls.Find("MainMenuPanel", false)[0];
-                UI.Click(InstallationsHost.Find<Control>(menuPanel, "MainPanel"));
+                UI.Click(UI.Find<Control>(menuPanel, "MainPanel"));
                 Assert.StartsWith("TordaTor v. ", version);
 
                 // a function's text field opens the on-screen keyboard, which types into it
@@ -315,7 +315,7 @@ namespace Tests.TordaTor
                 function.Info = new DMPFunctionInfo(new byte[] { 16, 0, 7, 1 });
                 ValueControl editor = InstallationsHost.Show(ValueControlsFactory.GetValueControls(null, function)[0]);
                 editor.Value = new byte[16];
-                TextBox field = InstallationsHost.Find<TextBox>(editor, "txtValue");
+                TextBox field = UI.Find<TextBox>(editor, "txtValue");
                 field.FindForm().Activate();
                 field.Focus();
                 Assert.True(form.InputKeyboard.Visible);
@@ -390,15 +390,15 @@ namespace Tests.TordaTor
         {
             MainForm form = ShowMainForm();
             ClickMenu(form, "devices");
-            DevicesListPanel panel = InstallationsHost.Find<DevicesListPanel>(form, "DevicesListPanel");
-            PrideroButtonMenuControl2 list = InstallationsHost.Find<PrideroButtonMenuControl2>(panel, "bmDevicesList");
+            DevicesListPanel panel = UI.Find<DevicesListPanel>(form, "DevicesListPanel");
+            PrideroButtonMenuControl2 list = UI.Find<PrideroButtonMenuControl2>(panel, "bmDevicesList");
             DeviceScreens.WaitFor(delegate { return list.Root.Items.Length == devices; });
             return panel;
         }
 
         private static void ClickMenu(MainForm form, string id)
         {
-            PrideroMenuBaseControl menu = InstallationsHost.Find<PrideroMenuBaseControl>(form, "btnFunctions");
+            PrideroMenuBaseControl menu = UI.Find<PrideroMenuBaseControl>(form, "btnFunctions");
             menu.SelectedIndex = Array.FindIndex(menu.Root.Items, i => i.Id == id);
             menu.ClickSelectedItem();
         }
@@ -412,14 +412,14 @@ namespace Tests.TordaTor
             settings.JalsaVanServer.ServerPort = settings.GetCurrentProfile().Connectors.TcpIp.Port;
             RemoteAccessPanel panel = InstallationsHost.Show(new RemoteAccessPanel());
             panel.LoadData(null, true);
-            InstallationsHost.Find<CheckBox>(panel, "remberServiceChk").Checked = false;
-            InstallationsHost.Find<CheckBox>(panel, "rememberRemoteChk").Checked = false;
+            UI.Find<CheckBox>(panel, "remberServiceChk").Checked = false;
+            UI.Find<CheckBox>(panel, "rememberRemoteChk").Checked = false;
             return panel;
         }
 
         private static void Type(Control parent, string name, string text)
         {
-            InstallationsHost.Find<TextBox>(parent, name).Text = text;
+            UI.Find<TextBox>(parent, name).Text = text;
         }
 
         /// <summary>

@@ -42,14 +42,20 @@ namespace Tests.Windows
             typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { e });
         }
 
-        /// <summary>First control of type T with the given text, searched depth first.</summary>
-        public static T Find<T>(Control parent, string text) where T : Control
+        /// <summary>
+        /// First control of type T with the given name or text: among the children first, then
+        /// within each child in turn (the order of Controls.Find).
+        /// </summary>
+        public static T Find<T>(Control parent, string key) where T : Control
         {
             foreach (Control c in parent.Controls)
             {
-                if (c is T && c.Text == text)
+                if (c is T && (c.Name == key || c.Text == key))
                     return (T)c;
-                T found = Find<T>(c, text);
+            }
+            foreach (Control c in parent.Controls)
+            {
+                T found = Find<T>(c, key);
                 if (found != null)
                     return found;
             }
