@@ -56,7 +56,7 @@ namespace Tests.TordaTor
                         // restarted into its boot loader, the unit no longer answers
                         new StandardProfileProxy(ApplicationData.GetInstance().DeviceManager).BootDevice();
                         DeviceScreens.WaitFor(delegate { return answer.Texts.Count > 0; });
-                        Assert.Equal(DisplayTests.Text("DIAGNOSTIC_AutoRefreshDisabledOnError"), answer.Texts[0]);
+                        Assert.Equal(DeviceScreens.Text("DIAGNOSTIC_AutoRefreshDisabledOnError"), answer.Texts[0]);
                     }
                 }
                 finally

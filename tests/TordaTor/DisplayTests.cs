@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Resources;
 using System.Windows.Forms;
 using Pridero.Systems.Protocols.DNP;
 using Pridero.Windows.Controls;
@@ -37,7 +36,7 @@ namespace Tests.TordaTor
                     DiagnosticTests.Click(parent, "btnSaveToFile");
                 }
                 string[] lines = File.ReadAllLines(csv);
-                Assert.Equal(Text("LOG_DEVICE") + ";" + Text("LOG_DATA") + ";" + Text("LOG_EVENT"), lines[0]);
+                Assert.Equal(DeviceScreens.Text("LOG_DEVICE") + ";" + DeviceScreens.Text("LOG_DATA") + ";" + DeviceScreens.Text("LOG_EVENT"), lines[0]);
                 Assert.Equal(list.Items.Count + 1, lines.Length);
                 foreach (ListViewItem item in list.Items)
                 {
@@ -58,7 +57,7 @@ namespace Tests.TordaTor
                     DeviceTests.Click(menu, "33");
                     DiagnosticTests.Click(parent, "btnListNew");
                     DiagnosticTests.Click(parent, "btnDetailSave");
-                    Assert.Equal(new string[] { Text("VAL_phonenumber_required") }, answer.Texts.ToArray());
+                    Assert.Equal(new string[] { DeviceScreens.Text("VAL_phonenumber_required") }, answer.Texts.ToArray());
 
                     UI.Find<PrideroCheckbox>(parent, "chkEnabled").Checked = true;
                     UI.Find<TextBox>(parent, "txtPhoneNumber").Text = "5551234";
@@ -93,20 +92,20 @@ namespace Tests.TordaTor
                     string hex = HexFile("OVIEW-A", "2.00");
                     DeviceTests.Click(menu, "7");
                     LoadFile(parent, hex);
-                    Assert.Equal(Text("LANGUAGERESOURCESFILE_completed"), UI.Find<Label>(parent, "lblResult").Text);
+                    Assert.Equal(DeviceScreens.Text("LANGUAGERESOURCESFILE_completed"), UI.Find<Label>(parent, "lblResult").Text);
 
                     DeviceTests.Click(menu, "6");
                     LoadFile(parent, hex);
-                    Assert.Equal(Text("FIRMWAREFILE_completed"), UI.Find<Label>(parent, "lblResult").Text);
+                    Assert.Equal(DeviceScreens.Text("FIRMWAREFILE_completed"), UI.Find<Label>(parent, "lblResult").Text);
                     Assert.Empty(answer.Texts);
                     LoadFile(parent, HexFile("OVIEW-A", "2.00", ":zz"));
-                    Assert.Equal(Text("FIRMWAREFILE_error"), UI.Find<Label>(parent, "lblResult").Text);
-                    Assert.Equal(new string[] { Text("FIRMWAREFILE_error") }, answer.Texts.ToArray());
+                    Assert.Equal(DeviceScreens.Text("FIRMWAREFILE_error"), UI.Find<Label>(parent, "lblResult").Text);
+                    Assert.Equal(new string[] { DeviceScreens.Text("FIRMWAREFILE_error") }, answer.Texts.ToArray());
 
                     DeviceTests.Click(menu, "8");
                     Assert.Equal("MOD-HW1", UI.Find<Label>(parent, "lblCurrentHardwareVersion").Text);
                     Update(parent, HexFile("MOD-HW1", "2.00"));
-                    Assert.Equal(Text("FIRMWARE_UpdateSucceded"), UI.Find<Label>(parent, "lblUpdateResult").Text);
+                    Assert.Equal(DeviceScreens.Text("FIRMWARE_UpdateSucceded"), UI.Find<Label>(parent, "lblUpdateResult").Text);
                 }
             });
         }
@@ -158,11 +157,6 @@ namespace Tests.TordaTor
             string data = records.Length == 0 ? ":020000001234B8\r\n" : string.Join("\r\n", records) + "\r\n";
             File.WriteAllText(path, "FW=" + firmware + "\r\nHW=" + hardware + "\r\n" + data + ":00000001FF\r\n");
             return path;
-        }
-
-        internal static string Text(string key)
-        {
-            return new ResourceManager("TordaTor.Properties.Resources", typeof(MainForm).Assembly).GetString(key);
         }
     }
 

@@ -33,10 +33,10 @@ namespace Tests.TordaTor
                     // the version it already has: asked, and not offered on No
                     DisplayTests.Update(parent, DisplayTests.HexFile("OVIEW-A", "1.00"));
                     Assert.False(update.Enabled);
-                    Assert.Equal(new string[] { DisplayTests.Text("FIRMWARE_IncompatibleFileType"), DisplayTests.Text("FIRMWARE_SameFirmwareFoundMsg") }, answer.Texts.ToArray());
+                    Assert.Equal(new string[] { DeviceScreens.Text("FIRMWARE_IncompatibleFileType"), DeviceScreens.Text("FIRMWARE_SameFirmwareFoundMsg") }, answer.Texts.ToArray());
 
                     DisplayTests.Update(parent, DisplayTests.HexFile("OVIEW-A", "2.00"));
-                    Assert.Equal(DisplayTests.Text("FIRMWARE_UpdateSucceded"), UI.Find<Label>(parent, "lblUpdateResult").Text);
+                    Assert.Equal(DeviceScreens.Text("FIRMWARE_UpdateSucceded"), UI.Find<Label>(parent, "lblUpdateResult").Text);
                     Assert.True(UI.Find<PrideroButton>(parent, "btnBack").Enabled);
                 }
             });
@@ -55,15 +55,15 @@ namespace Tests.TordaTor
                     try
                     {
                         DisplayTests.Update(parent, DisplayTests.HexFile("CU-HW1", "2.00", ":020000001234B7"));
-                        Assert.Equal(DisplayTests.Text("FIRMWARE_UpdateFailed"), UI.Find<Label>(parent, "lblUpdateResult").Text);
-                        Assert.Equal(DisplayTests.Text("FIRMWARE_BtnUpdateRetry"), UI.Find<PrideroButton>(parent, "btnStartUpdate").Text);
+                        Assert.Equal(DeviceScreens.Text("FIRMWARE_UpdateFailed"), UI.Find<Label>(parent, "lblUpdateResult").Text);
+                        Assert.Equal(DeviceScreens.Text("FIRMWARE_BtnUpdateRetry"), UI.Find<PrideroButton>(parent, "btnStartUpdate").Text);
 
                         // the boot-mode entry (the boot-mode tile) finds it in its boot loader
                         Panel boot = InstallationsHost.Show(new Panel());
                         new DeviceModuleController(boot).ShowDeviceFirmwareUpdate(null);
                         Assert.Equal("CU-HW1", UI.Find<Label>(boot, "lblCurrentHardwareVersion").Text);
                         DisplayTests.Update(boot, DisplayTests.HexFile("CU-HW1", "2.00"));
-                        Assert.Equal(DisplayTests.Text("FIRMWARE_UpdateSucceded"), UI.Find<Label>(boot, "lblUpdateResult").Text);
+                        Assert.Equal(DeviceScreens.Text("FIRMWARE_UpdateSucceded"), UI.Find<Label>(boot, "lblUpdateResult").Text);
                         Assert.Empty(answer.Texts);
 
                         // back in its firmware: it answers on the bus again
@@ -91,7 +91,7 @@ namespace Tests.TordaTor
                     ApplicationData app = InstallationsHost.Connect();
                     Panel parent = InstallationsHost.Show(new Panel());
                     new DeviceModuleController(parent).ShowDeviceFirmwareUpdate(null);
-                    Assert.Equal(new string[] { DisplayTests.Text("FIRMWARE_NoDeviceInBootMode") }, answer.Texts.ToArray());
+                    Assert.Equal(new string[] { DeviceScreens.Text("FIRMWARE_NoDeviceInBootMode") }, answer.Texts.ToArray());
                     Assert.Empty(parent.Controls.Find("btnStartUpdate", true));
                     Assert.False(app.DeviceManager.Paused);
                 }

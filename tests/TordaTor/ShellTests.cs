@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Reflection;
-using System.Resources;
 using System.Windows.Forms;
 using Pridero.Common.Log;
 using Pridero.Common.Net.Proxy;
@@ -115,7 +114,7 @@ namespace Tests.TordaTor
                     using (MessageAnswer answer = new MessageAnswer(DialogResult.OK))
                     {
                         app.InitDeviceManager();
-                        Assert.Equal(new string[] { Text("ERROR_bt_not_found") }, answer.Texts.ToArray());
+                        Assert.Equal(new string[] { DeviceScreens.Text("ERROR_bt_not_found") }, answer.Texts.ToArray());
                     }
                     Assert.False(app.IsConnected);
                 }
@@ -157,7 +156,7 @@ namespace Tests.TordaTor
                     // the link drops under the bus thread
                     app.DeviceManager.BusConnector.Close();
                     DeviceScreens.WaitFor(delegate { return answer.Texts.Count > 0; });
-                    Assert.Equal(Text("ERROR_bus_problem"), answer.Texts[0]);
+                    Assert.Equal(DeviceScreens.Text("ERROR_bus_problem"), answer.Texts[0]);
                 }
                 Assert.True(app.IsConnected);
                 Assert.Equal(3, app.StandardDeviceProxy.FindDevice(500).Length);
@@ -183,7 +182,7 @@ namespace Tests.TordaTor
                     Assert.Equal(new string[] { "1_1", "1_2" }, Ids(list));
                     UI.Click(UI.Find<Control>(panel, "btnNodeRight"));
                     Assert.Equal(new string[] { "2_1" }, Ids(list));
-                    Assert.Equal(Text("nodo") + " 2", panel.lblFilterMode.Text);
+                    Assert.Equal(DeviceScreens.Text("nodo") + " 2", panel.lblFilterMode.Text);
                     Filter(panel, "deviceFilterAll");
                     Assert.Equal(3, list.Root.Items.Length);
 
@@ -275,7 +274,7 @@ namespace Tests.TordaTor
                 using (MessageAnswer answer = new MessageAnswer(DialogResult.OK))
                 {
                     UI.Click(UI.Find<Control>(panel, "serviceConnectBtn"));
-                    Assert.Equal(new string[] { Text("ERROR_remoteconnection") }, answer.Texts.ToArray());
+                    Assert.Equal(new string[] { DeviceScreens.Text("ERROR_remoteconnection") }, answer.Texts.ToArray());
                 }
                 Assert.False(app.IsRemoteConnection || app.IsConnected);
                 Assert.True(UI.Find<Control>(panel, "serviceConnectBtn").Enabled);
@@ -434,11 +433,6 @@ namespace Tests.TordaTor
         private static string[] Ids(PrideroButtonMenuControl2 list)
         {
             return Array.ConvertAll(list.Root.Items, i => i.Id);
-        }
-
-        private static string Text(string key)
-        {
-            return new ResourceManager("TordaTor.Properties.Resources", typeof(MainForm).Assembly).GetString(key);
         }
 
         /// <summary>
