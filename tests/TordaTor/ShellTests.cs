@@ -309,15 +309,22 @@ namespace Tests.TordaTor
                 UI.Click(UI.Find<Control>(menuPanel, "MainPanel"));
                 Assert.StartsWith("TordaTor v. ", version);
 
-                // a function's text field opens the on-screen keyboard, which types into it
+                // a function's text field on a screen of the main window opens the on-screen keyboard,
+                // which lies over the screen without hiding the field, and types into it
                 DMPMenuFunction function = new DMPMenuFunction();
                 function.Info = new DMPFunctionInfo(new byte[] { 16, 0, 7, 1 });
-                ValueControl editor = InstallationsHost.Show(ValueControlsFactory.GetValueControls(null, function)[0]);
+                ValueControl editor = ValueControlsFactory.GetValueControls(null, function)[0];
+                BasePanel screen = new BasePanel();
+                screen.MainPanel.Controls.Add(editor);
+                main.PushPanel(form, screen);
                 editor.Value = new byte[16];
                 TextBox field = UI.Find<TextBox>(editor, "txtValue");
-                field.FindForm().Activate();
+                System.Drawing.Size size = screen.Size;
+                form.Activate();
                 field.Focus();
                 Assert.True(form.InputKeyboard.Visible);
+                Assert.False(form.RectangleToClient(field.RectangleToScreen(field.ClientRectangle)).IntersectsWith(form.InputKeyboard.Bounds));
+                Assert.Equal(size, screen.Size);
                 UI.Click(UI.Find<PrideroButton>(form.InputKeyboard, "o"));
                 UI.Click(UI.Find<PrideroButton>(form.InputKeyboard, "k"));
                 UI.Click(UI.Find<PrideroButton>(form.InputKeyboard, "Hide"));

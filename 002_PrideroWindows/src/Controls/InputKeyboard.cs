@@ -135,6 +135,7 @@ namespace Pridero.Windows.Controls
 		public void ShowInputKeyboard()
 		{
 			this.Visible = true;
+			this.BringToFront();
 		}
 
 		public void HideInputKeyboard()
