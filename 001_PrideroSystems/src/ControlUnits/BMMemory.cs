@@ -193,7 +193,9 @@ namespace Pridero.Systems.ControlUnits
 				return hour;
 			}
 			set {
+				GetTimer();
 				hour = value;
+				SetTimer();
 			}
 		}
 

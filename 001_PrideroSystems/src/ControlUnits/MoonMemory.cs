@@ -315,6 +315,7 @@ namespace Pridero.Systems.ControlUnits
 			}
 			set
 			{
+				GetTimer(0);
 				hour[0] = value;
 				SetTimer(0);
 			}
@@ -328,6 +329,7 @@ namespace Pridero.Systems.ControlUnits
 			}
 			set
 			{
+				GetTimer(1);
 				hour[1] = value;
 				SetTimer(1);
 			}
