@@ -36,11 +36,10 @@ namespace Pridero.Systems.ControlUnits{
 
         public override void Copy(Device device){
             base.Copy(device);
-            // Casts to OneXIControlUnit, so copying from any other DNPControlUnit subtype throws
-            // InvalidCastException.
-            this.Address = ((OneXIControlUnit)device).Address;
-            this.MACAddress = ((OneXIControlUnit)device).MACAddress;
-            this.ProductInfo = ((OneXIControlUnit)device).ProductInfo;
+            // Casts to DNPControlUnit, so any DNPControlUnit subtype can be copied from.
+            this.Address = ((DNPControlUnit)device).Address;
+            this.MACAddress = ((DNPControlUnit)device).MACAddress;
+            this.ProductInfo = ((DNPControlUnit)device).ProductInfo;
         }
 
         public override bool Equals(object obj){
