@@ -112,7 +112,7 @@ namespace Pridero.Systems.Protocols.DNP
         {
             get { return busConnector; }
         }
-        private Thread mainThread = null;
+        private volatile Thread mainThread = null;
         /// <summary>
         /// Volatile because Pause and Resume are called from other threads while the loop polls it.
         /// </summary>
@@ -302,8 +302,9 @@ namespace Pridero.Systems.Protocols.DNP
             depClient = null;
             depListener = null;
 
-            // Only signals the loop and waits 200 ms; it does not join, so the thread may still be
-            // finishing a pass when the queues are cleared below.
+            // Only signals the loop and waits 200 ms; it is not joined, as the loop may be waiting
+            // on this thread in an IOError handler. A later Open starts a new loop and the old
+            // one ends at its next check.
             StopThreads();
 
             if (txBuffer != null) 
@@ -315,7 +316,10 @@ namespace Pridero.Systems.Protocols.DNP
             ResetDMPBuffers();
             // Reset after the queue is emptied so a reader does not wake for a packet that is
             // gone.
-            newDmpPacketEvent.Reset();
+            if (newDmpPacketEvent != null)
+            {
+                newDmpPacketEvent.Reset();
+            }
             ResetDEPBuffers();
             opened = false;
         }
@@ -447,7 +451,7 @@ namespace Pridero.Systems.Protocols.DNP
         {
             // Each new loop starts optimistic; failures below set it false again.
             IsAlive = true;
-            while (!stopThread)
+            while (!stopThread && mainThread == Thread.CurrentThread)
             {
                 if (pauseThread)
                 {
