@@ -99,7 +99,7 @@ namespace Pridero.Systems.Protocols.DNP.Profiles
 		/// <summary>
 		/// The encoded command is sent in chunks of at most the device input buffer length. The
 		/// byte offset serves as the sequence, so offsets past 255 wrap. Example: 300 bytes with a
-		/// 128-byte buffer gives 3 parts at offsets 0, 128 and 0 (256 wrapped).
+		/// 128-byte buffer gives 3 parts with sequences 0, 128 and 0 (256 wrapped).
 		/// </summary>
 		public void SetSchedulerCommand(DisplaySchedulerCommand cmd, DMPFunctionInfo info)
 		{
@@ -120,8 +120,8 @@ namespace Pridero.Systems.Protocols.DNP.Profiles
 				for (int i = 0; i < parts; i++)
 				{
 					sequence = (byte)(i * maxLenght);
-					byte[] toSend = new byte[Math.Min(maxLenght, data.Length - sequence)];
-					Array.Copy(data, (int)sequence, toSend, 0, toSend.Length);
+					byte[] toSend = new byte[Math.Min(maxLenght, data.Length - i * maxLenght)];
+					Array.Copy(data, i * maxLenght, toSend, 0, toSend.Length);
 					DMPPacket pack = new DMPPacket(this.ProfileId, 32, DMPFlagsEnum.Set | DMPFlagsEnum.Installer | DMPFlagsEnum.LastFrame, sequence, toSend);
 					DMPPacket ret = this.SendDMPCommand(pack, false);
 					// A Sequence error ends the upload early. A null reply is not caught here and
@@ -400,8 +400,8 @@ namespace Pridero.Systems.Protocols.DNP.Profiles
 				for (int i = 0; i < parts; i++)
 				{
 					sequence = (byte)(i * maxLenght);
-					byte[] toSend = new byte[Math.Min(maxLenght, data.Length - sequence)];
-					Array.Copy(data, (int)sequence, toSend, 0, toSend.Length);
+					byte[] toSend = new byte[Math.Min(maxLenght, data.Length - i * maxLenght)];
+					Array.Copy(data, i * maxLenght, toSend, 0, toSend.Length);
 					DMPPacket pack = new DMPPacket(this.ProfileId, 33, DMPFlagsEnum.Set | DMPFlagsEnum.Installer | DMPFlagsEnum.LastFrame, sequence, toSend);
 					DMPPacket ret = this.SendDMPCommand(pack, false);
 					if (ret != null && ret.ErrorCode == DMPErrorCodesEnum.Sequence)
