@@ -95,13 +95,13 @@ namespace Pridero.Systems.Protocols.DNP.Profiles
 		/// <param name="buf">Buffer dell'evento</param>
 		internal void Decode(byte[] buf, int arrayIndexSize)
 		{
-			// Seven bytes after the first two all 0xFF or all 0x00 mark an unused record.
-			if(buf[0+2] == 255 && buf[1+2] == 255 && buf[2+2] == 255 && buf[3+2] == 255 && buf[4+2] == 255 && buf[5+2] == 255 && buf[6+2] == 255)
+			// Seven bytes after the index all 0xFF or all 0x00 mark an unused record.
+			if(buf[0+arrayIndexSize] == 255 && buf[1+arrayIndexSize] == 255 && buf[2+arrayIndexSize] == 255 && buf[3+arrayIndexSize] == 255 && buf[4+arrayIndexSize] == 255 && buf[5+arrayIndexSize] == 255 && buf[6+arrayIndexSize] == 255)
 			{
 				throw new Exception("Empty Record");
 			}
 
-			if(buf[0+2] == 0 && buf[1+2] == 0 && buf[2+2] == 0 && buf[3+2] == 0 && buf[4+2] == 0 && buf[5+2] == 0 && buf[6+2] == 0)
+			if(buf[0+arrayIndexSize] == 0 && buf[1+arrayIndexSize] == 0 && buf[2+arrayIndexSize] == 0 && buf[3+arrayIndexSize] == 0 && buf[4+arrayIndexSize] == 0 && buf[5+arrayIndexSize] == 0 && buf[6+arrayIndexSize] == 0)
 			{
 				throw new Exception("Empty Record");
 			}
