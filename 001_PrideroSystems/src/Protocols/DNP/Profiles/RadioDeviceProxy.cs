@@ -981,9 +981,8 @@ namespace Pridero.Systems.Protocols.DNP.Profiles
             f50.Description = DMPStringUtils.GetString(ProfileTypeEnum.Radio, f50.Id);
             f50.UserGet = f50.UserSet = false;
             f50.InstallerGet = true;
-            // rdevice is used here without a null check, even though device is tested for null
-            // further down.
-            f50.InstallerSet = !(rdevice.IsOperaKeysLocked); 
+            // With no device, the keys are treated as unlocked.
+            f50.InstallerSet = !(rdevice != null && rdevice.IsOperaKeysLocked); 
             f50.Info = CreateFunctionInfo(f50);
             function.AddChildren(f50);
 
@@ -1031,7 +1030,7 @@ namespace Pridero.Systems.Protocols.DNP.Profiles
 
             //funzioni chiavi RF
             
-            if (!rdevice.IsOperaKeysLocked)
+            if (!(rdevice != null && rdevice.IsOperaKeysLocked))
             {
                 DMPMenuFunction f = CreateRadioDMPFunction(32);
                 f.IsGroup = false;
