@@ -1209,10 +1209,12 @@ namespace Pridero.Systems.Protocols.DNP.Profiles
                     deviceManager.BusConnector.DiscardInBuffer();
                     device.Address = new DNPAddress(node, 255);
                     deviceManager.DMPClient.Open(device);
-                    // The timeout is read again on every node, so from the second node on it
-                    // already holds the search timeout; what the finally block restores is that
-                    // value, not the one in force before the call.
-                    currentTimeout = deviceManager.DMPClient.ReadTimeout;
+                    // The timeout in force before the call is saved on the first node only, so
+                    // the finally block restores it rather than the search timeout.
+                    if (node == 0)
+                    {
+                        currentTimeout = deviceManager.DMPClient.ReadTimeout;
+                    }
                     deviceManager.DMPClient.ReadTimeout = timeout;
                     deviceManager.DMPClient.Write(packet);
 
