@@ -31,7 +31,7 @@ namespace Pridero.Systems.Protocols.DNP {
 
     private TcpIpConnectorManager(int openDelay, TcpClient client)
       : base(openDelay) {
-      // Used by DirectConnect: no connection object is set, so Open, Close, Write and Read would
+      // Used by DirectConnect: no connection object is set, so Open would
       // dereference a null connection here.
       stream = client.GetStream();
     }
@@ -63,7 +63,11 @@ namespace Pridero.Systems.Protocols.DNP {
 
     public override void Close() {
       try {
-        connection.Disconnect();
+        if (connection != null) {
+          connection.Disconnect();
+        } else if (stream != null) {
+          stream.Close();
+        }
       }
       catch (Exception ex) {
         CommonLogger.Error(ex, CLASS_NAME, "Close", "Error on close connection");
@@ -71,7 +75,7 @@ namespace Pridero.Systems.Protocols.DNP {
     }
 
     public override bool Write(byte[] command) {
-      if (!connection.Connected || stream == null) {
+      if ((connection != null && !connection.Connected) || stream == null) {
         throw new ApplicationException("TCP/IP Connection closed");
       }
 
@@ -118,7 +122,7 @@ namespace Pridero.Systems.Protocols.DNP {
     }
 
     public override byte[] Read() {
-      if (!connection.Connected || stream == null) {
+      if ((connection != null && !connection.Connected) || stream == null) {
         throw new ApplicationException("TCP/IP Connection closed");
       }
 
