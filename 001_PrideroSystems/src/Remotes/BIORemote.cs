@@ -55,9 +55,9 @@ namespace Pridero.Systems.Remotes
 		/// <returns></returns>
 		public virtual bool IsCodeValid()
 		{
-			// This reads the raw field, so a code that still holds the client bit and nothing else
-			// above it will compare as not greater.
-			return code > PRIDERO_CLIENT_MASK;
+			// This reads the Code property, which always holds the client bit, so a code with
+			// nothing else set will compare as not greater.
+			return Code > PRIDERO_CLIENT_MASK;
 		}
 
 		public override void Decode(byte[] frame)
