@@ -304,7 +304,7 @@ namespace Pridero.Windows.Controls
 		{
 			base.OnValidating(e);
 			// A cancelled clamp also cancels validation, keeping focus in the box.
-			e.Cancel = !CheckMinMax();
+			e.Cancel |= !CheckMinMax();
 		}
 
 		protected override void WndProc(ref Message m)
@@ -349,6 +349,7 @@ namespace Pridero.Windows.Controls
 						}
 						this.Text = checkstr;
 						CheckMinMax();
+						return;
 					}
 					break;
 			}
