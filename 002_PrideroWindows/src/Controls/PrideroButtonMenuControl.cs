@@ -355,14 +355,16 @@ public class PrideroButtonMenuControl : PrideroMenuBaseControl
 		gxOff.DrawRectangle(selBorderPen, r);
 
 		r.Inflate(-4, -1);
-		gxOff.DrawString(root.Description, new Font(Font.Name, 9, Font.Style), selectedtextBrush, r);
+		Font f = new Font(Font.Name, 9, Font.Style);
+		gxOff.DrawString(root.Description, f, selectedtextBrush, r);
 
 		if (pagesNumber > 0)
 		{
 			StringFormat strFormat = new StringFormat();
 			strFormat.Alignment = StringAlignment.Far;
-			gxOff.DrawString((currentPage + 1) + "/" + pagesNumber, new Font(Font.Name, 9, Font.Style), selectedtextBrush, r, strFormat);
+			gxOff.DrawString((currentPage + 1) + "/" + pagesNumber, f, selectedtextBrush, r, strFormat);
 		}
+		f.Dispose();
 	}
 
 	/// <summary>
@@ -448,7 +450,8 @@ public class PrideroButtonMenuControl : PrideroMenuBaseControl
 				else
 				{
 					// cliccato la freccina, scorri di una pagina
-					currentPage = (currentPage + 1) % pagesNumber;
+					if (pagesNumber > 0)
+						currentPage = (currentPage + 1) % pagesNumber;
 				}
 			}
 			Refresh();
