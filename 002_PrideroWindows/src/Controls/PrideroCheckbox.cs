@@ -38,6 +38,7 @@ namespace Pridero.Windows.Controls
 			set
 			{
 				this.checkState = value;
+				this._checked = value != CheckState.Unchecked;
 				this.Invalidate();
 			}
 		}
@@ -351,6 +352,7 @@ namespace Pridero.Windows.Controls
 			}
 			OnCheckStateChanged(e);
 			OnCheckedChanged(e);
+			base.OnClick(e);
 		}
 
 		protected virtual void OnCheckStateChanged(EventArgs e)
