@@ -335,15 +335,17 @@ public class PrideroButtonMenuControl2 : PrideroMenuBaseControl
 		gxOff.DrawRectangle(selBorderPen, r);
 
 		r.Inflate(-4,-1);
-		gxOff.DrawString(root.Description,new Font(Font.Name,9,Font.Style),selectedtextBrush,r);
+		Font f = new Font(Font.Name,9,Font.Style);
+		gxOff.DrawString(root.Description,f,selectedtextBrush,r);
 
 		if (pagesNumber > 0)
 		{
 			StringFormat strFormat = new StringFormat();
 			strFormat.Alignment = StringAlignment.Far;
 			// Page number is shown 1-based and right-aligned, e.g. "2/3".
-			gxOff.DrawString((currentPage + 1) + "/" + pagesNumber,new Font(Font.Name, 9, Font.Style),selectedtextBrush,r, strFormat);
+			gxOff.DrawString((currentPage + 1) + "/" + pagesNumber,f,selectedtextBrush,r, strFormat);
 		}
+		f.Dispose();
 	}
 
 	/// <summary>

@@ -560,11 +560,16 @@ namespace Pridero.Windows.Controls
 
 			Font f = new Font(this.Font.Name, 11, FontStyle.Regular); 
 			SizeF szHint = gxOff.MeasureString(headerText, f);
-			gxOff.DrawString(headerText, f, new SolidBrush(Color.WhiteSmoke), rcHeaderItem);
+			using (SolidBrush pathBrush = new SolidBrush(Color.WhiteSmoke))
+			{
+				gxOff.DrawString(headerText, f, pathBrush, rcHeaderItem);
+			}
+			f.Dispose();
 			// Advance past the path text; the measured width is also multiplied by scaleX.
 			rcHeaderItem.X += (int)szHint.Width * scaleX;
 			f = new Font(this.Font.Name, 11, this.Font.Style);
 			gxOff.DrawString(firstLevelText, f, selectedtextBrush, rcHeaderItem);
+			f.Dispose();
 		}
 
 		protected Color BackgroundImageColor(Image image)
@@ -622,7 +627,7 @@ namespace Pridero.Windows.Controls
 
 		public virtual void NavigateForward()
 		{
-			if (this.SelectedItem.Items.Length > 0)
+			if (this.root.Items.Length > 0 && this.SelectedItem.Items.Length > 0)
 			{
 				// Only items with children can be entered; the item becomes the shown level and
 				// selection goes to its first child.
@@ -636,7 +641,7 @@ namespace Pridero.Windows.Controls
 		{
 			// Going back needs a grandparent of the selection, i.e. the current level has a
 			// parent; the level left is then selected again in the parent list.
-			if (this.SelectedItem.Parent.Parent != null)
+			if (this.root.Items.Length > 0 && this.SelectedItem.Parent.Parent != null)
 			{
 				PrideroMenuItem aux = this.SelectedItem.Parent;
 				this.root = this.SelectedItem.Parent.Parent;
@@ -650,7 +655,7 @@ namespace Pridero.Windows.Controls
 		{
 			// Click is forwarded only for enabled items with a non-empty Id; navigation follows
 			// only when the handler returns true and NavigateAfterClick is set.
-			if (this.ClickItem != null && this.SelectedItem != null
+			if (this.ClickItem != null && this.root.Items.Length > 0 && this.SelectedItem != null
 				&& this.SelectedItem.Id.Length > 0 
 				&& this.SelectedItem.Enabled 
 				&& this.ClickItem(this.SelectedItem))
