@@ -404,9 +404,9 @@ namespace Pridero.Windows.Controls
             {
                 this.Focus();
             }
-            // Every item is tested, not just visible ones, but rows scrolled above the view get a
-            // Y position above the header, so they cannot be hit.
-            for (int i = 0; i < this.root.Items.Length; i++)
+            // Testing starts at the first visible row, so rows scrolled above the view, whose Y
+            // position can fall inside the header, cannot be hit.
+            for (int i = firstVisibleItem; i < this.root.Items.Length; i++)
             {
                 if (this.getClickItemBounds(i).Contains(e.X, e.Y))
                 {
@@ -422,7 +422,7 @@ namespace Pridero.Windows.Controls
         protected override void OnMouseUp(MouseEventArgs e)
         {
             lastY = -1;
-            for (int i = 0; i < this.root.Items.Length; i++)
+            for (int i = firstVisibleItem; i < this.root.Items.Length; i++)
             {
                 Rectangle rItem = this.getClickItemBounds(i);
                 if (rItem.Contains(e.X, e.Y))
