@@ -135,7 +135,7 @@ namespace Pridero.Windows.Forms
                 // and no second dialog appears.
                 isChecked = CheckRequiredValue(name, c);
             }
-            if (isChecked)
+            if (isChecked && c.Text.Trim().Length > 0)
             {
                 try
                 {
