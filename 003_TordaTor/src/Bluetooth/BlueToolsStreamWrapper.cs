@@ -13,10 +13,9 @@ namespace TordaTor.Bluetooth
         private int writeTimeout;
         private int readTimeout;
         /// <summary>
-        /// The field is static, so all instances share the last stream passed in, and Close on any
-        /// of them nulls it for all.
+        /// Each instance holds its own stream, and Close nulls only that instance's stream.
         /// </summary>
-        private static Stream stream;
+        private Stream stream;
 
 
         public int WriteTimeout
@@ -149,7 +148,7 @@ namespace TordaTor.Bluetooth
                 {
                     // This returns 1 or 0, not a byte count; it only says whether data might be
                     // there.
-                    if (stream.Length != 0 || stream.Position != -1)
+                    if (stream.Length != 0)
                         return 1;
                 }
                 return 0;
