@@ -173,6 +173,8 @@ namespace TordaTor.Bluetooth
                 this.lbDevices.Items.Clear();
 
                 Device[] devices = m_network.DiscoverDevices();
+                this.btnOK.Enabled = true;
+                this.lbDevices.Enabled = true;
 
                 // index keeps the last device whose address matches config.Address, or 0 when none
                 // does. Example: with devices A, B, C where B matches, index is 1.
@@ -209,7 +211,7 @@ namespace TordaTor.Bluetooth
             {
                 this.btnOK.Enabled = false;
                 this.lbDevices.Enabled = false;
-                // OK and the list stay disabled after this, while the finally block still restores
+                // OK and the list stay disabled until a later search succeeds, while the finally block still restores
                 // the cursor, the status text and Refresh.
                 throw new MessageException(ex.Message);
             }
@@ -228,7 +230,10 @@ namespace TordaTor.Bluetooth
             this.txtPassKey.Text = config.PIN;
             Refresh();
             Application.DoEvents();
-            RefreshList();
+            if (m_network != null)
+            {
+                RefreshList();
+            }
         }
 
         private void lbDevices_DoubleClick(object sender, EventArgs e)
