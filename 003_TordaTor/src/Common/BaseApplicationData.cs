@@ -540,6 +540,8 @@ namespace TordaTor.Common
             catch (Exception ex)
             {
                 OldLogger.Warning(GetType().FullName, "InitDeviceManager", "Problemi nella creazione del device manager", ex);
+                // Closes what was opened before the failure: the device manager's loop and the connector.
+                CloseDeviceManager();
                 standardDeviceProxy = null;
                 deviceManager = null;
                 connector = null;
