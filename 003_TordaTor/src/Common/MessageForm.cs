@@ -163,6 +163,15 @@ namespace TordaTor.Common
                     break;
             }
 
+            // An explicit icon overrides the one chosen from the buttons.
+            switch (icon)
+            {
+                case MessageBoxIcon.Error: this.pictureBox.Image = SystemIcons.Error.ToBitmap(); break;
+                case MessageBoxIcon.Warning: this.pictureBox.Image = SystemIcons.Warning.ToBitmap(); break;
+                case MessageBoxIcon.Question: this.pictureBox.Image = SystemIcons.Question.ToBitmap(); break;
+                case MessageBoxIcon.Information: this.pictureBox.Image = SystemIcons.Information.ToBitmap(); break;
+            }
+
             // Modal to parent. The result comes from the click handler that closed the form, or is
             // Cancel when the form is closed from the title bar.
             return base.ShowDialog(parent);
