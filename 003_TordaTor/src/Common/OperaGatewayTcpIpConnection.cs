@@ -151,25 +151,13 @@ namespace TordaTor.Common
 				wform = null;
 			}
 
-			if (client != null)
-			{
-				try
-				{
-					if (client.Client.Connected)
-					{
-						client.Client.Shutdown(SocketShutdown.Both);
-					}
-					client.Close();
-				}
-				catch { }
-				client = null;
-			}
+			CloseClient();
 		}
 		#endregion
 
 		#region Private Methods
 		/// <summary>
-		/// Runs on a pool thread. Any exception is only logged and the dialog result is never set.
+		/// Runs on a pool thread. Any exception is logged and, while still working, the dialog result is set to Cancel.
 		/// </summary>
 		private void ExecuteConnect(object stateInfo)
 		{
@@ -206,8 +194,9 @@ namespace TordaTor.Common
 					if (numberOfBytesRead == 0)
 					{
 						// Il socket è stato chiuso dalla JalsaVan
-						Disconnect();
+						CloseClient();
 						result = null;
+						retries = RETRY_COUNT;
 					}
 					else
 					{
@@ -225,19 +214,20 @@ namespace TordaTor.Common
 								break;
 
 							case RESULT_ERROR:
-								Disconnect();
+								CloseClient();
 								result = null;
+								retries = RETRY_COUNT;
 
 								wform.SetMessage(Resources.REMOTECON_REFUSED);
 								Thread.Sleep(1500);
 								break;
 
-							// A redirect is treated as a refusal and the socket is closed; the
-							// next retry would then use a null client, which ends up in the catch
-							// below.
+							// A redirect is treated as a refusal: the socket is closed and no
+							// retry follows.
 							case RESULT_REDIRECT:
-								Disconnect();
+								CloseClient();
 								result = null;
+								retries = RETRY_COUNT;
 
 								wform.SetMessage(Resources.REMOTECON_REFUSED);
 								Thread.Sleep(1500);
@@ -315,6 +305,36 @@ namespace TordaTor.Common
 			catch (Exception ex)
 			{
 				CommonLogger.Error(ex, CLASS_NAME, "ExecuteConnect", "Errore nella connessione al gateway JalsaVan");
+
+				WaitForm form = wform;
+				if (working && form != null)
+				{
+					try
+					{
+						form.SetDialogResult(DialogResult.Cancel);
+					}
+					catch { }
+				}
+			}
+		}
+
+		/// <summary>
+		/// Closes only the TCP client; the WaitForm is left to the UI thread.
+		/// </summary>
+		private void CloseClient()
+		{
+			if (client != null)
+			{
+				try
+				{
+					if (client.Client.Connected)
+					{
+						client.Client.Shutdown(SocketShutdown.Both);
+					}
+					client.Close();
+				}
+				catch { }
+				client = null;
 			}
 		}
 		#endregion
