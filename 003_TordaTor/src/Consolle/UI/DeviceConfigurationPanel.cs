@@ -187,7 +187,10 @@ namespace TordaTor.Consolle.UI
         {
             // The combo box items were built from this same cached list in the same order, so the
             // selected index maps straight to a node.
-            controller.CurrentDevice.T4Device = controller.GetNodeList()[cbDevice.SelectedIndex];
+            if (cbDevice.SelectedIndex >= 0)
+            {
+                controller.CurrentDevice.T4Device = controller.GetNodeList()[cbDevice.SelectedIndex];
+            }
             controller.CurrentDevice.Name = txtName.Text;
             if (cbIcon.Enabled)
             {
