@@ -221,7 +221,14 @@ namespace TordaTor
 
         private void txtSrc_Validated(object sender, EventArgs e)
         {
-            UpdateDevice();
+            try
+            {
+                UpdateDevice();
+            }
+            catch (Exception ex)
+            {
+                textBox1.Text += ex.Message + Console.Out.NewLine;
+            }
         }
 
         private void prideroButton3_Click(object sender, EventArgs e)
