@@ -249,6 +249,7 @@ namespace TordaTor.Devices
                         "ShowDeviceDetail", "Tipo dispositivo non previsto [{0}, {1}]",
                         device.Address.Address, device.Address.Endpoint);
                     detailPanel = null;
+                    return;
                 }
 
                 this.GetApplicationData.MainController.PushPanel(parent, detailPanel.GetPanel);
@@ -646,7 +647,7 @@ namespace TordaTor.Devices
         /// </summary>
         private void OnDisplayLogPanelDisposed(object sender, EventArgs e)
         {
-            if (this.displayLogPanel != null)
+            if (this.displayLogPanel != null && this.currentDetailPanel != null)
             {
                 this.currentDetailPanel.SaveClick -= new EventHandler(this.displayLogPanel.OnSaveClick);
             }
