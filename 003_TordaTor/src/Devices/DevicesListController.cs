@@ -130,8 +130,8 @@ namespace TordaTor.Devices
 								break;
 							case DeviceListViewMode.ControlUnit:
 							case DeviceListViewMode.CurrentNode:
-								if((viewMode == DeviceListViewMode.ControlUnit && device.SupportProfile(ProfileTypeEnum.ControlUnit))
-									|| (viewMode == DeviceListViewMode.CurrentNode && device.Address.Address==currentNode))
+								if(device!=null && ((viewMode == DeviceListViewMode.ControlUnit && device.SupportProfile(ProfileTypeEnum.ControlUnit))
+									|| (viewMode == DeviceListViewMode.CurrentNode && device.Address.Address==currentNode)))
 									devicesList.Add(item);
 								break;
 						}
