@@ -571,7 +571,7 @@ namespace TordaTor.Devices
         /// <summary>
         /// Menu items with a T4Device in Tag open that device's actions. An item with no Tag opens
         /// the firmware update with no device. The list is disabled while the call runs so a second
-        /// tap does not start another one. On an exception the list is not enabled again, and false
+        /// tap does not start another one. On an exception the list is enabled again, and false
         /// is returned after logging.
         /// </summary>
         private bool DevicesList_ClickItem(PrideroMenuItem item)
@@ -596,6 +596,7 @@ namespace TordaTor.Devices
             catch (Exception ex)
             {
                 CommonLogger.Error(ex, "TordaTor.Devices.DevicesListPanel", "DevicesList_ClickItem", "Errore nella visualizzazione dettaglio dispositivo");
+                bmDevicesList.Enabled = true;
                 return false;
             }
         }
