@@ -292,7 +292,7 @@ namespace TordaTor.Consolle
             // 
             // saveFileDialog
             // 
-            this.saveFileDialog.DefaultExt = "*.ovc";
+            this.saveFileDialog.DefaultExt = "ovc";
             resources.ApplyResources(this.saveFileDialog, "saveFileDialog");
             // 
             // ConsollePanel

@@ -534,7 +534,7 @@ namespace TordaTor.Devices
 			// 
 			// dlgSaveDeviceConfig
 			// 
-			this.dlgSaveDeviceConfig.DefaultExt="*.ovi";
+			this.dlgSaveDeviceConfig.DefaultExt="ovi";
 			resources.ApplyResources(this.dlgSaveDeviceConfig,"dlgSaveDeviceConfig");
 			this.dlgSaveDeviceConfig.FileOk+=new System.ComponentModel.CancelEventHandler(this.dlgSaveDeviceConfig_FileOk);
 			// 

@@ -124,7 +124,7 @@ namespace TordaTor.Devices.Display
 			// 
 			// saveFileDialog
 			// 
-			this.saveFileDialog.DefaultExt = "*.txt";
+			this.saveFileDialog.DefaultExt = "txt";
 			resources.ApplyResources(this.saveFileDialog, "saveFileDialog");
 			// 
 			// DisplayLogEventsPanel
