@@ -46,6 +46,7 @@ namespace TordaTor.Devices.Display.FirmwareFile
 		{
             ApplicationData.ShowWait();
 			isLoading = true;
+			flagCancel = false;
 			PrideroHexFile hex = null;
 			try
 			{
