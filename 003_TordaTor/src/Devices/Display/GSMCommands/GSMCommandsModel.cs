@@ -259,10 +259,13 @@ namespace TordaTor.Devices.Display.GSMCommands
 		/// <param name="command">Il comando GSM da aggiungere.</param>
 		private void AddGSMCommand(DisplayGSMCommand command)
 		{
-			// Saving an existing index replaces the stored entry; the node and phone lists still
-			// hold the old object unless it is the same instance.
+			// Saving an existing index replaces the stored entry and detaches it from the node and
+			// phone lists it no longer belongs to.
 			if (commands.ContainsKey(command.Index))
+			{
+				DetachGSMCommand(commands[command.Index], command);
 				commands[command.Index] = command;
+			}
 			else
 				commands.Add(command.Index, command);
 
@@ -280,6 +283,31 @@ namespace TordaTor.Devices.Display.GSMCommands
 			}
 			if (!numbers.Contains(command))
 				numbers.Add(command);
+		}
+
+		/// <summary>
+		/// Toglie il comando precedente dai nodi e dai numeri a cui non appartiene più.
+		/// </summary>
+		/// <param name="old">Il comando presente nel modello.</param>
+		/// <param name="command">Il comando aggiornato.</param>
+		private void DetachGSMCommand(DisplayGSMCommand old, DisplayGSMCommand command)
+		{
+			foreach (KeyValuePair<byte, GSMCommandNodeInfo> entry in commandNodes)
+			{
+				// The broadcast entry (GetAllNodeInfo(null)) holds no commands of its own.
+				if (entry.Key != DNPAddress.BROADCAST && (old != command || entry.Key != command.Address))
+					entry.Value.DeleteCommand(old);
+			}
+			List<string> emptied = new List<string>();
+			foreach (KeyValuePair<string, List<DisplayGSMCommand>> entry in phoneNumbers)
+			{
+				if (old != command || entry.Key != command.PhoneNumber)
+					entry.Value.Remove(old);
+				if (entry.Value.Count == 0)
+					emptied.Add(entry.Key);
+			}
+			foreach (string number in emptied)
+				phoneNumbers.Remove(number);
 		}
 
 		/// <summary>
