@@ -51,6 +51,7 @@ namespace TordaTor.Devices.Display.LanguageResourcesFile
         {
             ApplicationData.ShowWait();
             isLoading = true;
+            flagCancel = false;
 
             HexFile file = null;
             try

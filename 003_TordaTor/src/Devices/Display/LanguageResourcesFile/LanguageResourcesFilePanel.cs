@@ -58,8 +58,8 @@ namespace TordaTor.Devices.Display.LanguageResourcesFile
             }
 
             // Refresh repaints the buttons at once, since the load below runs on the UI thread and
-            // would otherwise leave them drawn enabled.
-            btnCancel.Enabled = false;
+            // would otherwise leave them drawn in their old state.
+            btnCancel.Enabled = true;
             btnCancel.Refresh();
 
             btnLoad.Enabled = false;
