@@ -161,6 +161,7 @@ namespace TordaTor.Devices.Display.ModuleFirmware
                     }
                     catch { }
                 }
+                DeactivateBootManger();
             }
         }
 
@@ -428,9 +429,10 @@ namespace TordaTor.Devices.Display.ModuleFirmware
             try
             {
 
-                // Throws when bootManager is null; then Resume is skipped and the device manager
-                // stays paused.
-                bootManager.Close();
+                // Closed only when it was created and opened, so Resume still runs after a failed
+                // activation.
+                if (bootManager != null && bootManager.Opened)
+                    bootManager.Close();
 
                 GetApplicationData.DeviceManager.Resume();
                 
