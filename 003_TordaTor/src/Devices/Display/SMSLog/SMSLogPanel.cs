@@ -100,6 +100,11 @@ namespace TordaTor.Devices.Display.SMSLog
         {
             // The text box is editable, so whatever the user has typed is what gets copied or
             // mailed.
+            if (string.IsNullOrEmpty(this.smsBodyCtrl.Text))
+            {
+                Clipboard.Clear();
+                return;
+            }
             Clipboard.SetText(this.smsBodyCtrl.Text);
         }
 
