@@ -218,7 +218,7 @@ namespace TordaTor.Devices.Display.ScheduledCommands
         private void btnAdd_Click(object sender, EventArgs e)
         {
             // Nothing happens if no one has subscribed to AddClick.
-            if (AddClick != null)
+            if (AddClick != null && cmbNodeFilter.SelectedValue != null)
             {
                 ScheduledNodeInfo device = controller.Model.GetScheduledNode((byte)cmbNodeFilter.SelectedValue);
                 if (device.MainDevice != null)
