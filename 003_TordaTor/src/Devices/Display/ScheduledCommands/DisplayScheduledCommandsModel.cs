@@ -131,10 +131,16 @@ namespace TordaTor.Devices.Display.ScheduledCommands
                     // The client is opened on the target device only to read its commands, then
                     // reopened on the device it had before.
                     T4Device orginalDevice = manager.DMPClient.Device;
-                    manager.DMPClient.Open(device);
-                    ControlUnitDeviceProxy proxy = new ControlUnitDeviceProxy(manager);
-                    commands = proxy.GetSupportedCommands();
-                    manager.DMPClient.Open(orginalDevice);
+                    try
+                    {
+                        manager.DMPClient.Open(device);
+                        ControlUnitDeviceProxy proxy = new ControlUnitDeviceProxy(manager);
+                        commands = proxy.GetSupportedCommands();
+                    }
+                    finally
+                    {
+                        manager.DMPClient.Open(orginalDevice);
+                    }
                 }
                 // This is checked after the control unit, so when a device supports both profiles
                 // the radio list replaces the control-unit list.
