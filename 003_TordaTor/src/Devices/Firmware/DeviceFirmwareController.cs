@@ -141,11 +141,13 @@ namespace TordaTor.Devices.Firmware
                 this.ActivateBootManager();                
                 hexFile = new PrideroHexFile(this.model.FirmwareFileFullPath);
                 uint checksum =  this.bootManager.CheckSum;
+                this.DeactivateBootManger();
                 GetApplicationData.MainController.ShowMessage(MessageTypeEnum.Information, MessageBoxButtons.OK, checksum + "!=" + hexFile.CheckSum);
             }
             catch (Exception ex)
             {                
                 OldLogger.Error(this.GetType().FullName, "TestChecksum", "Errore checksum", ex);
+                this.DeactivateBootManger();
                 GetApplicationData.MainController.ShowMessage(MessageTypeEnum.Error, MessageBoxButtons.OK, ex.Message);                                
             }
             finally
@@ -444,8 +446,12 @@ namespace TordaTor.Devices.Firmware
         {
             try
             {
-                // If bootManager is null this throws before Resume, and the error is only logged.
-                this.bootManager.Close();
+                // The boot manager is closed only if it exists and is open, then the device manager is resumed.
+                if (this.bootManager != null && this.bootManager.Opened)
+                {
+                    this.bootManager.Close();
+                }
+
                 GetApplicationData.DeviceManager.Resume();
             }
             catch (Exception ex)
