@@ -37,8 +37,7 @@ namespace TordaTor.Devices.Functions
                 // Must be set before the base save runs; if load failed this throws and save
                 // returns false.
                 currentValues[0][0] = this.GetUserInput();
-                base.ExecuteSave();
-                return true;
+                return base.ExecuteSave();
             }
             catch (Exception ex)
             {
