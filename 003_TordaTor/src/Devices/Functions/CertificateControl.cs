@@ -281,6 +281,8 @@ namespace TordaTor.Devices.Functions
 			{
 				//forza il parsing
 				this.ParseValue();
+				// The divisions below consume functionValue; it is put back before returning.
+				long parsed = this.functionValue;
 
 				//prepara la trama
 				byte[] result = new byte[5];
@@ -299,9 +301,7 @@ namespace TordaTor.Devices.Functions
 				this.functionValue /= ( 0x01 << 8 );
 
 				result[0] = (byte)( this.functionValue % ( 0x01 << 8 ) );
-				// Reading Value consumes functionValue, which is 0 after these divisions, so a
-				// second read without a new parse or set returns the encoding of 0.
-				this.functionValue /= ( 0x01 << 8 );
+				this.functionValue = parsed;
 
 				//effettua la codifica
 				for (int i = 0; i < result.Length; i++)
@@ -356,15 +356,15 @@ namespace TordaTor.Devices.Functions
 			this.functionValue = value;
 
 			//se è il certificato fisso mostra zero
-			if (this.functionValue == NULL_CERT)
+			if (value == NULL_CERT)
 			{
 				// The fixed certificate is shown as 000 000 000, the same thing the user types to
 				// request it.
-				this.functionValue = 0;
+				value = 0;
 			}
 
 			//string value
-			string sValue = this.functionValue.ToString();
+			string sValue = value.ToString();
 
 			//pad left il valore
 			sValue = sValue.PadLeft(9, '0');
