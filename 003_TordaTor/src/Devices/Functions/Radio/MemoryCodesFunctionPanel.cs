@@ -215,6 +215,10 @@ namespace TordaTor.Devices.Functions.Radio
             {
                 record.Remote.VirtualCode = txtCode.UIntValue;
             }
+            if (insertMode && record.Remote is RollingCodeRemote)
+            {
+                ((RollingCodeRemote)record.Remote).Rnd = txtRND.IntValue;
+            }
             if(cbMode.SelectedIndex == 0)
             {
                 record.Function = 0;
