@@ -228,6 +228,7 @@ namespace TordaTor.Installations
             catch (Exception ex)
             {
                 Pridero.Common.Log.OldLogger.Error(this.GetType().FullName, "Save", "Errore nella scrittura dei dati", ex);
+                GetApplicationData.MainController.ShowMessage(MessageTypeEnum.Error, MessageBoxButtons.OK, ex.Message);
             }
         }
         private bool ValidateControls()
