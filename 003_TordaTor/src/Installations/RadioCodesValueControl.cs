@@ -26,16 +26,18 @@ namespace TordaTor.Installations
 
             // Keys 0 and 1 are cast straight to RadioCodesWriteBehaviourEnum on selection, so they
             // must match that enum's values.
+            RadioDeviceConfig.RadioCodesWriteBehaviourEnum storedBehaviour = ((RadioDeviceConfig)deviceConfig).RadioCodeBehaviour;
             this.writeBehaviour = new KeyDescrPair[2];
             this.writeBehaviour[0] = new KeyDescrPair(0, Resources.RADIOCODESBEHAVIOUR_REWRITE);
             this.writeBehaviour[1] = new KeyDescrPair(1, Resources.RADIOCODESBEHAVIOUR_APPEND);
             this.cmbWriteBehaviour.ValueMember = "Key";
             this.cmbWriteBehaviour.DisplayMember = "Description";
             this.cmbWriteBehaviour.DataSource = this.writeBehaviour;
+            this.cmbWriteBehaviour.SelectedValue = (Int32)storedBehaviour;
             this.cmbWriteBehaviour.Refresh();
 
-            // The control expects a RadioDeviceConfig; any other config gives null here and the
-            // next line throws.
+            // The control expects a RadioDeviceConfig; any other config already throws on the
+            // cast of the stored behaviour above.
             RadioDeviceConfig rdc = deviceConfig as RadioDeviceConfig;
 
             this.dgMemory.DataSource = rdc.RadioCodes;
