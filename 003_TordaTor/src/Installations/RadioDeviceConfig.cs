@@ -230,7 +230,7 @@ namespace TordaTor.Installations
 					// stored address.
 					this.radioProxy.FormatMemory(FormatTypeEnum._1);
 					this.radioProxy.CodingType = this.codingType;
-					foreach (OneXIMemoryRecord record in this.radioCodes)
+					foreach (OneXIMemoryRecord record in this.radioCodes ?? new List<OneXIMemoryRecord>())
 					{
 						record.Encode(code, 0);
 						this.radioProxy.SetMemoryCode(record.Address, code);
@@ -238,7 +238,7 @@ namespace TordaTor.Installations
 					break;
 				
 				case RadioCodesWriteBehaviourEnum.AppendCodes:
-					foreach (OneXIMemoryRecord record in this.radioCodes)
+					foreach (OneXIMemoryRecord record in this.radioCodes ?? new List<OneXIMemoryRecord>())
 					{
 						record.Encode(code, 0);
 						this.radioProxy.InsertCode(code);
