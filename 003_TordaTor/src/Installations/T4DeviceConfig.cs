@@ -538,11 +538,11 @@ namespace TordaTor.Installations
             // Informazioni quota cancello
             node.SetAttribute("DeviceType", deviceType.ToString());
             node.SetAttribute("EncoderScale", encodeScale.ToString());
-            string[] items = new string[maximumApertureDepth.Length];
+            string[] items = new string[maximumApertureDepth == null ? 0 : maximumApertureDepth.Length];
             for (int i = 0; i < items.Length; i++)
                 items[i] = maximumApertureDepth[i].ToString();
             node.SetAttribute("MaximumApertureDepth", string.Join(",", items));
-            items = new string[MaximumClosureDepth.Length];
+            items = new string[MaximumClosureDepth == null ? 0 : MaximumClosureDepth.Length];
             for (int i = 0; i < items.Length; i++)
                 items[i] = MaximumClosureDepth[i].ToString();
             node.SetAttribute("MaximumClosureDepth", string.Join(",", items));
