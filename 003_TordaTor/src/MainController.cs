@@ -328,8 +328,10 @@ namespace TordaTor
                 else
                     this.ExecuteShowMain();
             }
-            catch
+            catch ( System.Exception ex )
             {
+                CommonLogger.Error( ex, CLASS_NAME, "ShowMain", "Errore nella visualizzazione del menu principale" );
+                this.HideWait();
             }
         }
 
@@ -375,8 +377,8 @@ namespace TordaTor
             catch ( Exception ex )
             {
                 CommonLogger.Error( ex, CLASS_NAME, "ShowSettings", "Errore nel caricamento della funzionalità", ex );
-                // If loading fails, HideWait is never reached; ShowMessage hides the overlay for
-                // the dialog and then restores it because it was still visible.
+                // If loading fails, the overlay is hidden here so ShowMessage does not restore it.
+                ApplicationData.HideWait();
                 ShowMessage( MessageTypeEnum.Error, MessageBoxButtons.OK, "errore" );
             }
 		}
@@ -413,6 +415,7 @@ namespace TordaTor
             catch ( Exception ex )
 			{
                 CommonLogger.Error( ex, CLASS_NAME, "ShowRemoteAccess", "Errore nel caricamento della funzionalità" );
+                ApplicationData.HideWait();
                 ShowMessage( MessageTypeEnum.Error, MessageBoxButtons.OK, "errore" );
 			}
         }

@@ -84,6 +84,7 @@ namespace TordaTor.Installations
             catch (Exception ex)
             {
                 OldLogger.Error(GetType().FullName, "ShowInstallationList", "Errore nella visualizzazione delle installazioni",ex);
+                ApplicationData.HideWait();
             }
 		}
 
@@ -101,6 +102,7 @@ namespace TordaTor.Installations
             catch (Exception ex)
             {
                 OldLogger.Error(GetType().FullName, "ShowInstallationDetail", "Errore nella visualizzazione del dettaglio installazione", ex);
+                ApplicationData.HideWait();
             }
         }
         private Customer GetCustomer()
