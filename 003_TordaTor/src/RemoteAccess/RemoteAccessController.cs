@@ -216,11 +216,14 @@ namespace TordaTor.RemoteAccess
                 TCPIPConnectorSettings currentSettings = this.GetApplicationData.Settings.GetCurrentProfile().Connectors.TcpIp;
                 // The new settings inherit the timing values of the current TcpIp settings, so
                 // only the address and port change.
-                newSettings.Timeout = currentSettings.Timeout;
-                newSettings.DMPTimeout = currentSettings.DMPTimeout;
-                newSettings.FindDeviceDelay = currentSettings.FindDeviceDelay;
-                newSettings.DiagnosticRefreshInterval = currentSettings.DiagnosticRefreshInterval;
-                newSettings.PositionsRefreshInterval = currentSettings.PositionsRefreshInterval;
+                if (currentSettings != null)
+                {
+                    newSettings.Timeout = currentSettings.Timeout;
+                    newSettings.DMPTimeout = currentSettings.DMPTimeout;
+                    newSettings.FindDeviceDelay = currentSettings.FindDeviceDelay;
+                    newSettings.DiagnosticRefreshInterval = currentSettings.DiagnosticRefreshInterval;
+                    newSettings.PositionsRefreshInterval = currentSettings.PositionsRefreshInterval;
+                }
 
                 // The settings are saved before connecting. Remembered settings stay saved even
                 // when the connection fails.
@@ -249,11 +252,14 @@ namespace TordaTor.RemoteAccess
             {
                 JalsaVanConnectorSettings newSettings = new JalsaVanConnectorSettings(username,password,telephone);
                 TCPIPConnectorSettings currentSettings = this.GetApplicationData.Settings.GetCurrentProfile().Connectors.TcpIp;
-                newSettings.Timeout = currentSettings.Timeout;
-                newSettings.DMPTimeout = currentSettings.DMPTimeout;
-                newSettings.FindDeviceDelay = currentSettings.FindDeviceDelay;
-                newSettings.DiagnosticRefreshInterval = currentSettings.DiagnosticRefreshInterval;
-                newSettings.PositionsRefreshInterval = currentSettings.PositionsRefreshInterval;
+                if (currentSettings != null)
+                {
+                    newSettings.Timeout = currentSettings.Timeout;
+                    newSettings.DMPTimeout = currentSettings.DMPTimeout;
+                    newSettings.FindDeviceDelay = currentSettings.FindDeviceDelay;
+                    newSettings.DiagnosticRefreshInterval = currentSettings.DiagnosticRefreshInterval;
+                    newSettings.PositionsRefreshInterval = currentSettings.PositionsRefreshInterval;
+                }
 
                 if (remberSettings)
                 {
