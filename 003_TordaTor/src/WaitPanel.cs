@@ -57,6 +57,8 @@ namespace TordaTor
         /// </summary>
         void WaitPanel_Layout(object sender, LayoutEventArgs e)
         {            
+            lock (this)
+            {
             if(gOff != null)
                 gOff.Dispose();
 
@@ -88,6 +90,7 @@ namespace TordaTor
 
             bmpOffscreen = new Bitmap(imageRegion.Width, imageRegion.Height);            
             gOff = Graphics.FromImage(bmpOffscreen);            
+            }
         }
 
         void timer_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
@@ -177,6 +180,23 @@ namespace TordaTor
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                timer.Enabled = false;
+                timer.Dispose();
+                lock (this)
+                {
+                    if (gOff != null)
+                        gOff.Dispose();
+                    if (bmpOffscreen != null)
+                        bmpOffscreen.Dispose();
+                    if (g != null)
+                        g.Dispose();
+                    gOff = null;
+                    bmpOffscreen = null;
+                    g = null;
+                }
             }
             base.Dispose(disposing);
         }
