@@ -23,13 +23,11 @@ namespace Pridero.Systems.Protocols.DNP
         private const string CLASS_NAME =
             "Pridero.Systems.Protocols.DNP.DNPDeviceManager";
         /// <summary>
-        /// Declared capacity for the DEP receive queue; the main loop uses the literal 32 instead,
-        /// so changing this alone has no effect.
+        /// Capacity of the DEP receive queue; once it is full, the main loop drops the oldest event.
         /// </summary>
         private const int DEP_RX_BUFFER_SIZE = 32;
         /// <summary>
-        /// Declared capacity for the DMP receive queue; the main loop uses the literal 32 instead,
-        /// so changing this alone has no effect.
+        /// Capacity of the DMP receive queue; once it is full, the main loop drops the oldest reply.
         /// </summary>
         private const int DMP_RX_BUFFER_SIZE = 32;
         
@@ -531,7 +529,7 @@ namespace Pridero.Systems.Protocols.DNP
                                         // Queue bounded at 32: once full, the oldest reply is
                                         // discarded so a reader that has stopped cannot grow
                                         // memory without limit.
-                                        if (dmpClientRxBuffer.Count == 32)
+                                        if (dmpClientRxBuffer.Count == DMP_RX_BUFFER_SIZE)
                                         {
                                             dmpClientRxBuffer.Dequeue();
                                         }
@@ -564,7 +562,7 @@ namespace Pridero.Systems.Protocols.DNP
                                 {
                                     // Same 32-entry bound as the DMP queue; when full, the oldest
                                     // event is dropped.
-                                    if (depListenerRxBuffer.Count == 32)
+                                    if (depListenerRxBuffer.Count == DEP_RX_BUFFER_SIZE)
                                     {
                                         depListenerRxBuffer.Dequeue();
                                     }
