@@ -71,17 +71,17 @@ namespace TordaTor.Consolle.Devices {
             XmlElement list = serializer.GetElementByTagName(node, "Groups");
             // Only descendants of the Groups element are read; if that element is absent, list is
             // null and this call throws.
-            XmlNodeList lIdsi = list.GetElementsByTagName("ConsolleDeviceGroup");
-            if (lIdsi != null) {
-                ConsolleDeviceGroup ids;
+            XmlNodeList xmlGroupsCol = list.GetElementsByTagName("ConsolleDeviceGroup");
+            if (xmlGroupsCol != null) {
+                ConsolleDeviceGroup group;
                 // Groups are appended to whatever is already in the list, so reading into a model
                 // that already has groups keeps the old ones too.
-                foreach (XmlElement n in lIdsi) {
+                foreach (XmlElement n in xmlGroupsCol) {
                     // Each group gets this model's controller, the same one passed to the
                     // constructor.
-                    ids = new ConsolleDeviceGroup(moduleController);
-                    ids.ReadXml(serializer, n);
-                    Add(ids);
+                    group = new ConsolleDeviceGroup(moduleController);
+                    group.ReadXml(serializer, n);
+                    Add(group);
                 }
             }
         }
