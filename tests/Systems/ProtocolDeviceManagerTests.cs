@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
@@ -108,6 +109,45 @@ namespace Tests.Systems
                 function.Id = 0x07;
                 DMPException error = Assert.Throws<DMPException>(() => proxy.GetFunctionValue(function, null, false));
                 Assert.Equal(DMPErrorCodesEnum.CommandNotFound, error.ErrorCode);
+            }
+            finally
+            {
+                deviceManager.Close();
+                connector.Close();
+                listener.Stop();
+            }
+        }
+
+        [Fact]
+        public void ReopenWhileAnIOErrorHandlerRunsLeavesOneLoop()
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            TcpIpConnectorManager connector = Connect(listener);
+            DNPDeviceManager deviceManager = new DNPDeviceManager(connector, new DNPAddress(0, 0x15));
+            HashSet<int> loops = new HashSet<int>();
+            ManualResetEvent reopened = new ManualResetEvent(false);
+            // like the program's handler, which waits for the UI thread that closes and opens the manager
+            deviceManager.IOError += delegate
+            {
+                lock (loops)
+                    loops.Add(Thread.CurrentThread.ManagedThreadId);
+                reopened.WaitOne(5000);
+            };
+            deviceManager.Open();
+            try
+            {
+                // a loop marks the link alive as it starts, so the link is invalidated until a loop reports it
+                Func<bool> reported = delegate { deviceManager.Invalidate(); return loops.Count > 0; };
+                Assert.True(SpinWait.SpinUntil(reported, 5000));
+                deviceManager.Close();
+                deviceManager.Open();
+                reopened.Set();
+                lock (loops)
+                    loops.Clear();
+                Assert.True(SpinWait.SpinUntil(reported, 5000));
+                deviceManager.Invalidate();
+                lock (loops)
+                    Assert.Single(loops);
             }
             finally
             {
