@@ -66,6 +66,17 @@ namespace Tests.Windows
         }
 
         [Fact]
+        public void MenuWithNoItemsClicksNothing()
+        {
+            List<string> clicked = new List<string>();
+            using (Menu menu = NewMenu(0, clicked))
+            {
+                menu.ClickSelectedItem();
+                Assert.Empty(clicked);
+            }
+        }
+
+        [Fact]
         public void KeyboardRaisesCharacterAndControlKeys()
         {
             using (InputKeyboard keyboard = new InputKeyboard())
