@@ -70,6 +70,18 @@ namespace Tests.TordaTor
                     Assert.Single(list.Items);
                     Assert.Equal("5551234", list.Items[0].SubItems[1].Text);
                     Assert.Equal("1", list.Items[0].SubItems[2].Text);
+
+                    // edited to another number, it is listed under that number only
+                    list.Items[0].Selected = true;
+                    DiagnosticTests.Click(parent, "btnListModify");
+                    UI.Find<TextBox>(parent, "txtPhoneNumber").Text = "5559999";
+                    DiagnosticTests.Click(parent, "btnDetailSave");
+                    UI.Find<TextBox>(parent, "txtPhoneSearch").Text = "5551234";
+                    DiagnosticTests.Click(parent, "btnPhoneSearch");
+                    Assert.Empty(list.Items);
+                    UI.Find<TextBox>(parent, "txtPhoneSearch").Text = "5559999";
+                    DiagnosticTests.Click(parent, "btnPhoneSearch");
+                    Assert.Single(list.Items);
                     list.Items[0].Selected = true;
                     DiagnosticTests.Click(parent, "btnListDelete");
                     DeviceTests.Click(menu, "33");
