@@ -1,6 +1,7 @@
 using System;
 using System.Reflection;
 using System.Windows.Forms;
+using Pridero.Systems.ControlUnits;
 using Pridero.Systems.Protocols.DNP;
 using Pridero.Windows.Controls;
 using TordaTor.Common;
@@ -130,6 +131,8 @@ namespace Tests.TordaTor
                 menu.SelectedIndex = 1;
                 menu.ClickSelectedItem();
                 Assert.Equal(1, FindCode(parent, menu, 11259375, true));
+                // the RND typed for the new code is stored with it
+                Assert.Equal(1234, ((RollingCodeMemoryRecord)UI.Find<DataGridView>(parent, "dgMemory").Rows[0].DataBoundItem).Rnd);
                 DeviceTests.Click(menu, "32");
                 UI.Find<RadioButton>(parent, "rbCodes").Checked = true;
                 UI.Find<PrideroButton>(Shown(parent), "btnSave").PerformClick();
@@ -138,8 +141,8 @@ namespace Tests.TordaTor
         }
 
         /// <summary>
-        /// Opens the radio codes, stores the code first when asked, and searches it; returns the
-        /// rows found.
+        /// Opens the radio codes, stores the code first (with RND 1234) when asked, and searches it;
+        /// returns the rows found.
         /// </summary>
         private static int FindCode(Control parent, PrideroMenuControl menu, uint code, bool store)
         {
@@ -150,6 +153,7 @@ namespace Tests.TordaTor
                 NumericTextBox typed = UI.Find<NumericTextBox>(parent, "txtCode");
                 typed.UIntValue = code;
                 DeviceTests.Invoke(typed, "OnKeyUp", new KeyEventArgs(Keys.D1));
+                UI.Find<NumericTextBox>(parent, "txtRND").IntValue = 1234;
                 UI.Find<PrideroButton>(Shown(parent), "btnSave").PerformClick();
             }
             UI.Find<NumericTextBox>(parent, "txtValue").UIntValue = code;
