@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Pridero.Systems.Protocols.DNP;
 using Pridero.Windows.Controls;
@@ -99,6 +100,16 @@ namespace Tests.TordaTor
                     Assert.True(panel.SaveDeviceConfig());
                     app.DeviceManager.DMPClient.Open(device);
                     Assert.Equal(applied, app.StandardDeviceProxy.GetFunctionValue(function, null, false));
+
+                    // read back from a file whose depth lists are empty, the config is written again
+                    File.WriteAllText(file, Regex.Replace(File.ReadAllText(file), "Depth=\"[^\"]*\"", "Depth=\"\""));
+                    imc.InstallationController.SaveFileDeviceConfig(imc.InstallationController.ReadFileDeviceConfig(file), file);
+
+                    // the radio codes screen keeps the stored append behaviour
+                    RadioDeviceConfig radio = new RadioDeviceConfig();
+                    radio.RadioCodeBehaviour = RadioDeviceConfig.RadioCodesWriteBehaviourEnum.AppendCodes;
+                    new RadioCodesValueControl(function, radio).Dispose();
+                    Assert.Equal(RadioDeviceConfig.RadioCodesWriteBehaviourEnum.AppendCodes, radio.RadioCodeBehaviour);
                 }
             });
         }
