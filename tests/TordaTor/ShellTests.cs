@@ -1,7 +1,10 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
+using System.Text;
 using System.Windows.Forms;
 using Pridero.Common.Log;
 using Pridero.Common.Net.Proxy;
@@ -219,6 +222,10 @@ namespace Tests.TordaTor
                 DeviceScreens.WaitFor(delegate { return list.Root.Items.Length == 1; });
                 Assert.Null(list.Root.Items[0].Tag);
                 Assert.Contains("RX-HW1", list.Root.Items[0].Description);
+
+                // the control-unit filter leaves the boot item out, with no error message
+                Filter(panel, "deviceFilterCu");
+                Assert.Empty(list.Root.Items);
             });
         }
 
@@ -278,6 +285,41 @@ namespace Tests.TordaTor
                 }
                 Assert.False(app.IsRemoteConnection || app.IsConnected);
                 Assert.True(UI.Find<Control>(panel, "serviceConnectBtn").Enabled);
+
+                // a gateway that answers ERR ends the wait by itself, with the same message
+                TcpListener gateway = new TcpListener(IPAddress.Loopback, 0);
+                gateway.Start();
+                gateway.BeginAcceptTcpClient(delegate(IAsyncResult accepted)
+                {
+                    using (TcpClient client = gateway.EndAcceptTcpClient(accepted))
+                    {
+                        client.GetStream().Read(new byte[64], 0, 64);
+                        client.GetStream().Write(Encoding.ASCII.GetBytes(OperaGatewayTcpIpConnection.RESULT_ERROR), 0, 3);
+                    }
+                }, null);
+                app.Settings.JalsaVanServer.ServerPort = ((IPEndPoint)gateway.LocalEndpoint).Port;
+                // a wait still open after 20 s is ended, and the test fails: a quit message (0x12) is
+                // posted through Mono's WinForms, as a form closed from another thread leaves its
+                // dialog waiting for ever
+                bool stuck = false;
+                Timer limit = new Timer();
+                limit.Interval = 20000;
+                limit.Tick += delegate
+                {
+                    limit.Dispose();
+                    stuck = true;
+                    MethodInfo post = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUI").GetMethod("PostMessage", BindingFlags.Static | BindingFlags.NonPublic);
+                    post.Invoke(null, new object[] { panel.Handle, Enum.ToObject(post.GetParameters()[1].ParameterType, 0x12), IntPtr.Zero, IntPtr.Zero });
+                };
+                limit.Start();
+                using (MessageAnswer answer = new MessageAnswer(DialogResult.OK))
+                {
+                    UI.Click(UI.Find<Control>(panel, "serviceConnectBtn"));
+                    limit.Dispose();
+                    Assert.False(stuck);
+                    Assert.Equal(new string[] { DeviceScreens.Text("ERROR_remoteconnection") }, answer.Texts.ToArray());
+                }
+                gateway.Stop();
             });
         }
 
