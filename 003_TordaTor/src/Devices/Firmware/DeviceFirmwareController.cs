@@ -141,13 +141,11 @@ namespace TordaTor.Devices.Firmware
                 this.ActivateBootManager();                
                 hexFile = new PrideroHexFile(this.model.FirmwareFileFullPath);
                 uint checksum =  this.bootManager.CheckSum;
-                this.DeactivateBootManger();
                 GetApplicationData.MainController.ShowMessage(MessageTypeEnum.Information, MessageBoxButtons.OK, checksum + "!=" + hexFile.CheckSum);
             }
             catch (Exception ex)
             {                
                 OldLogger.Error(this.GetType().FullName, "TestChecksum", "Errore checksum", ex);
-                this.DeactivateBootManger();
                 GetApplicationData.MainController.ShowMessage(MessageTypeEnum.Error, MessageBoxButtons.OK, ex.Message);                                
             }
             finally
@@ -162,6 +160,7 @@ namespace TordaTor.Devices.Firmware
                     {
                     }
                 }               
+                this.DeactivateBootManger();
             }
         }
 
