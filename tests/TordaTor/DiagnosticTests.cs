@@ -68,6 +68,18 @@ namespace Tests.TordaTor
             });
         }
 
+        [Fact]
+        public void ElectricLockOutputAndInputComeFromTheirOwnRegisters()
+        {
+            // the output bit (ELSE_DATI_4, byte 15) is set and the input bit (REG_SEM_0, byte 25) is not
+            byte[] frame = new byte[32];
+            frame[15] = 0x01;
+            DiagnosticBlueBusModel model = new DiagnosticBlueBusModel();
+            model.LoadData(frame);
+            Assert.True(model.ElectricLock.IsOutON);
+            Assert.False(model.ElectricLock.IsInON);
+        }
+
         /// <summary>
         /// The detail of a device of the stand-in at this port, as a click on its tile shows it.
         /// </summary>

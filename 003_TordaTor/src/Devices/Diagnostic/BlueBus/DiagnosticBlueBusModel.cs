@@ -384,10 +384,8 @@ namespace TordaTor.Devices.Diagnostic.BlueBus {
             Sucker.IsInON =                         (diagnosticBlueBusData[REG_SEM_0] & 128) != 0;
             ElectricLock.IsPresent =                (diagnosticBlueBusData[DIS_PRE_3] & 4) != 0;
             ElectricLock.NotResponding =            (diagnosticBlueBusData[DIS_KO_3] & 4) != 0;
-            // For ElectricLock the roles are swapped compared with the other optional devices:
-            // IsInON comes from ELSE_DATI_4 and IsOutON from REG_SEM_0.
-            ElectricLock.IsInON =                   (diagnosticBlueBusData[ELSE_DATI_4] & 1) != 0;
-            ElectricLock.IsOutON =                  (diagnosticBlueBusData[REG_SEM_0] & 64) != 0;
+            ElectricLock.IsOutON =                  (diagnosticBlueBusData[ELSE_DATI_4] & 1) != 0;
+            ElectricLock.IsInON =                   (diagnosticBlueBusData[REG_SEM_0] & 64) != 0;
 
             /* ***** 8) Field register CANC_DATI_1 ***** */
             Gate.LockedByCommandDevice =            (diagnosticBlueBusData[CANC_DATI_1] & 16) != 0;
