@@ -27,7 +27,16 @@ namespace Tests.TordaTor
                 PrideroMenuControl menu = UI.Find<PrideroMenuControl>(parent, "DeviceMenu");
                 DeviceTests.Open(menu, ProfileTypeEnum.ControlUnit);
                 Opens(parent, menu, "1", "ListValueControl");
-                Opens(parent, menu, "128", "MultiValueControl");
+                // a device value that is not in the list is saved back unchanged
+                DMPMenuFunction multi = Opens(parent, menu, "128", "MultiValueControl");
+                ApplicationData.GetInstance().StandardDeviceProxy.SetFunctionValue(multi, new byte[] { 2 });
+                using (MessageAnswer answer = new MessageAnswer(DialogResult.OK))
+                {
+                    Opens(parent, menu, "128", "MultiValueControl");
+                    UI.Find<PrideroButton>(Shown(parent), "btnSave").PerformClick();
+                    Assert.Empty(answer.Texts);
+                }
+                Assert.Equal(new byte[] { 2 }, ApplicationData.GetInstance().StandardDeviceProxy.GetFunctionValue(multi, null, false));
                 Opens(parent, menu, "18", "PositionValueControl");
                 Opens(parent, menu, "24", "ManualPositionValueControl");
                 Opens(parent, menu, "10", "ExecuteFunctionPanel");
@@ -49,7 +58,13 @@ namespace Tests.TordaTor
                 parent = DeviceScreens.Detail(new DNPAddress(2, 1));
                 menu = UI.Find<PrideroMenuControl>(parent, "DeviceMenu");
                 DeviceTests.Open(menu, ProfileTypeEnum.Display);
+                // the save confirmation goes at the next edit of the time
                 Opens(parent, menu, "17", "TimeValueControl");
+                UI.Find<PrideroButton>(Shown(parent), "btnSave").PerformClick();
+                Label saved = UI.Find<Label>(Shown(parent), "lblMessage");
+                Assert.True(saved.Visible);
+                UI.Find<DateTimePicker>(parent, "tmpTime").Value = new DateTime(2000, 1, 1, 8, 30, 0);
+                Assert.False(saved.Visible);
                 DMPMenuFunction date = Opens(parent, menu, "16", "DateValueControl");
                 UI.Find<DateTimePicker>(parent, "dtpDate").Value = new DateTime(2030, 5, 6);
                 UI.Find<PrideroButton>(Shown(parent), "btnSave").PerformClick();

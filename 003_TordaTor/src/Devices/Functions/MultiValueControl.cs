@@ -53,8 +53,12 @@ namespace TordaTor.Devices.Functions
         {
             get
             {
-                // Needs a selected entry; the chosen entry's key is turned back into the
-                // function's byte encoding.
+                // The chosen entry's key is turned back into the function's byte encoding; with no
+                // entry selected the device's own value goes back unchanged.
+                if (btnMultiValue.SelectedIndex < 0)
+                {
+                    return base.Value;
+                }
                 return  DMPValuesConvert.ToByteArray(function, values[btnMultiValue.SelectedIndex].Key);
             }
             set
@@ -64,6 +68,7 @@ namespace TordaTor.Devices.Functions
                 {
                     Initialize();
                 }
+                base.Value = value;
                 // If no key matches, the previous selection stays.
                 int idxExtValue = DMPValuesConvert.ToInt(function, value);
                 for (int i = 0; i < values.Length; i++)

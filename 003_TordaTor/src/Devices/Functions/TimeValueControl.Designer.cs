@@ -30,6 +30,7 @@ namespace TordaTor.Devices.Functions
 			resources.ApplyResources(this.tmpTime, "tmpTime");
 			this.tmpTime.MinDate = new DateTime(2000, 1, 1, 0, 0, 0, 0);
 			this.tmpTime.Name = "tmpTime";
+			this.tmpTime.ValueChanged += new System.EventHandler(this.tmpTime_ValueChanged);
 			// 
 			// TimeValueControl
 			// 
