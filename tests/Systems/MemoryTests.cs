@@ -161,6 +161,13 @@ namespace Tests.Systems
             loaded.Load();
             Assert.Empty(loaded.RecordList);
             Assert.Equal(4660, loaded.Password);
+
+            // a copy keeps the source's resynchronisation off beside its own window
+            memory.RNDWindow = 50;
+            memory.RisincronizeEnabled = false;
+            loaded.Copy(memory);
+            Assert.Equal(50, loaded.RNDWindow);
+            Assert.False(loaded.RisincronizeEnabled);
         }
 
         [Fact]

@@ -367,8 +367,8 @@ namespace Pridero.Systems.ControlUnits
 
 				this.FlorVersion = b.FlorVersion;
 
-				this.RisincronizeEnabledValue = b.RisincronizeEnabledValue;
 				this.RNDWindow = b.RNDWindow;
+				this.RisincronizeEnabledValue = b.RisincronizeEnabledValue;
 
 				this.RollingCodeEnabledValue = b.RollingCodeEnabledValue;
 				this.OnlyOriginalCodesEnabledValue = b.OnlyOriginalCodesEnabledValue;
