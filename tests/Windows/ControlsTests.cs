@@ -77,6 +77,26 @@ namespace Tests.Windows
         }
 
         [Fact]
+        public void ArrowMenuPagesItsOwnItemsAgainOnEachResize()
+        {
+            using (PrideroButtonMenuControl menu = new PrideroButtonMenuControl())
+            {
+                PrideroMenuItem root = new PrideroMenuItem();
+                foreach (string id in new string[] { "a", "_", "b" })
+                {
+                    PrideroMenuItem item = new PrideroMenuItem();
+                    item.Id = id;
+                    root.Add(item);
+                }
+                menu.Root = root;
+                // 3 x 3 cells, then 3 x 2 with the last one the arrow: "b" starts the second page
+                menu.Size = new Size(300, 256);
+                menu.Size = new Size(300, 176);
+                Assert.Equal(new string[] { "a", "", "", "", "", "b" }, Array.ConvertAll(menu.Items, i => i.Id));
+            }
+        }
+
+        [Fact]
         public void KeyboardRaisesCharacterAndControlKeys()
         {
             using (InputKeyboard keyboard = new InputKeyboard())

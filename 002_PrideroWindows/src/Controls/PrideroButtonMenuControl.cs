@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Collections.Generic;
+using System.Linq;
 using System.ComponentModel;
 using System.Windows.Forms;
 
@@ -37,6 +38,13 @@ public class PrideroButtonMenuControl : PrideroMenuBaseControl
 	private int nextButtonCol;
 	private int nextButtonRow;
 	private int pagesNumber = 1;
+
+	/// <summary>
+	/// The items as set, page-break markers included, and the padded list made from them, so that
+	/// a later resize pages the same items again.
+	/// </summary>
+	private PrideroMenuItem[] setItems;
+	private PrideroMenuItem[] pagedItems;
 
 	#endregion
 
@@ -143,7 +151,10 @@ public class PrideroButtonMenuControl : PrideroMenuBaseControl
 				pageItems = cols * rows - 1 ;
 				List<PrideroMenuItem> items = new List<PrideroMenuItem>();
 				int itemCount = 0;
-				foreach (PrideroMenuItem item in Items)
+				// Items returns a new array on each read, so the lists are compared item by item.
+				if (pagedItems == null || !Enumerable.SequenceEqual(Items, pagedItems))
+					setItems = Items;
+				foreach (PrideroMenuItem item in setItems)
 				{
 					// An item whose Id is "_" is not shown. Empty items fill the rest of the page,
 					// so the next real item starts a new page. The counter is then reset to 0 and
@@ -163,7 +174,7 @@ public class PrideroButtonMenuControl : PrideroMenuBaseControl
 				}
 				// Replaces the item list with the padded one, so padding items count toward the
 				// page total.
-				Items = items.ToArray();
+				Items = pagedItems = items.ToArray();
 				currentPage = 0;
 				if (cols > 0 && rows > 0)
 				{
