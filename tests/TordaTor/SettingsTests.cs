@@ -86,7 +86,7 @@ namespace Tests.TordaTor
                                 StreamReader reader = new StreamReader(client.GetStream());
                                 lock (requests) requests.Add(reader.ReadLine());
                                 while (reader.ReadLine() != "") { }
-                                byte[] ok = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: 0\r\n\r\n");
+                                byte[] ok = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: 2\r\n\r\nok");
                                 client.GetStream().Write(ok, 0, ok.Length);
                             }
                         }
@@ -100,10 +100,13 @@ namespace Tests.TordaTor
                 UI.Find<TextBox>(panel, "txtProxyPort").Text = ((IPEndPoint)proxy.LocalEndpoint).Port.ToString();
                 using (MessageAnswer answer = new MessageAnswer(DialogResult.OK))
                 {
-                    UI.Find<Button>(panel, "btnProxyTest").PerformClick();
+                    // each test lets its connection go: more tests than the two connections a host gets all pass
+                    for (int i = 0; i < 3; i++)
+                        UI.Find<Button>(panel, "btnProxyTest").PerformClick();
                     proxy.Stop();
                     UI.Find<Button>(panel, "btnProxyTest").PerformClick();
-                    Assert.Equal(new string[] { DeviceScreens.Text("PROXY_test_ok"), DeviceScreens.Text("PROXY_test_ko") }, answer.Texts.ToArray());
+                    string ok = DeviceScreens.Text("PROXY_test_ok");
+                    Assert.Equal(new string[] { ok, ok, ok, DeviceScreens.Text("PROXY_test_ko") }, answer.Texts.ToArray());
                 }
                 string registration = "GET http://" + ApplicationData.GetInstance().Settings.JalsaVanServer.RegistrationUrl + "/ HTTP/1.1";
                 Assert.Contains(registration, requests);

@@ -62,10 +62,12 @@ namespace TordaTor.Common
 
                         // A non-OK status is turned into an exception so that one catch block
                         // handles both failure kinds and the next mode is tried.
-                        HttpWebResponse response = (HttpWebResponse)request.GetResponse();
-                        if (response.StatusCode != HttpStatusCode.OK)
+                        using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
                         {
-                            throw new ApplicationException(String.Format("Richiesta non soddisfatta [StatusCode={0}]", response.StatusCode));
+                            if (response.StatusCode != HttpStatusCode.OK)
+                            {
+                                throw new ApplicationException(String.Format("Richiesta non soddisfatta [StatusCode={0}]", response.StatusCode));
+                            }
                         }
 
                         // Stores the mode that worked. Because the value is no longer None, the
@@ -87,10 +89,12 @@ namespace TordaTor.Common
                         HttpWebRequest request = (HttpWebRequest)WebRequest.Create(string.Format("http://{0}/", jalsavanSettings.RegistrationUrl));
                         SetProxy(request, testProxy);
 
-                        HttpWebResponse response = (HttpWebResponse)request.GetResponse();
-                        if (response.StatusCode != HttpStatusCode.OK)
+                        using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
                         {
-                            throw new ApplicationException(String.Format("Richiesta non soddisfatta [StatusCode={0}]", response.StatusCode));
+                            if (response.StatusCode != HttpStatusCode.OK)
+                            {
+                                throw new ApplicationException(String.Format("Richiesta non soddisfatta [StatusCode={0}]", response.StatusCode));
+                            }
                         }
 
                         selectedAuthType = testProxy.HttpAuthentication;
@@ -110,10 +114,12 @@ namespace TordaTor.Common
                         HttpWebRequest request = (HttpWebRequest)WebRequest.Create(string.Format("http://{0}/", jalsavanSettings.RegistrationUrl));
                         SetProxy(request, testProxy);
 
-                        HttpWebResponse response = (HttpWebResponse)request.GetResponse();
-                        if (response.StatusCode != HttpStatusCode.OK)
+                        using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
                         {
-                            throw new ApplicationException(String.Format("Richiesta non soddisfatta [StatusCode={0}]", response.StatusCode));
+                            if (response.StatusCode != HttpStatusCode.OK)
+                            {
+                                throw new ApplicationException(String.Format("Richiesta non soddisfatta [StatusCode={0}]", response.StatusCode));
+                            }
                         }
 
                         selectedAuthType = testProxy.HttpAuthentication;
